@@ -1,0 +1,16 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace QuaviNia.XTime.Shop.Shop.Dto.ShopDistribution
+{
+    public class ShopDistributionMemberPageRequestDto : PagingBase
+    {
+        /// <summary>
+        /// 店铺code
+        /// </summary>
+        [Required(ErrorMessage = "{0}不能为空。")]
+        [MaxLength(50, ErrorMessage = "{0}长度不能超过{1}。")]
+        [MinLength(3, ErrorMessage = "{0}长度不能小于{1}。")]
+        public string SiteCode { get; set; }
+
+    }
+}

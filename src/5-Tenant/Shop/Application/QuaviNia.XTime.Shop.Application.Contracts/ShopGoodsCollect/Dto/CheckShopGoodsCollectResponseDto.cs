@@ -1,0 +1,8 @@
+namespace QuaviNia.XTime.Shop.Shop.Dto.ShopGoodsCollect
+{
+    public class CheckShopGoodsCollectResponseDto
+    {
+        public Guid? Id { get; set; }
+
+    }
+}

@@ -1,0 +1,22 @@
+using System.ComponentModel.DataAnnotations;
+using QuaviNia.XTime.Shop.Enum;
+
+namespace QuaviNia.XTime.Shop.Marketing.Dto.Admin
+{
+    public class GetProbabilityGamesPageRequestDto : PagingBase
+    {
+        [Required(ErrorMessage = "{0}不能为空。")]
+        [MaxLength(50, ErrorMessage = "{0}长度不能超过{1}。")]
+        [MinLength(3, ErrorMessage = "{0}长度不能小于{1}。")]
+        public string SiteCode { get; set; }
+
+        [EnumDataType(typeof(ProbabilityGamesType), ErrorMessage = "未知类型")]
+        public ProbabilityGamesType? ProbabilityGamesType { get; set; }
+
+        [MaxLength(100, ErrorMessage = "{0}长度不能超过{1}。")]
+        public string? Keyword { get; set; }
+
+        [EnumDataType(typeof(ProbabilityGameType), ErrorMessage = "未知类型")]
+        public ProbabilityGameType? Type { get; set; }
+    }
+}

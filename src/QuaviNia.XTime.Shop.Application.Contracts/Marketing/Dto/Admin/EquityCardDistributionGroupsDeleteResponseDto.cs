@@ -1,0 +1,7 @@
+namespace QuaviNia.XTime.Shop.Marketing.Dto.Admin
+{
+    public class EquityCardDistributionGroupsDeleteResponseDto
+    {
+        public bool Result { get; set; }
+    }
+}

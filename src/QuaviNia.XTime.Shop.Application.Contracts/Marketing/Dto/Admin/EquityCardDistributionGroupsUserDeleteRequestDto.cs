@@ -1,0 +1,12 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace QuaviNia.XTime.Shop.Marketing.Dto.Admin
+{
+    public class EquityCardDistributionGroupsUserDeleteRequestDto
+    {
+        [Required]
+        public Guid GroupId { get; set; }
+        [Required]
+        public Guid UserId { get; set; }
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using QuaviNia.XTime.Shop.Enum;
+
+namespace QuaviNia.XTime.Shop.Marketing.Dto
+{
+    public class EquityCardDistributionUserRelationshipDetailPageResponseDto
+    {
+        /// <summary>
+        /// 下级分销会员ID
+        /// </summary>
+        public Guid UserId { get; set; }
+
+        /// <summary>
+        /// 下级分销会员名称
+        /// </summary>
+        public string UserName { get; set; }
+
+        /// <summary>
+        /// 下级分销会员头像
+        /// </summary>
+        public string Avatar { get; set; }
+
+        /// <summary>
+        /// 下级会员购买的权益卡ID
+        /// </summary>
+        public Guid EquityCardId { get; set; }
+
+        /// <summary>
+        /// 是否购买权益卡
+        /// </summary>
+        public bool IsBuyCard { get; set; }
+
+        /// <summary>
+        /// 绑定关系变更状态
+        /// </summary>
+        public EquityCardDistributionUserRelationshipStatus Status { get; set; }
+
+        /// <summary>
+        /// 绑定关系变更时间
+        /// </summary>
+        public DateTime CreateDate { get; set; }
+    }
+
+    public class EquityCardDistributionUserRelationshipDetailRequestDto : PagingBase
+    {
+        /// <summary>
+        /// 绑定关系变更状态
+        /// </summary>
+        public int Status { get; set; }
+    }
+}

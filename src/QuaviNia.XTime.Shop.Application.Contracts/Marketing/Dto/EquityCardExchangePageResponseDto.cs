@@ -1,0 +1,72 @@
+using System;
+using QuaviNia.XTime.Shop.Enum;
+
+namespace QuaviNia.XTime.Shop.Marketing.Dto
+{
+    public class EquityCardExchangePageResponseDto
+    {
+        /// <summary>
+        /// Id
+        /// </summary>
+        public Guid Id { get; set; }
+
+        /// <summary>
+        /// 手机号
+        /// </summary>
+        public string Mobile { get; set; }
+
+        /// <summary>
+        /// 用户Id
+        /// </summary>
+        public Guid? UserId { get; set; }
+
+        /// <summary>
+        /// 用户名
+        /// </summary>
+        public string? UserName { get; set; }
+
+        /// <summary>
+        /// 权益卡Id
+        /// </summary>
+        public Guid EquityCardId { get; set; }
+
+        /// <summary>
+        /// 权益卡名称
+        /// </summary>
+        public string EquityCardName { get; set; }
+
+        /// <summary>
+        /// 邀请人Id
+        /// </summary>
+        public Guid? InviterId { get; set; }
+
+        /// <summary>
+        /// 邀请人名称
+        /// </summary>
+        public string? InviterName { get; set; }
+
+        /// <summary>
+        /// 状态
+        /// </summary>
+        public EquityCardExchangeStatus Status { get; set; }
+
+        /// <summary>
+        /// 购买时间
+        /// </summary>
+        public DateTime? BuyDate { get; set; }
+
+        /// <summary>
+        /// 支付金额
+        /// </summary>
+        public decimal PayAmount { get; set; }
+
+        /// <summary>
+        /// 权益有效期开始时间
+        /// </summary>
+        public DateTime? ValidStartTime { get; set; }
+        /// <summary>
+        /// 权益有效期结束时间
+        /// </summary>
+        public DateTime? ValidEndTime { get; set; }
+    }
+}

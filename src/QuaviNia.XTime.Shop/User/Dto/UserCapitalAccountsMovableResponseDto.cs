@@ -1,0 +1,7 @@
+namespace QuaviNia.XTime.Shop.User.Dto
+{
+    public class UserCapitalAccountsMovableResponseDto
+    {
+        public decimal Capital { get; set; }
+    }
+}

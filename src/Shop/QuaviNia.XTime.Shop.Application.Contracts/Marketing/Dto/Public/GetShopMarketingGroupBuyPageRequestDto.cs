@@ -1,0 +1,20 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace QuaviNia.XTime.Shop.Marketing.Dto.Public
+{
+    public class GetShopMarketingGroupBuyPageRequestDto : PagingBase
+    {
+        [Required(ErrorMessage = "{0}不能为空。")]
+        [MaxLength(50, ErrorMessage = "{0}长度不能超过{1}。")]
+        [MinLength(3, ErrorMessage = "{0}长度不能小于{1}。")]
+        public string SiteCode { get; set; }
+
+        [Required(ErrorMessage = "{0}不能为空。")]
+        [MaxLength(50, ErrorMessage = "{0}长度不能超过{1}。")]
+        [MinLength(3, ErrorMessage = "{0}长度不能小于{1}。")]
+        public string ChannelCode { get; set; }
+
+        [Required(ErrorMessage = "{0}不能为空。")]
+        public Guid SkuId { get; set; }
+    }
+}

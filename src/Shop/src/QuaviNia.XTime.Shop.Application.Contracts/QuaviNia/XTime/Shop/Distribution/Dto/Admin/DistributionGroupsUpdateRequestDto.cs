@@ -1,0 +1,12 @@
+namespace QuaviNia.XTime.Shop.Distribution.Dto.Admin;
+
+/// <summary>
+/// 分销分组修改数据传输类。
+/// </summary>
+public class DistributionGroupsUpdateRequestDto
+{
+    /// <summary>
+    /// 分组名称。
+    /// </summary>
+    public string Name { get; set; }
+} 

@@ -1,0 +1,6 @@
+namespace QuaviNia.XTime.Shop.Shop.Dto.ShopTotalOrderInvoice;
+
+public class UpdateShopTotalOrderInvoiceResponseDto
+{
+    public bool Result { get; set; }
+}

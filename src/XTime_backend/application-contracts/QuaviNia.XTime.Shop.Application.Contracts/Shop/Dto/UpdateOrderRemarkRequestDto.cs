@@ -1,0 +1,6 @@
+namespace QuaviNia.XTime.Shop.Shop.Dto;
+
+public class UpdateOrderRemarkRequestDto
+{
+    public string Remark { get; set; }
+}

@@ -1,0 +1,8 @@
+using QuaviNia.XTime.Shop.Enum;
+
+namespace QuaviNia.XTime.Shop.Shop.Dto;
+
+public class UpdateOrderStatusRequestDto
+{
+    public OrderStatus OrderStatus { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace QuaviNia.XTime.Shop.Shop.Dto;
+
+public class UpdateShopOrderStatusResponseDto
+{
+    public bool Result { get; set; }
+}

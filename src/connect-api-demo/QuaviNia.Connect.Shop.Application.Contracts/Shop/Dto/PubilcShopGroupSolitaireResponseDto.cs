@@ -1,0 +1,9 @@
+namespace QuaviNia.XTime.Shop.Shop.Dto;
+
+public class PubilcShopGroupSolitaireResponseDto
+{
+    /// <summary>
+    /// 操作结果
+    /// </summary>
+    public bool Result { get; set; }
+}

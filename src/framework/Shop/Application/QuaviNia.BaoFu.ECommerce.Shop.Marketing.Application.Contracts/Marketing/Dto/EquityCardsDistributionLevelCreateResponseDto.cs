@@ -1,0 +1,9 @@
+namespace QuaviNia.XTime.Shop.Marketing.Dto;
+
+public class EquityCardsDistributionLevelCreateResponseDto
+{
+   /// <summary>
+   /// 操作结果
+   /// </summary>
+   public bool Result { get; set; }
+}
