@@ -2,7 +2,6 @@ using QuaviNia.XTime.Shop;
 using Volo.Abp.Application;
 using Volo.Abp.Authorization;
 using Volo.Abp.Modularity;
-using Volo.Abp.Threading;
 
 namespace QuaviNia.XTime.Shop;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Volo.Abp.Application.Services;
 using QuaviNia.XTime.Shop.Order.Dto.Admin;
+using QuaviNia.XTime.Shop.Shop.Dto.Logistic;
 
 namespace QuaviNia.XTime.Shop.Order
 {

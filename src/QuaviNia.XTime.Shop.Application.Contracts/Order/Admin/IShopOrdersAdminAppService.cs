@@ -3,6 +3,8 @@ using System.Threading.Tasks;
 using Volo.Abp.Application.Dtos;
 using Volo.Abp.Application.Services;
 using QuaviNia.XTime.Shop.Order.Dto.Admin;
+using OrderCreateUpdateResponseDto = QuaviNia.XTime.Shop.Shop.Dto.OrderCreateUpdateResponseDto;
+using OrdersDto = QuaviNia.XTime.Shop.Shop.Dto.OrdersDto;
 
 namespace QuaviNia.XTime.Shop.Order
 {

@@ -1,4 +1,5 @@
 using QuaviNia.XTime.Shop.Enum;
+using QuaviNia.XTime.Shop.Order.Dto.Admin;
 
 namespace QuaviNia.XTime.Shop.Shop.Dto.ShopOrder;
 

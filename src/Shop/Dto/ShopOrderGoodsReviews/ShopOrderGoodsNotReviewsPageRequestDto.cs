@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using QuaviNia.XTime.Shop.Consts;
 
 namespace QuaviNia.XTime.Shop.Shop.Dto.ShopOrderGoodsReviews;
 

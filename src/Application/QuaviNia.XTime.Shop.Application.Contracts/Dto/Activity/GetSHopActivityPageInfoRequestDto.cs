@@ -1,5 +1,4 @@
 using System;
-using QuaviNia.XTime.Dto;
 using QuaviNia.XTime.Enum;
 using QuaviNia.XTime.Shop.Enum;
 

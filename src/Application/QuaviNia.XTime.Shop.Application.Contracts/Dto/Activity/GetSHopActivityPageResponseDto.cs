@@ -1,4 +1,3 @@
-using QuaviNia.XTime.Dto;
 using QuaviNia.XTime.Enum;
 using QuaviNia.XTime.Shop.Enum;
 

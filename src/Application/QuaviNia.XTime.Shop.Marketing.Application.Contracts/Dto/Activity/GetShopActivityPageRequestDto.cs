@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using QuaviNia.XTime.Dto;
 using QuaviNia.XTime.Enum;
 using QuaviNia.XTime.Shop.Enum;
 

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using QuaviNia.XTime.Shop.Tag.Dto;
 
 namespace QuaviNia.XTime.Shop.Shop.Dto.PointsMall
 {

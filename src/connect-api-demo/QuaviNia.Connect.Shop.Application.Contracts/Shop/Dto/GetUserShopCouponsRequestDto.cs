@@ -1,6 +1,5 @@
 using QuaviNia.XTime.Shop.Enum;
 using System.ComponentModel.DataAnnotations;
-using QuaviNia.XTime.Util;
 
 namespace QuaviNia.XTime.Shop.Shop.Dto;
 

@@ -1,7 +1,7 @@
 using System;
-using QuaviNia.BaoFu.Payment.Obj;
 using QuaviNia.XTime.Shop.Enum;
 using QuaviNia.XTime.Shop.Marketing.Dto;
+using QuaviNia.XTime.Shop.Marketing.Dto.Public;
 
 namespace QuaviNia.XTime.Shop.Shop.Dto
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using QuaviNia.XTime.Shop.Shop.Dto;
+using QuaviNia.XTime.Shop.Marketing.Dto.Admin;
 
 
 namespace QuaviNia.XTime.Shop.Shop

@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using QuaviNia.XTime.Shop.Shop.Dto.ShopOrderGoodsReviews;
+using QuaviNia.XTime.Shop.Order.Dto.Admin;
 
 namespace QuaviNia.XTime.Shop.Shop
 {

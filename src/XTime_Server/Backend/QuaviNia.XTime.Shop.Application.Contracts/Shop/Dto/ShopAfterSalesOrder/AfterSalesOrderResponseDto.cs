@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using QuaviNia.XTime.Shop.Enum;
+using QuaviNia.XTime.Shop.Order.Dto.Admin;
 
 namespace QuaviNia.XTime.Shop.Shop.Dto.ShopAfterSalesOrder
 {

@@ -1,8 +1,6 @@
 using System.ComponentModel.DataAnnotations;
-using QuaviNia.XTime.Identity.Role;
 using QuaviNia.XTime.Shop.Enum;
 using QuaviNia.XTime.Shop.Marketing.Dto.Admin;
-using QuaviNia.XTime.Shop.WxPayment.Dto.Admin;
 
 namespace QuaviNia.XTime.Shop.Goods.Admin.Dto
 {

@@ -2,7 +2,6 @@ using System.ComponentModel.DataAnnotations;
 using Volo.Abp.Application.Dtos;
 using QuaviNia.XTime.Shop.Enum;
 using QuaviNia.XTime.Shop.Marketing.Dto.Public;
-using QuaviNia.XTime.Shop.Marketing.Enums;
 
 namespace QuaviNia.XTime.Shop.Goods.Public.Dto
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using Volo.Abp.Data;
-using QuaviNia.XTime.Domains.Shared.ValidationAttributes;
 using QuaviNia.XTime.Enum;
 using QuaviNia.XTime.Shop.Enum;
 

@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using Volo.Abp.Data;
 using QuaviNia.XTime.Shop.Enum;
 
 namespace QuaviNia.XTime.Shop.Coupon.Dto.Admin;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using QuaviNia.XTime.Common.Enum;
-using QuaviNia.XTime.Domains.Shared.ValidationAttributes;
 using QuaviNia.XTime.Enum;
 using QuaviNia.XTime.Shop.Enum;
 

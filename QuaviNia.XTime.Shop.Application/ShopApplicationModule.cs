@@ -1,0 +1,24 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using QuaviNia.XTime.Shop.EntityFrameworkCore;
+using Volo.Abp.Identity;
+using Volo.Abp.Modularity;
+
+namespace QuaviNia.XTime.Shop;
+
+[DependsOn(typeof(ShopApplicationContractsModule))]
+public class ShopApplicationModule : AbpModule
+{
+    public override void ConfigureServices(ServiceConfigurationContext context)
+    {
+        context.Services.AddDbContext<ShopDbContext>(options => options.UseSqlite(context.Configuration.GetConnectionString("Default")));
+        context.Services.AddScoped<IIdentityUserRepository, EfCoreIdentityUserRepository>();
+    }
+
+    public override void OnApplicationInitialization(ApplicationInitializationContext context)
+    {
+        using var scope = context.ServiceProvider.CreateScope();
+        scope.ServiceProvider.GetRequiredService<ShopDbContext>().Database.EnsureCreated();
+    }
+}

@@ -1,0 +1,22 @@
+namespace QuaviNia.XTime.Shop.Enum;
+
+/// <summary>
+/// 佣金状态
+/// </summary>
+public enum ShopCommissionStatus
+{
+    /// <summary>
+    /// 待结算
+    /// </summary>
+    Pending = 0,
+
+    /// <summary>
+    /// 已结算
+    /// </summary>
+    Settled = 1,
+
+    /// <summary>
+    /// 已失效
+    /// </summary>
+    Cancelled = 2
+}

@@ -1,0 +1,17 @@
+namespace QuaviNia.XTime.Shop.Enum;
+
+/// <summary>
+/// 签到奖品类型
+/// </summary>
+public enum SignInPrizeType
+{
+    /// <summary>
+    /// 积分
+    /// </summary>
+    Points = 1,
+
+    /// <summary>
+    /// 优惠券
+    /// </summary>
+    Coupon = 2
+}

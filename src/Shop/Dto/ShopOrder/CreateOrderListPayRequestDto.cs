@@ -1,0 +1,31 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace QuaviNia.XTime.Shop.Shop.Dto.ShopOrder;
+
+/// <summary>
+/// 根据子订单创建预支付总订单
+/// </summary>
+public class CreateOrderListPayRequestDto
+{
+    /// <summary>
+    /// 站点标识
+    /// </summary>
+    [Required(ErrorMessage = "{0}不能为空。")]
+    [MaxLength(50, ErrorMessage = "{0}长度不能超过{1}。")]
+    [MinLength(3, ErrorMessage = "{0}长度不能小于{1}。")]
+    public string SiteCode { get; set; }
+
+    /// <summary>
+    /// 频道标识
+    /// </summary>
+    [Required(ErrorMessage = "{0}不能为空。")]
+    [MaxLength(50, ErrorMessage = "{0}长度不能超过{1}。")]
+    [MinLength(3, ErrorMessage = "{0}长度不能小于{1}。")]
+    public string ChannelCode { get; set; }
+
+    /// <summary>
+    /// 子订单Id集合
+    /// </summary>
+    [Required(ErrorMessage = "{0}不能为空。")]
+    public List<Guid> OrderIds { get; set; }
+}

@@ -1,0 +1,10 @@
+namespace QuaviNia.XTime.Shop.Shop.Dto
+{
+    public class CreateShopGroupSolitaireResponseDto
+    {
+        /// <summary>
+        /// 操作结果
+        /// </summary>
+        public bool Result { get; set; }
+    }
+}
