@@ -1,26 +1,15 @@
 // ABP 框架替身（stand-in）：Volo.Abp 未在此处的 NuGet 源提供，这里只按调用方写出用到的类型与成员。
 namespace Volo.Abp.Application.Dtos
 {
-    public interface IEntityDto { }
-
-    public interface IEntityDto<TKey> : IEntityDto
+    public abstract class EntityDto
     {
-        TKey Id { get; set; }
     }
 
-    [Serializable]
-    public abstract class EntityDto : IEntityDto
-    {
-        public override string ToString() => $"[DTO: {GetType().Name}]";
-    }
-
-    [Serializable]
-    public abstract class EntityDto<TKey> : EntityDto, IEntityDto<TKey>
+    public abstract class EntityDto<TKey> : EntityDto
     {
         public TKey Id { get; set; } = default!;
     }
 
-    [Serializable]
     public class PagedResultDto<T>
     {
         public PagedResultDto() { }

@@ -3,10 +3,8 @@ namespace Volo.Abp.Identity
 {
     public class IdentityUser : Volo.Abp.Domain.Entities.Entity<Guid>
     {
-        public Guid? TenantId { get; set; }
         public string UserName { get; set; } = "";
         public string? Name { get; set; }
-        public string? Email { get; set; }
         public string? PhoneNumber { get; set; }
     }
 }
