@@ -8,34 +8,26 @@ public class EquityCardsAdminTests(ShopHostFactory factory) : IClassFixture<Shop
 {
     private const string Api = "/api/shop/equity-cards-admin";
 
-    private static async Task<JsonElement> DataAsync(HttpResponseMessage response)
-    {
-        Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-        var body = await response.Content.ReadFromJsonAsync<JsonElement>();
-        Assert.Equal(200, body.GetProperty("code").GetInt32());
-        return body.GetProperty("data");
-    }
-
     [Fact]
     public async Task Equity_is_created_paged_updated_read_and_deleted()
     {
         var client = factory.CreateClient();
-        await DataAsync(await client.PostAsJsonAsync($"{Api}/create-equity", new { siteCode = "s1", name = "包邮", code = "free-shipping" }));
-        await DataAsync(await client.PostAsJsonAsync($"{Api}/create-equity", new { siteCode = "s2", name = "包邮", code = "free-shipping" }));
+        await client.PostAsJsonAsync($"{Api}/create-equity", new { siteCode = "s1", name = "包邮", code = "free-shipping" }).DataAsync();
+        await client.PostAsJsonAsync($"{Api}/create-equity", new { siteCode = "s2", name = "包邮", code = "free-shipping" }).DataAsync();
 
-        var page = await DataAsync(await client.GetAsync($"{Api}/get-equity-page?siteCode=s1&keyword=free"));
+        var page = await client.GetAsync($"{Api}/get-equity-page?siteCode=s1&keyword=free").DataAsync();
         Assert.Equal(1, page.GetProperty("totalCount").GetInt32());
         var id = page.GetProperty("items")[0].GetProperty("id").GetGuid();
 
-        await DataAsync(await client.PutAsJsonAsync($"{Api}/update-equity/{id}", new { name = "折扣", code = "discount", synopsis = "九折" }));
-        var equity = await DataAsync(await client.GetAsync($"{Api}/get-equity/{id}"));
+        await client.PutAsJsonAsync($"{Api}/update-equity/{id}", new { name = "折扣", code = "discount", synopsis = "九折" }).DataAsync();
+        var equity = await client.GetAsync($"{Api}/get-equity/{id}").DataAsync();
         Assert.Equal("折扣", equity.GetProperty("name").GetString());
         Assert.Equal("九折", equity.GetProperty("synopsis").GetString());
 
-        await DataAsync(await client.DeleteAsync($"{Api}/delete-equity/{id}"));
-        var missing = await (await client.GetAsync($"{Api}/get-equity/{id}")).Content.ReadFromJsonAsync<JsonElement>();
+        await client.DeleteAsync($"{Api}/delete-equity/{id}").DataAsync();
+        var missing = await client.GetAsync($"{Api}/get-equity/{id}").BodyAsync();
         Assert.Equal(404, missing.GetProperty("code").GetInt32());
-        Assert.Equal(0, (await DataAsync(await client.GetAsync($"{Api}/get-equity-page?siteCode=s1"))).GetProperty("totalCount").GetInt32());
+        Assert.Equal(0, (await client.GetAsync($"{Api}/get-equity-page?siteCode=s1").DataAsync()).GetProperty("totalCount").GetInt32());
     }
 
     [Fact]
