@@ -11,7 +11,7 @@ public enum SignInPrizeType
     Points = 1,
 
     /// <summary>
-    /// 优惠券
+    /// 补签卡
     /// </summary>
-    Coupon = 2
+    SupplementCard = 2
 }

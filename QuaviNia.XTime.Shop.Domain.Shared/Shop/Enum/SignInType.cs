@@ -6,12 +6,12 @@ namespace QuaviNia.XTime.Shop.Enum;
 public enum SignInType
 {
     /// <summary>
-    /// 每日签到
+    /// 已签到（含补签）
     /// </summary>
-    Daily = 1,
+    SignIn = 1,
 
     /// <summary>
-    /// 连续签到
+    /// 漏签
     /// </summary>
-    Continuous = 2
+    Missed = 2
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
 using System.Threading.Tasks;
 using QuaviNia.XTime.Shop.Shop.Dto.ShopSignIn;
 
@@ -17,7 +18,7 @@ namespace QuaviNia.XTime.Shop.Shop
         /// 获取签到信息
         /// </summary>
         /// <returns></returns>
-        Task<ResponseData<GetSignInfoResponseDto>> GetSignInfoAsync();
+        Task<ResponseData<GetSignInfoResponseDto>> GetSignInfoAsync([Required] string SiteCode);
 
         /// <summary>
         /// 获取月签到
