@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using Volo.Abp.Application.Services;
 using QuaviNia.XTime.Common;
 using QuaviNia.XTime.Shop.Distribution.Dto;
 
@@ -8,7 +9,7 @@ namespace QuaviNia.XTime.Shop.Distribution
     /// <summary>
     /// 分销相关 用户通过邀请码成为下级
     /// </summary>
-    public interface IDistributionUserCodesAppService
+    public interface IDistributionUserCodesAppService : IApplicationService
     {
         /// <summary>
         /// 我的邀请码信息

@@ -7,6 +7,7 @@ namespace QuaviNia.XTime.Shop.Distribution.Dto
         /// <summary>
         /// 站点标识
         /// </summary>
+        [Required(ErrorMessage = "{0}不能为空。")]
         [MaxLength(50, ErrorMessage = "{0}长度不能超过{1}。")]
         [MinLength(3, ErrorMessage = "{0}长度不能小于{1}。")]
         public string siteCode { get; set; }

@@ -1,3 +1,5 @@
+using System.ComponentModel.DataAnnotations;
+
 namespace QuaviNia.XTime.Shop.Distribution.Dto.Admin;
 
 /// <summary>
@@ -8,5 +10,6 @@ public class DistributionGroupsUpdateRequestDto
     /// <summary>
     /// 分组名称。
     /// </summary>
+    [Required(ErrorMessage = "{0}不能为空。")]
     public string Name { get; set; }
 } 
