@@ -19,7 +19,7 @@ public class DistributionUserRelationshipAppService(ShopDbContext dbContext) : A
             return ResponseData<PagedResultDto<DistributionUserRelationshipPageResponseDto>>.Fail(DistributionAppService.SignInFirst, 401);
         }
 
-        var inviterName = CurrentUser.UserName;
+        var inviterName = (await dbContext.Users.FindAsync(userId))?.UserName;
         var query = from r in dbContext.DistributionUserRelationships
             where r.SiteCode == input.SiteCode && r.InviterId == userId && r.Layer == 1
             join u in dbContext.Users on r.UserId equals u.Id into users

@@ -139,7 +139,8 @@ public class DistributorsTests(ShopHostFactory factory) : IClassFixture<ShopHost
 
         var page = await userA.GetAsync($"{Relations}/get-page?siteCode=rs1").DataAsync();
         var invitee = Assert.Single(page.GetProperty("items").EnumerateArray());
-        Assert.Equal((b, "sunqi", 1), (invitee.GetProperty("userId").GetGuid(), invitee.GetProperty("userName").GetString(), invitee.GetProperty("layer").GetInt32()));
+        Assert.Equal((b, "sunqi", "zhaoliu", 1), (invitee.GetProperty("userId").GetGuid(), invitee.GetProperty("userName").GetString(),
+            invitee.GetProperty("inviterName").GetString(), invitee.GetProperty("layer").GetInt32()));
 
         await userB.PostAsJsonAsync($"{Me}/create", new { siteCode = "rs1" }).DataAsync();
         Assert.Equal("zhaoliu", (await userB.PostAsync($"{Me}/select", null).DataAsync()).GetProperty("inviterName").GetString());
