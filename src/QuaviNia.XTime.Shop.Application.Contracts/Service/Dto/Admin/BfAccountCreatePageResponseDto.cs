@@ -74,5 +74,10 @@ namespace QuaviNia.XTime.Shop.Service.Dto.Admin
         /// </summary>
         public string? CorporateName { get; set; }
 
+        /// <summary>
+        /// 开户状态：PENDING-待开户，SUCCESS-已开户
+        /// </summary>
+        public string? State { get; set; }
+
     }
 }
