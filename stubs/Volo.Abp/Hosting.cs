@@ -67,6 +67,7 @@ namespace Volo.Abp
             services.AddSingleton(application);
             services.AddHttpContextAccessor();
             services.AddTransient<ICurrentUser, HeaderCurrentUser>();
+            services.AddMvcCore(); // 执行应用服务返回的 IActionResult（如导出文件）所需的结果执行器
             var context = new ServiceConfigurationContext(services, builder.Configuration);
             foreach (var module in application.Modules)
             {

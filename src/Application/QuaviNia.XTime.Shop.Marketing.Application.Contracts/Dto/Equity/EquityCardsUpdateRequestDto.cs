@@ -106,5 +106,10 @@ namespace QuaviNia.XTime.Shop.Marketing.Dto.Admin
         /// </summary>
         [Range(0, int.MaxValue, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
         public int Sort { get; set; }
+
+        /// <summary>
+        /// 权益ID列表
+        /// </summary>
+        public List<Guid> EquityIds { get; set; } = [];
     }
 }

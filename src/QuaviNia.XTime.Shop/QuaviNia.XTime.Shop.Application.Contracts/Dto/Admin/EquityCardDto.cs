@@ -153,4 +153,9 @@ public class EquityCardsDto : EntityDto<Guid>
     /// 是否是分销卡
     /// </summary>
     public bool IsDistribution { get; set; } = false;
+
+    /// <summary>
+    /// 权益ID列表
+    /// </summary>
+    public List<Guid> EquityIds { get; set; }
 }

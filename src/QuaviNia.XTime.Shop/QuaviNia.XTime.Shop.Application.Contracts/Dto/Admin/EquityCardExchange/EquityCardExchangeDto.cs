@@ -15,6 +15,11 @@ public class EquityCardExchangeDto
     public Guid Id { get; set; }
 
     /// <summary>
+    /// 兑换码
+    /// </summary>
+    public string Code { get; set; }
+
+    /// <summary>
     /// 手机号
     /// </summary>
     public string Mobile { get; set; }

@@ -6,6 +6,11 @@ namespace QuaviNia.XTime.Shop.Marketing.Dto.Admin;
 public class EquityCardExchangeExportResponseDto
 {
     /// <summary>
+    /// 兑换码
+    /// </summary>
+    public string Code { get; set; }
+
+    /// <summary>
     /// 手机号
     /// </summary>
     public string Mobile { get; set; }

@@ -13,6 +13,11 @@ public class EquityCardExchangePageResponseDto
     public Guid Id { get; set; }
 
     /// <summary>
+    /// 兑换码
+    /// </summary>
+    public string Code { get; set; }
+
+    /// <summary>
     /// 手机号
     /// </summary>
     public string Mobile { get; set; }

@@ -24,5 +24,5 @@ public class EquityCardsPageRequestDto : PagingBase
     /// <summary>
     /// 状态
     /// </summary>
-    public Status Status { get; set; }
+    public Status? Status { get; set; }
 }
