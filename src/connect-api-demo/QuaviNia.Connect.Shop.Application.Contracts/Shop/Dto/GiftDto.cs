@@ -25,7 +25,7 @@ namespace QuaviNia.XTime.Shop.Shop.Dto
         /// 赠品说明
         /// </summary>
         [MaxLength(500)]
-        public string Introduction { get; internal set; }
+        public string Introduction { get; set; }
 
         /// <summary>
         /// 赠品缩略图

@@ -34,7 +34,7 @@ namespace QuaviNia.XTime.Shop.Goods.Public.Dto
         /// 简介
         /// </summary>
         [MaxLength(500)]
-        public string? Introduction { get; internal set; }
+        public string? Introduction { get; set; }
         /// <summary>
         /// 缩略图
         /// </summary>

@@ -5,14 +5,14 @@ namespace QuaviNia.XTime.Shop.Goods.Public.Dto
     public class GoodsInfoDto
     {
 
-        public Guid GoodsId { get; internal set; }
+        public Guid GoodsId { get; set; }
         /// <summary>
         /// 商品详情
         /// </summary>
-        public string Content { get; internal set; }
+        public string Content { get; set; }
         /// <summary>
         /// 商品配置信息
         /// </summary>
-        public GoodsInfoConfigDto Config { get; internal set; }
+        public GoodsInfoConfigDto Config { get; set; }
     }
 }

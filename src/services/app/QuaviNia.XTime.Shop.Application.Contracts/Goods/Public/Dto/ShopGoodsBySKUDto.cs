@@ -334,7 +334,7 @@ namespace QuaviNia.XTime.Shop.Goods.Public.Dto
          /// <summary>
         /// 上下架状态
         /// </summary>
-        public GoodsStatus Status { get;  internal set; }
+        public GoodsStatus Status { get; set; }
 
         /// <summary>
         /// 权益卡价格

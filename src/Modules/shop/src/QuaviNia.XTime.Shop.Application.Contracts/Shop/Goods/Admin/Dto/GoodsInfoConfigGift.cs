@@ -29,7 +29,7 @@ namespace QuaviNia.XTime.Shop.Goods.Admin.Dto
         /// 介绍
         /// </summary>
         [MaxLength(500, ErrorMessage = "{0}长度不能超过{1}。")]
-        public string Introduction { get; internal set; }
+        public string Introduction { get; set; }
 
         /// <summary>
         /// 缩略图
