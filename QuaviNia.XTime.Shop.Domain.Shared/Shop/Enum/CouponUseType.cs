@@ -1,7 +1,7 @@
 namespace QuaviNia.XTime.Shop.Enum;
 
 /// <summary>
-/// 是否可以使用
+/// 是否可以使用（用户优惠券的状态：未使用、已使用、已过期）
 /// </summary>
 public enum CouponUseType
 {
@@ -11,7 +11,12 @@ public enum CouponUseType
     CanUse = 1,
 
     /// <summary>
-    /// 不可使用
+    /// 已使用
     /// </summary>
-    CanNotUse = 2
+    Used = 2,
+
+    /// <summary>
+    /// 已过期
+    /// </summary>
+    Expired = 3
 }
