@@ -73,8 +73,18 @@ public class ShopGoodsAdminAppService(ShopDbContext dbContext) : ApplicationServ
     public async Task<ResponseData<GoodsCreateUpdateResponseDto>> UpdateGoodsStatusAsync(Guid id, GoodsStatusRequestDto input) =>
         await ChangeAsync(id, goods => goods.Status = input.Status);
 
-    public Task<ResponseData<PagedResultDto<GoodsGiftPageResponseDto>>> GetGoodsGiftPageAsync(GoodsGiftPageRequestDto input) =>
-        throw new NotImplementedException();
+    /// <summary>
+    /// 可作赠品的站点分销等级（启用的，按关键字筛选名称）
+    /// </summary>
+    public async Task<ResponseData<PagedResultDto<GoodsGiftPageResponseDto>>> GetGoodsGiftPageAsync(GoodsGiftPageRequestDto input)
+    {
+        var query = dbContext.DistributionLevels.Where(l => l.SiteCode == input.SiteCode && l.Status == Status.Enable);
+        if (!string.IsNullOrWhiteSpace(input.Keyword)) query = query.Where(l => l.Name.Contains(input.Keyword));
+        return await Marketing.ProbabilityGameQueries.PagedAsync(query.OrderBy(l => l.Sort).Select(l => new GoodsGiftPageResponseDto
+        {
+            Id = l.Id, Type = GoodsGiftType.DistributionLevel, Name = l.Name, Introduction = l.Synopsis!, Thumb = l.ICO!
+        }), input);
+    }
 
     public Task<ResponseData<string>> GetGoodsIntroduceAsync(Guid id) => dbContext.GetGoodsIntroduceAsync(id);
 
@@ -97,7 +107,7 @@ public class ShopGoodsAdminAppService(ShopDbContext dbContext) : ApplicationServ
     }
 
     public Task<List<(Guid goodId, Guid skudId)>> CheckMarketingGoodSku(DateTime marketingStartTime, DateTime marketingEndTime, List<Guid> skuIds) =>
-        throw new NotImplementedException();
+        Marketing.ShopMarketingQueries.SkuClashesAsync(dbContext, marketingStartTime, marketingEndTime, skuIds);
 
     private static string NewCode() => Guid.NewGuid().ToString("N")[..12].ToUpperInvariant();
 

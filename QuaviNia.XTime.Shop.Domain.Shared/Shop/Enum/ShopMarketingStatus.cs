@@ -18,5 +18,10 @@ public enum ShopMarketingStatus
     /// <summary>
     /// 已结束
     /// </summary>
-    Ended = 2
+    Ended = 2,
+
+    /// <summary>
+    /// 已停止（手动停止）
+    /// </summary>
+    Stopped = 3
 }

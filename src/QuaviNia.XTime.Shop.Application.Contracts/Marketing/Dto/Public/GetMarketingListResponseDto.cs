@@ -36,7 +36,7 @@ namespace QuaviNia.XTime.Shop.Marketing.Dto.Public
         /// <summary>
         /// 开始时间
         /// </summary>
-        public DateTime StartTime { get; internal set; }
+        public DateTime StartTime { get; set; }
 
         /// <summary>
         /// 结束时间
