@@ -43,6 +43,15 @@ public class EquityCardRecord : Entity<Guid>
     /// <summary>支付状态</summary>
     public PaymentStatus PayStatus { get; set; }
 
+    /// <summary>宝付交易号</summary>
+    public string? TradeNo { get; set; }
+
+    /// <summary>支付时间</summary>
+    public DateTime? PayTime { get; set; }
+
+    /// <summary>邀请人（下单时的直属上级）用户Id</summary>
+    public Guid? InviterId { get; set; }
+
     /// <summary>发放时间</summary>
     public DateTime CreateDate { get; set; }
 
