@@ -47,13 +47,11 @@ public class EquityCardRecordsAppService(ShopDbContext dbContext, BaoFuPaymentCl
         }
 
         // Code 为权益卡代码
-        var record = await (from r in dbContext.EquityCardRecords
-                join c in dbContext.EquityCards on r.EquityCardId equals c.Id
-                where r.UserId == userId && r.SiteCode == input.SiteCode && r.PayStatus == PaymentStatus.Paid && !r.IsDeleted
-                      && (input.EquityCardId == null || r.EquityCardId == input.EquityCardId)
-                      && (string.IsNullOrEmpty(input.Code) || c.Code == input.Code)
-                orderby r.CreateDate descending
-                select r).FirstOrDefaultAsync();
+        var record = await dbContext.EquityCardRecords
+            .Where(r => r.UserId == userId && r.SiteCode == input.SiteCode && r.PayStatus == PaymentStatus.Paid && !r.IsDeleted
+                        && (input.EquityCardId == null || r.EquityCardId == input.EquityCardId)
+                        && (string.IsNullOrEmpty(input.Code) || dbContext.EquityCards.Any(c => c.Id == r.EquityCardId && c.Code == input.Code)))
+            .OrderByDescending(r => r.CreateDate).FirstOrDefaultAsync();
         return Found(record);
     }
 
