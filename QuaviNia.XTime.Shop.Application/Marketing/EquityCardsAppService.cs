@@ -38,7 +38,7 @@ public class EquityCardsAppService(ShopDbContext dbContext) : ApplicationService
         }
 
         var userId = CurrentUser.Id;
-        var record = await dbContext.EquityCardRecords.Where(r => r.UserId == userId && r.EquityCardId == card.Id && !r.IsDeleted)
+        var record = await dbContext.EquityCardRecords.Where(r => r.UserId == userId && r.EquityCardId == card.Id && !r.IsDeleted && r.PayStatus == PaymentStatus.Paid)
             .OrderByDescending(r => r.CreateDate).FirstOrDefaultAsync();
         var dto = card.MapTo<EquityCardsResponseDto>();
         dto.LastRecord = record?.MapTo<EquityCardRecordsDto>()!;
