@@ -121,10 +121,10 @@ namespace Volo.Abp
                 var serviceName = KebabCase(TrimEnd(type.Name, "AppService"));
                 var methods = type.GetInterfaces().Where(i => i != typeof(IApplicationService) && typeof(IApplicationService).IsAssignableFrom(i))
                     .SelectMany(i => type.GetInterfaceMap(i).TargetMethods).Distinct();
-                foreach (var method in methods)
+                foreach (var overloads in methods.GroupBy(m => m.Name).Select(g => g.ToList()))
                 {
-                    var route = $"/api/{rootPaths[type.Assembly]}/{serviceName}/{KebabCase(TrimEnd(method.Name, "Async"))}/{{id?}}";
-                    app.MapMethods(route, [HttpVerb(method.Name)], http => InvokeAsync(http, type, method));
+                    var route = $"/api/{rootPaths[type.Assembly]}/{serviceName}/{KebabCase(TrimEnd(overloads[0].Name, "Async"))}/{{id?}}";
+                    app.MapMethods(route, [HttpVerb(overloads[0].Name)], async http => await InvokeAsync(http, type, await OverloadAsync(http, overloads)));
                 }
             }
         }
@@ -254,6 +254,38 @@ namespace Volo.Abp
                 return;
             }
             await Results.Json(result, Json).ExecuteAsync(http);
+        }
+
+        /// <summary>
+        /// 同名重载共用一个路由：按请求给出的参数名（路由 id、查询参数、JSON 请求体的顶层属性）选最相符的重载，
+        /// 给出的名称都能接收且必填的简单参数都有值者优先，相同时取先声明的
+        /// </summary>
+        private static async Task<MethodInfo> OverloadAsync(HttpContext http, List<MethodInfo> overloads)
+        {
+            if (overloads.Count == 1) return overloads[0];
+            var given = http.Request.Query.Keys.ToList();
+            if (http.GetRouteValue("id") != null) given.Add("id");
+            if (HasBody(http.Request))
+            {
+                http.Request.EnableBuffering();
+                using var document = await JsonDocument.ParseAsync(http.Request.Body);
+                http.Request.Body.Position = 0;
+                var root = document.RootElement.ValueKind == JsonValueKind.Array ? document.RootElement.EnumerateArray().FirstOrDefault() : document.RootElement;
+                if (root.ValueKind == JsonValueKind.Object) given.AddRange(root.EnumerateObject().Select(p => p.Name));
+            }
+            return overloads.OrderByDescending(m =>
+            {
+                var accepted = m.GetParameters().SelectMany(p => IsSimple(p.ParameterType) ? [p.Name!] : PropertyNames(p.ParameterType))
+                    .ToHashSet(StringComparer.OrdinalIgnoreCase);
+                var missing = m.GetParameters().Count(p => IsSimple(p.ParameterType) && !p.HasDefaultValue && !given.Contains(p.Name!, StringComparer.OrdinalIgnoreCase));
+                return given.Count(accepted.Contains) - 100 * (given.Count(k => !accepted.Contains(k)) + missing);
+            }).First();
+        }
+
+        private static IEnumerable<string> PropertyNames(Type type)
+        {
+            var element = type.IsGenericType && typeof(System.Collections.IEnumerable).IsAssignableFrom(type) ? type.GetGenericArguments()[0] : type;
+            return element.GetProperties().Select(p => p.Name);
         }
 
         private static bool HasBody(HttpRequest request) =>
