@@ -121,10 +121,10 @@ namespace Volo.Abp
                 var serviceName = KebabCase(TrimEnd(type.Name, "AppService"));
                 var methods = type.GetInterfaces().Where(i => i != typeof(IApplicationService) && typeof(IApplicationService).IsAssignableFrom(i))
                     .SelectMany(i => type.GetInterfaceMap(i).TargetMethods).Distinct();
-                foreach (var method in methods)
+                foreach (var overloads in methods.GroupBy(m => m.Name).Select(g => g.ToList()))
                 {
-                    var route = $"/api/{rootPaths[type.Assembly]}/{serviceName}/{KebabCase(TrimEnd(method.Name, "Async"))}/{{id?}}";
-                    app.MapMethods(route, [HttpVerb(method.Name)], http => InvokeAsync(http, type, method));
+                    var route = $"/api/{rootPaths[type.Assembly]}/{serviceName}/{KebabCase(TrimEnd(overloads[0].Name, "Async"))}/{{id?}}";
+                    app.MapMethods(route, [HttpVerb(overloads[0].Name)], http => InvokeAsync(http, type, Overload(http, overloads)));
                 }
             }
         }
@@ -255,6 +255,12 @@ namespace Volo.Abp
             }
             await Results.Json(result, Json).ExecuteAsync(http);
         }
+
+        /// <summary>同名重载共用一个路由：没有请求体、查询参数都是某个只含简单参数的重载的参数名时选它，否则选第一个含复杂参数的重载。</summary>
+        private static MethodInfo Overload(HttpContext http, List<MethodInfo> overloads) =>
+            overloads.FirstOrDefault(m => m.GetParameters().All(p => IsSimple(p.ParameterType)) && !HasBody(http.Request)
+                && http.Request.Query.Keys.All(k => m.GetParameters().Any(p => string.Equals(p.Name, k, StringComparison.OrdinalIgnoreCase))))
+            ?? overloads.FirstOrDefault(m => m.GetParameters().Any(p => !IsSimple(p.ParameterType))) ?? overloads[0];
 
         private static bool HasBody(HttpRequest request) =>
             request.ContentLength > 0 || request.Headers.TransferEncoding.Count > 0;

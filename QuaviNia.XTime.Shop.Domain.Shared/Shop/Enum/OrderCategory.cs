@@ -16,7 +16,7 @@ public enum OrderCategory
     ShopOrder = 1,
 
     /// <summary>
-    /// 线上商城订单
+    /// 线上商城订单（即商品订单：后台订单列表的默认分类，与下单的默认分类相同）
     /// </summary>
-    OnlineMall = 2
+    OnlineMall = 0
 }

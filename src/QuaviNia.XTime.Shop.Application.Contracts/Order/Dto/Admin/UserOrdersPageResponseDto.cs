@@ -58,7 +58,7 @@ public class UserOrdersPageResponseDto
     /// <summary>
     /// 售后状态
     /// </summary>
-    public OrderStatus? AfterSaleStatus { get; set; }
+    public AfterSaleStatus? AfterSaleStatus { get; set; }
 
     /// <summary>
     /// 状态。-1=已关闭，0=待付款，1=待发货，2=待收货，3=待提货，4=已完成
