@@ -170,6 +170,7 @@ public class ShopOrdersAppService(ShopDbContext dbContext) : ApplicationService,
     /// </summary>
     private async Task<(List<OrderLine> Lines, ResponseData<T>? Fail)> CheckAsync<T>(Guid userId, List<ShopOrderGoodsSkuDto> items)
     {
+        if (items.Count == 0) return ([], ResponseData<T>.Fail("请选择商品"));
         var ids = items.Select(i => i.SKUId).ToList();
         var skus = await dbContext.ShopGoodsSkus.Where(s => ids.Contains(s.Id)).ToDictionaryAsync(s => s.Id);
         if (skus.Count < ids.Distinct().Count()) return ([], ResponseData<T>.Fail("商品SKU不存在", 404));
