@@ -16,7 +16,7 @@ namespace QuaviNia.XTime.Shop.Shop;
 /// 商城端订单：校验商品、下单（未支付）、总订单分页与各状态数量、详情、改地址、逻辑删除、取消与确认收货、关闭后退回库存；
 /// 支付相关方法属于支付业务
 /// </summary>
-public class ShopOrdersAppService(ShopDbContext dbContext) : ApplicationService, IShopOrdersAppService
+public partial class ShopOrdersAppService(ShopDbContext dbContext) : ApplicationService, IShopOrdersAppService
 {
     private const string SignIn = "请先登录";
 
@@ -263,22 +263,4 @@ public class ShopOrdersAppService(ShopDbContext dbContext) : ApplicationService,
             Remark = o.Remark!, UsedPoints = o.UsedPoints, Type = t.Type, ShopOrderGoods = o.Goods.Select(g => g.ToGoodsDto(o.Status)).ToList()
         }).ToList()
     };
-
-    public Task<ResponseData<ShopOrderResponseDto>> CreateTotalOrderPayFunctionAsync(CreateOrderListPayRequestDto input) => throw new NotImplementedException();
-
-    public Task<ResponseData<GetTotalOrderResponseDto>> GetTotalOrderFunctionAsync(GetTotalOrderRequestDto input) => throw new NotImplementedException();
-
-    public Task<ResponseData<TotalOrderResponseDto>> TotalOrderFunctionAsync(TotalOrderRequestDto input) => throw new NotImplementedException();
-
-    public Task<ResponseData<GetTotalOrderPaymentStatusResponseDto>> GetTotalOrderPaymentStatusFunctionAsync(GetTotalOrderPaymentStatusRequestDto input) =>
-        throw new NotImplementedException();
-
-    public Task<OrderPayCallbackResponseDto> OrderPayCallbackFunctionAsync(string appId) => throw new NotImplementedException();
-
-    public Task<ResponseData<string>> OrderSignGenerateFunctionAsync(ShopOrderSignGenerateRequestDto input) => throw new NotImplementedException();
-
-    public Task<ResponseData<TotalOrderResponseDto>> ShopOrderPayFunctionAsync(ShopOrderPayRequestDto input) => throw new NotImplementedException();
-
-    public Task<ResponseData<ShopOrderPayBfCallBackResponseDto>> OrderPayCallbackBaoFuFunctionAsync(ShopOrderPayBfCallBackRequestDto input) =>
-        throw new NotImplementedException();
 }
