@@ -6,6 +6,9 @@ namespace QuaviNia.XTime.Shop.Marketing.Dto.Admin
     public class EquityCardDistributionGroupsCreateRequestDto
     {
         [Required(ErrorMessage = "{0}不能为空。")]
+        public Guid SiteId { get; set; }
+
+        [Required(ErrorMessage = "{0}不能为空。")]
         [MaxLength(50, ErrorMessage = "{0}长度不能超过{1}。")]
         [MinLength(3, ErrorMessage = "{0}长度不能小于{1}。")]
         public string SiteCode { get; set; }
