@@ -14,7 +14,8 @@ namespace QuaviNia.XTime.Shop.Marketing;
 /// <summary>
 /// 会员记录：会员购卡（经宝付下单，支付回调后生效并赠送积分）、记录的创建、查询与更新
 /// </summary>
-public class EquityCardRecordsAppService(ShopDbContext dbContext, BaoFuPaymentClient baoFu) : ApplicationService, IEquityCardRecordsAppService
+public class EquityCardRecordsAppService(ShopDbContext dbContext, BaoFuPaymentClient baoFu, IEquityCardsDistributionAppService distribution)
+    : ApplicationService, IEquityCardRecordsAppService
 {
     private const string NotFound = "权益卡记录不存在";
     private const string CardNotFound = "权益卡不存在";
@@ -78,7 +79,7 @@ public class EquityCardRecordsAppService(ShopDbContext dbContext, BaoFuPaymentCl
             EquityCardName = card.Name, ValidityStartTime = start, ValidityEndTime = end, Config = config.ToJsonString(), Remark = "购买",
             OrderNo = $"EC{DateTime.Now:yyyyMMddHHmmssfff}{Random.Shared.Next(1000, 10000)}", Money = price, PayStatus = PaymentStatus.Unpaid,
             CreateDate = DateTime.Now,
-            InviterId = await dbContext.DistributionUserRelationships.Where(r => r.SiteCode == input.SiteCode && r.UserId == userId && r.Layer == 1)
+            InviterId = await dbContext.EquityCardDistributionUserRelationships.Where(r => r.SiteCode == input.SiteCode && r.UserId == userId && r.Layer == 1)
                 .Select(r => (Guid?)r.InviterId).FirstOrDefaultAsync()
         };
         var pay = await baoFu.UnifiedOrderCreateAsync(new UnifiedOrderCreateRequestDto
@@ -101,7 +102,7 @@ public class EquityCardRecordsAppService(ShopDbContext dbContext, BaoFuPaymentCl
     }
 
     /// <summary>
-    /// 宝付支付成功通知（appId 为下单时的记录Id）：记录自此生效、赠送积分；重复或未知的通知不做改动
+    /// 宝付支付成功通知（appId 为下单时的记录Id）：记录自此生效、赠送积分、给邀请人记下分销收益；重复或未知的通知不做改动
     /// </summary>
     public async Task<OrderPayCallbackResponseDto> OrderPayCallbackFunctionAsync(Guid appId)
     {
@@ -128,7 +129,7 @@ public class EquityCardRecordsAppService(ShopDbContext dbContext, BaoFuPaymentCl
             await dbContext.AddUserPointsAsync(record.UserId, record.SiteCode, (int)points, PointSource.EquityCard, $"开通权益卡{record.EquityCardName}");
         }
         await dbContext.SaveChangesAsync();
-
+        await distribution.DistributionCapitalCalAsync(record.UserId, record.OrderNo!, record.Id, record.SiteCode);
         return new OrderPayCallbackResponseDto { code = "SUCCESS", message = "OK" };
     }
 

@@ -14,6 +14,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Options;
 using Volo.Abp.Application.Services;
 using Volo.Abp.Authorization.Permissions;
+using Volo.Abp.Caching;
 using Volo.Abp.Identity;
 using Volo.Abp.Localization;
 using Volo.Abp.Modularity;
@@ -68,6 +69,8 @@ namespace Volo.Abp
             services.AddHttpContextAccessor();
             services.AddTransient<ICurrentUser, HeaderCurrentUser>();
             services.AddMvcCore(); // 执行应用服务返回的 IActionResult（如导出文件）所需的结果执行器
+            services.AddDistributedMemoryCache(); // IDistributedCache<TItem> 交给内存分布式缓存
+            services.AddSingleton(typeof(IDistributedCache<>), typeof(DistributedCache<>));
             var context = new ServiceConfigurationContext(services, builder.Configuration);
             foreach (var module in application.Modules)
             {

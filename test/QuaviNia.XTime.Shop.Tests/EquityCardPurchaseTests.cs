@@ -116,7 +116,7 @@ public class EquityCardPurchaseTests(ShopHostFactory factory) : IClassFixture<Sh
         await DbAsync(db =>
         {
             db.Users.Add(new IdentityUser { Id = inviter, UserName = "inviter", Name = "赵六" });
-            db.DistributionUserRelationships.Add(new DistributionUserRelationship { Id = Guid.NewGuid(), SiteCode = "adm-site", UserId = buyer, InviterId = inviter, Layer = 1 });
+            db.EquityCardDistributionUserRelationships.Add(new EquityCardDistributionUserRelationship { Id = Guid.NewGuid(), SiteCode = "adm-site", UserId = buyer, InviterId = inviter, Layer = 1 });
             return Task.FromResult(0);
         });
         var cardId = await CreateCardAsync("adm-site");
