@@ -52,6 +52,11 @@ namespace QuaviNia.XTime.Shop.Marketing.Dto.Admin
         public List<Guid> SkuIds { get; set; }
 
         /// <summary>
+        /// 商品SKU及价格（按SkuIds）
+        /// </summary>
+        public List<ShopGroupSolitaireGoods> Goods { get; set; }
+
+        /// <summary>
         /// 是否公开
         /// </summary>
         public bool IsPublic { get; set; }
@@ -60,5 +65,22 @@ namespace QuaviNia.XTime.Shop.Marketing.Dto.Admin
         /// 状态
         /// </summary>
         public Status Status { get; set; }
+    }
+
+    public class ShopGroupSolitaireGoods
+    {
+        public Guid GoodsId { get; set; }
+        public string GoodsName { get; set; }
+        public Guid SKUId { get; set; }
+        public string? SKUName { get; set; }
+        public string? SKUThumb { get; set; }
+        /// <summary>
+        /// 商品属性
+        /// </summary>
+        public string? Specifications { get; set; }
+        /// <summary>
+        /// 售价
+        /// </summary>
+        public decimal Price { get; set; }
     }
 }
