@@ -4,6 +4,7 @@ using QuaviNia.XTime.Shop.Domain;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Goods;
 using QuaviNia.XTime.Shop.Marketing.Dto.Admin;
+using QuaviNia.XTime.Shop.Order;
 using Volo.Abp.Application.Dtos;
 using Volo.Abp.Application.Services;
 
@@ -125,7 +126,15 @@ public class ShopMarketingAdminAppService(ShopDbContext dbContext) : Application
             })
             : ResponseData<ShopMarketingConfigDetailDto>.Fail(ConfigNotFound, 404);
 
-    public Task<ResponseData<GetMarketingDataResponseDto>> GetMarketingDataAsync(Guid id) => throw new NotImplementedException();
+    /// <summary>
+    /// 活动数据：名下商品行（MarketingId 为本活动）所在的未关闭订单的参与用户数、订单数与金额（这些行的实付之和）
+    /// </summary>
+    public async Task<ResponseData<GetMarketingDataResponseDto>> GetMarketingDataAsync(Guid id)
+    {
+        if (!await dbContext.ShopMarketings.AnyAsync(m => m.Id == id)) return ResponseData<GetMarketingDataResponseDto>.Fail(ShopMarketingQueries.NotFound, 404);
+        var (users, orders, money, _) = await dbContext.SumOrderGoodsAsync(l => l.MarketingId == id && l.Order.Status != OrderStatus.Closed);
+        return ResponseData<GetMarketingDataResponseDto>.Success(new GetMarketingDataResponseDto { Id = id, TotalUser = users, TotalOrder = orders, TotalOrderMoney = money });
+    }
 
     /// <summary>
     /// 站点、渠道下参与营销活动的SKU（可按活动、分类、关键字筛选）及其活动设置

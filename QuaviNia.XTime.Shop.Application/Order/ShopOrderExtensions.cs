@@ -1,3 +1,4 @@
+using System.Linq.Expressions;
 using Microsoft.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Domain;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
@@ -72,7 +73,7 @@ public static class ShopOrderExtensions
     }
 
     /// <summary>
-    /// 按允许的流转改子订单状态并记下时间；关闭时退还该子订单使用的积分。不允许时返回提示，不做改动。调用方负责 SaveChangesAsync
+    /// 按允许的流转改子订单状态并记下时间；关闭时退还该子订单使用的积分，总订单全部关闭时退还其优惠券。不允许时返回提示，不做改动。调用方负责 SaveChangesAsync
     /// </summary>
     public static async Task<string?> MoveOrderAsync(this ShopDbContext dbContext, ShopOrder order, OrderStatus to, bool shopper)
     {
@@ -86,13 +87,28 @@ public static class ShopOrderExtensions
         var total = order.TotalOrder;
         total.Status = total.Orders.All(o => o.Status == OrderStatus.Closed) ? OrderStatus.Closed
             : total.Orders.Where(o => o.Status != OrderStatus.Closed).Min(o => o.Status);
-        if (total.Status == OrderStatus.Closed) total.CloseTime = now;
+        if (total.Status == OrderStatus.Closed)
+        {
+            total.CloseTime = now;
+            if (total.CouponsId is { } couponId) await dbContext.ReturnUserCouponAsync(couponId);
+        }
+
         if (to == OrderStatus.Closed && order.UsedPoints > 0)
         {
             await dbContext.AddUserPointsAsync(total.UserId, total.SiteCode, order.UsedPoints, PointSource.Shopping, $"订单{order.OrderNo}关闭，退还积分");
         }
 
         return null;
+    }
+
+    /// <summary>
+    /// 商品行汇总（营销、积分商城活动数据）：参与用户数、订单数（子订单）、金额（行实付之和）、件数
+    /// </summary>
+    public static async Task<(int Users, int Orders, decimal Money, int Pieces)> SumOrderGoodsAsync(this ShopDbContext dbContext,
+        Expression<Func<ShopOrderGoods, bool>> filter)
+    {
+        var lines = await dbContext.ShopOrderGoods.Where(filter).Select(l => new { l.Order.TotalOrder.UserId, l.OrderId, l.RealPayMoney, l.Count }).ToListAsync();
+        return (lines.DistinctBy(l => l.UserId).Count(), lines.DistinctBy(l => l.OrderId).Count(), lines.Sum(l => l.RealPayMoney), lines.Sum(l => l.Count));
     }
 
     /// <summary>

@@ -122,6 +122,8 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
         if (address == null) return ResponseData<CreateShopOrderResponseDto>.Fail("收货地址不存在", 404);
         var (lines, fail) = await CheckAsync<CreateShopOrderResponseDto>(userId, input.SkuList);
         if (fail != null) return fail;
+        var (discount, weights, couponError) = await UseCouponAsync(userId, input.CouponsId, lines);
+        if (couponError != null) return ResponseData<CreateShopOrderResponseDto>.Fail(couponError);
 
         var total = new ShopTotalOrder
         {
@@ -132,7 +134,7 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
             AdditionalInformation = input.AdditionalInformation == null ? null : JsonSerializer.Serialize(input.AdditionalInformation)
         };
         total.SetAddress(address);
-        if (Price(total, lines, input) is { } refused) return ResponseData<CreateShopOrderResponseDto>.Fail(refused);
+        if (Price(total, lines, input, discount, weights) is { } refused) return ResponseData<CreateShopOrderResponseDto>.Fail(refused);
         if (input.UsedPoints > 0 && await dbContext.AddUserPointsAsync(userId, input.SiteCode, -input.UsedPoints, PointSource.Shopping,
                 $"订单{total.TotalOrderNo}使用积分") == null)
         {
@@ -166,7 +168,8 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
     }
 
     /// <summary>
-    /// 校验下单行：SKU 存在、商品上架、库存足够、最少购买量与限购；通过时带上本行单价（SKU 售价；营销活动价在此按 Item.MarketingId 取）
+    /// 校验下单行：SKU 存在、商品上架、库存足够、最少购买量与限购；通过时带上本行单价（SKU 售价，或 Item.MarketingId 所指进行中活动的价格，
+    /// 本行的活动类型以该活动为准）
     /// </summary>
     private async Task<(List<OrderLine> Lines, ResponseData<T>? Fail)> CheckAsync<T>(Guid userId, List<ShopOrderGoodsSkuDto> items)
     {
@@ -177,6 +180,15 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
         var goodsIds = skus.Values.Select(s => s.GoodsId).Distinct().ToList();
         var goods = await dbContext.ShopGoods.Where(g => goodsIds.Contains(g.Id)).ToDictionaryAsync(g => g.Id);
         var lines = items.Select(i => new OrderLine(i, goods[skus[i.SKUId].GoodsId], skus[i.SKUId], skus[i.SKUId].Price)).ToList();
+        for (var n = 0; n < lines.Count; n++)
+        {
+            if (lines[n].Item.MarketingId is not { } marketingId || marketingId == Guid.Empty) continue;
+            var (price, error) = await dbContext.GetMarketingSkuPriceAsync(marketingId, lines[n].Sku.Id);
+            if (error != null) return ([], ResponseData<T>.Fail(error));
+            lines[n] = lines[n] with { Price = price };
+            lines[n].Item.MarketingType = await dbContext.ShopMarketings.Where(m => m.Id == marketingId).Select(m => (ShopMarketingType?)m.Type).FirstAsync();
+        }
+
         foreach (var line in lines)
         {
             var g = line.Goods;
@@ -207,17 +219,16 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
     }
 
     /// <summary>
-    /// 计价（订单金额只在此处计算）：行金额为单价×数量；优惠券优惠（input.CouponsId，在 discount 处接入）与积分抵扣按行金额分摊到各行；
+    /// 计价（订单金额只在此处计算）：行金额为单价×数量；优惠券优惠 discount 按 couponWeights（券适用的行的金额）、积分抵扣按行金额分摊到各行；
     /// 商品行按供应商分成子订单，快递时子订单邮费为其商品固定邮费的最大值（包邮与运费模板为 0），自提无邮费；再汇总子订单与总订单。
     /// 拒绝时返回提示
     /// </summary>
-    private static string? Price(ShopTotalOrder total, List<OrderLine> lines, CreateShopOrderRequestDto input)
+    private static string? Price(ShopTotalOrder total, List<OrderLine> lines, CreateShopOrderRequestDto input, decimal discount, List<decimal> couponWeights)
     {
-        var amounts = lines.Select(l => l.Price * l.Item.SKUGoodsCount).ToList();
-        var discount = 0m;
+        var amounts = Amounts(lines);
         var pointsMoney = (decimal)input.UsedPoints / PointsPerYuan;
         if (discount + pointsMoney > amounts.Sum()) return "积分抵扣金额不能超过商品金额";
-        var (discounts, points, pointsMoneys) = (Split(discount, amounts), Split(input.UsedPoints, amounts, 0), Split(pointsMoney, amounts));
+        var (discounts, points, pointsMoneys) = (Split(discount, couponWeights), Split(input.UsedPoints, amounts, 0), Split(pointsMoney, amounts));
         var goods = lines.Select((l, i) => new ShopOrderGoods
         {
             Id = Guid.NewGuid(), GoodsId = l.Goods.Id, SkuId = l.Sku.Id, SkuCode = l.Sku.Code, GoodsName = l.Goods.Name, SkuName = l.Sku.Name,
@@ -236,6 +247,21 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
         }).ToList();
         total.Recount();
         return null;
+    }
+
+    private static List<decimal> Amounts(List<OrderLine> lines) => lines.Select(l => l.Price * l.Item.SKUGoodsCount).ToList();
+
+    /// <summary>
+    /// 使用用户优惠券（未给时无优惠）：答优惠金额、各行分摊权重（券适用的行为行金额，其余为 0），不能用时答提示
+    /// </summary>
+    private async Task<(decimal Discount, List<decimal> Weights, string? Error)> UseCouponAsync(Guid userId, Guid userCouponId, List<OrderLine> lines)
+    {
+        var amounts = Amounts(lines);
+        if (userCouponId == Guid.Empty) return (0, amounts, null);
+        var (discount, error) = await dbContext.UseUserCouponAsync(userCouponId, userId, lines.Select((l, i) => (l.Goods.Id, l.Sku.Id, amounts[i])).ToList());
+        if (error != null) return (0, amounts, error);
+        var coupon = (await dbContext.ShopCoupons.FindAsync((await dbContext.ShopUserCoupons.FindAsync(userCouponId))!.CouponId))!;
+        return (discount, amounts.Select((a, i) => coupon.AppliesTo(lines[i].Sku.Id) ? a : 0).ToList(), null);
     }
 
     private IQueryable<ShopTotalOrder> Mine(Guid userId, string siteCode, string channelCode, OrderCategory category) => dbContext.TotalOrders()

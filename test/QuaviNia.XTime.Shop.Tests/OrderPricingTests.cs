@@ -1,0 +1,126 @@
+using System.Net.Http.Json;
+using System.Text.Json;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
+using QuaviNia.XTime.Shop.EntityFrameworkCore;
+using QuaviNia.XTime.Shop.Enum;
+using QuaviNia.XTime.User;
+
+namespace QuaviNia.XTime.Shop.Tests;
+
+public class OrderPricingTests(ShopHostFactory factory) : IClassFixture<ShopHostFactory>
+{
+    private const string Api = "/api/shop/shop-orders";
+    private static readonly DateTime Now = DateTime.Now;
+
+    // 渠道 channel 下的商品：SKU 99 元与 89 元，各 5 件，包邮
+    private static async Task<(Guid Goods, Guid[] Skus)> GoodsAsync(HttpClient client, string channel)
+    {
+        var data = await client.PostAsJsonAsync("/api/shop/shop-goods-admin/create-goods", new
+        {
+            siteCode = "site1", channelCode = channel, goodsBasicInfo = new { type = 1, name = "茶杯", price = 99, status = 1 },
+            goodsSkus = new[] { new { name = "大", price = 99, stock = 5, sort = 0 }, new { name = "小", price = 89, stock = 5, sort = 1 } }
+        }).DataAsync();
+        return (data.GetProperty("goodsId").GetGuid(), data.GetProperty("skuInfoDtos").EnumerateArray().Select(s => s.GetProperty("skuId").GetGuid()).ToArray());
+    }
+
+    private async Task DbAsync(Func<ShopDbContext, Task> action)
+    {
+        using var scope = factory.Services.CreateScope();
+        var db = scope.ServiceProvider.GetRequiredService<ShopDbContext>();
+        await action(db);
+        await db.SaveChangesAsync();
+    }
+
+    // 登录的用户及其地址簿中的一个地址
+    private async Task<(HttpClient Client, Guid Address)> ShopperAsync()
+    {
+        var (userId, address) = (Guid.NewGuid(), Guid.NewGuid());
+        await DbAsync(db => Task.FromResult(db.UserAddresses.Add(new UserAddress { Id = address, UserId = userId, UserName = "王五", Mobile = "13700000000", Address = "珠江路3号" })));
+        return (factory.SignedIn(userId), address);
+    }
+
+    private static Task<HttpResponseMessage> Order(HttpClient client, string channel, Guid address, Guid? coupon, params object[] skuList) =>
+        client.PostAsJsonAsync($"{Api}/create-order-function", new { siteCode = "site1", channelCode = channel, userAddressesId = address, couponsId = coupon ?? Guid.Empty, skuList });
+
+    private static async Task<Guid> OrderIdAsync(Task<HttpResponseMessage> order) => (await order.DataAsync()).GetProperty("orderIds")[0].GetGuid();
+
+    private static async Task AssertRefusedAsync(Task<HttpResponseMessage> request, string message) =>
+        Assert.Equal(message, (await request.BodyAsync()).GetProperty("message").GetString());
+
+    [Fact]
+    public async Task Coupon_is_spent_on_the_lines_it_applies_to_and_given_back_when_the_order_is_cancelled()
+    {
+        var admin = factory.CreateClient();
+        var (_, skus) = await GoodsAsync(admin, "ch-c");
+        await admin.PostAsJsonAsync("/api/shop/shop-coupons-admin/create-shop-coupons", new
+        {
+            siteCode = "site1", name = "满90减10", couponsType = 1, couponsParam = 10, couponsCondition = 90, releaseStartTime = Now.AddDays(-1),
+            releaseEndTime = Now.AddDays(30), validityType = 1, validityCount = 7, shopGoodsCouponsType = 1, shopGoodsSkuId = new[] { skus[0] }, releaseCount = 10,
+            couponsImage = "c.png", status = 1
+        }).DataAsync();
+        var couponId = (await admin.GetAsync("/api/shop/shop-coupons-admin/get-shop-coupons-page?siteCode=site1").DataAsync()).GetProperty("items")[0].GetProperty("id");
+        var (client, address) = await ShopperAsync();
+        await client.PostAsJsonAsync("/api/shop/shop-coupons/shop-coupons-receive", new { id = couponId }).DataAsync();
+        var mine = (await client.SendAsync(new HttpRequestMessage(HttpMethod.Get, "/api/shop/shop-coupons/get-user-can-use-shop-coupons")
+        {
+            Content = JsonContent.Create(new { siteCode = "site1", skuIds = skus })
+        }).DataAsync())[0].GetProperty("id").GetGuid(); // 结算时可用的券：id 为用户的券
+
+        var created = await Order(client, "ch-c", address, mine, new { skuId = skus[0], skuGoodsCount = 1 }, new { skuId = skus[1], skuGoodsCount = 1 }).DataAsync();
+        Assert.Equal(178m, created.GetProperty("totalPayMoney").GetDecimal()); // 99 + 89 − 10（券只用于大杯）
+        var orderId = created.GetProperty("orderIds")[0].GetGuid();
+        var lines = (await admin.GetAsync($"/api/shop/shop-orders-admin/get-order?orderId={orderId}").DataAsync()).GetProperty("shopOrderGoodsDtos");
+        Assert.Equal([10m, 0m], lines.EnumerateArray().OrderByDescending(l => l.GetProperty("price").GetDecimal()).Select(l => l.GetProperty("promotionMoney").GetDecimal()));
+        await AssertRefusedAsync(Order(client, "ch-c", address, mine, new { skuId = skus[0], skuGoodsCount = 1 }), "优惠券已使用");
+
+        await client.PutAsJsonAsync($"{Api}/update-order-status-function?orderId={orderId}", new { orderStatus = -1 }).DataAsync();
+        Assert.Equal(89m, (await Order(client, "ch-c", address, mine, new { skuId = skus[0], skuGoodsCount = 1 }).DataAsync()).GetProperty("totalPayMoney").GetDecimal());
+    }
+
+    [Fact]
+    public async Task A_line_of_an_activity_is_priced_by_it_while_in_progress_and_counted_in_its_data()
+    {
+        var admin = factory.CreateClient();
+        var (goods, skus) = await GoodsAsync(admin, "ch-m");
+        var id = (await admin.PostAsJsonAsync("/api/shop/shop-marketing-admin/add-marketing-function", new
+        {
+            siteCode = "site1", channelCode = "ch-m", title = "限时折扣", type = 1, goodsJoinType = 1, startTime = Now.AddDays(-1).ToString("s"), endTime = Now.AddDays(1).ToString("s"),
+            config = new { }, goodsList = new[] { new { goodType = 2, discountType = 3, goodsId = goods, skuId = skus[0], presentPrice = 49 } }
+        }).DataAsync()).GetProperty("id").GetGuid();
+        var (client, address) = await ShopperAsync();
+        var line = new { skuId = skus[0], skuGoodsCount = 1, marketingId = id };
+        var check = await client.PostAsJsonAsync($"{Api}/check-shop-goods-function?orderSource=0", new[] { line }).DataAsync();
+        Assert.Equal(49m, check[0].GetProperty("price").GetDecimal());
+        Assert.Equal(49m, (await Order(client, "ch-m", address, null, line).DataAsync()).GetProperty("totalPayMoney").GetDecimal());
+        await Order(client, "ch-m", address, null, new { skuId = skus[1], skuGoodsCount = 1 }).DataAsync(); // 不在活动中的订单不计入
+        await DbAsync(async db => Assert.Equal(ShopMarketingType.TimeLimit, (await db.ShopOrderGoods.SingleAsync(l => l.MarketingId == id)).MarketingType));
+
+        var data = await admin.GetAsync($"/api/shop/shop-marketing-admin/get-marketing-data/{id}").DataAsync();
+        Assert.Equal((1, 1, 49m), (data.GetProperty("totalUser").GetInt32(), data.GetProperty("totalOrder").GetInt32(), data.GetProperty("totalOrderMoney").GetDecimal()));
+        await admin.PutAsJsonAsync($"/api/shop/shop-marketing-admin/update-marketing-status-function/{id}", new { status = 0 }).DataAsync();
+        await AssertRefusedAsync(client.PostAsJsonAsync($"{Api}/check-shop-goods-function?orderSource=0", new[] { line }), "营销活动未在进行中");
+    }
+
+    [Fact]
+    public async Task Points_mall_data_totals_the_paid_orders_of_its_skus_in_its_time_span()
+    {
+        const string Admin = "/api/shop/shop-points-mall-activity-admin";
+        var admin = factory.CreateClient();
+        var (_, skus) = await GoodsAsync(admin, "ch-p");
+        await admin.PostAsJsonAsync($"{Admin}/create-shop-points-mall-activity", new
+        {
+            siteCode = "site1", name = "茶杯兑换", startTime = Now.AddDays(-1), endTime = Now.AddDays(7), status = 1,
+            shopGoodSku = new[] { new { skuId = skus[0], releaseCount = 10, points = 100, money = 9.9 } }
+        }).DataAsync();
+        var id = (await admin.GetAsync($"{Admin}/get-shop-points-mall-activity-page?siteCode=site1").DataAsync()).GetProperty("items")[0].GetProperty("id").GetGuid();
+        var (client, address) = await ShopperAsync();
+        var paid = await OrderIdAsync(Order(client, "ch-p", address, null, new { skuId = skus[0], skuGoodsCount = 2 }, new { skuId = skus[1], skuGoodsCount = 1 }));
+        await Order(client, "ch-p", address, null, new { skuId = skus[0], skuGoodsCount = 1 }).DataAsync(); // 未支付，不计入
+        await DbAsync(async db => (await db.ShopOrders.FindAsync(paid))!.PaymentStatus = PaymentStatus.Paid); // 支付尚未落地：直接记为已支付
+
+        var data = await admin.GetAsync($"{Admin}/get-shop-points-mall-activity-data/{id}").DataAsync();
+        Assert.Equal(("茶杯兑换", 1, 1, 198m, 2, 8), (data.GetProperty("name").GetString(), data.GetProperty("totalUser").GetInt32(), data.GetProperty("totalOrder").GetInt32(),
+            data.GetProperty("totalOrderMoney").GetDecimal(), data.GetProperty("exchangeCount").GetInt32(), data.GetProperty("remainderCount").GetInt32()));
+    }
+}
