@@ -16,10 +16,11 @@ public static class ShopOrderExtensions
     public const string OrderNotFound = "订单不存在";
 
     /// <summary>
-    /// 允许的子订单状态流转：Shopper 为真的用户也可操作（取消待付款、确认收货/提货），其余仅后台（发货、待提货）
+    /// 允许的子订单状态流转：Shopper 为真的用户也可操作（取消待付款、确认收货/提货），其余仅后台（发货、待提货）；待付款转待发货只在支付后（支付回调）
     /// </summary>
     private static readonly (OrderStatus From, OrderStatus To, bool Shopper)[] Moves =
     [
+        (OrderStatus.WaitPay, OrderStatus.WaitDelivery, false),
         (OrderStatus.WaitPay, OrderStatus.Closed, true), (OrderStatus.WaitReceive, OrderStatus.Finished, true),
         (OrderStatus.WaitPickup, OrderStatus.Finished, true), (OrderStatus.WaitDelivery, OrderStatus.WaitReceive, false),
         (OrderStatus.WaitDelivery, OrderStatus.WaitPickup, false)
@@ -77,6 +78,7 @@ public static class ShopOrderExtensions
     public static async Task<string?> MoveOrderAsync(this ShopDbContext dbContext, ShopOrder order, OrderStatus to, bool shopper)
     {
         if (!Moves.Any(m => m.From == order.Status && m.To == to && (m.Shopper || !shopper))) return "订单当前状态不允许此操作";
+        if (to == OrderStatus.WaitDelivery && order.PaymentStatus != PaymentStatus.Paid) return "订单未支付";
         var now = DateTime.Now;
         if (to == OrderStatus.Closed) order.CloseTime = now;
         if (to == OrderStatus.WaitReceive) order.DeliveryTime = now;
