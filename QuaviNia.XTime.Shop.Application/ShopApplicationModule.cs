@@ -2,6 +2,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using QuaviNia.BaoFu.Payment;
+using QuaviNia.Logistics;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
 using Volo.Abp.Identity;
 using Volo.Abp.Modularity;
@@ -16,6 +17,7 @@ public class ShopApplicationModule : AbpModule
         context.Services.AddDbContext<ShopDbContext>(options => options.UseSqlite(context.Configuration.GetConnectionString("Default")));
         context.Services.AddScoped<IIdentityUserRepository, EfCoreIdentityUserRepository>();
         context.Services.AddSingleton(new BaoFuPaymentClient(context.Configuration.GetSection("BaoFu").Get<BaoFuPaymentOptions>() ?? new()));
+        context.Services.AddSingleton(new LogisticsClient(context.Configuration.GetSection("Logistics").Get<LogisticsOptions>() ?? new()));
     }
 
     public override void OnApplicationInitialization(ApplicationInitializationContext context)

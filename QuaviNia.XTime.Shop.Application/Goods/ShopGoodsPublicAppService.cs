@@ -1,6 +1,7 @@
 using Microsoft.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Goods.Public.Dto;
+using QuaviNia.XTime.Shop.Shop;
 using Volo.Abp.Application.Dtos;
 using Volo.Abp.Application.Services;
 
@@ -43,7 +44,7 @@ public class ShopGoodsPublicAppService(ShopDbContext dbContext) : ApplicationSer
     }
 
     public async Task<ResponseData<GoodsDetailDto>> GetAsync(Guid id, ShopGoodsDetailRequestDto input) =>
-        ShopGoodsMapping.Found(await dbContext.FindGoodsAsync(id), g => g.ToPublicDetail());
+        await dbContext.PublicDetailAsync(await dbContext.FindGoodsAsync(id));
 
     public async Task<ResponseData<ShopGoodsBySKUResponseDto>> GetShopGoodsBySKUAsync(ShopGoodsBySKURequestDto input)
     {
@@ -68,9 +69,9 @@ public class ShopGoodsPublicAppService(ShopDbContext dbContext) : ApplicationSer
     public async Task<ResponseData<GoodsDetailDto>> GetGoodsInfoBySkuCode(string code)
     {
         var goodsId = await dbContext.ShopGoodsSkus.Where(s => s.Code == code).Select(s => (Guid?)s.GoodsId).FirstOrDefaultAsync();
-        return ShopGoodsMapping.Found(goodsId == null ? null : await dbContext.FindGoodsAsync(goodsId.Value), g => g.ToPublicDetail());
+        return await dbContext.PublicDetailAsync(goodsId == null ? null : await dbContext.FindGoodsAsync(goodsId.Value));
     }
 
     public Task<ResponseData<ShopGoodsSkuReviewsPageResponseDto>> ShopGoodsSkuReviewsPageAsync(ShopGoodsSkuReviewsPageRequestDto input) =>
-        throw new NotImplementedException();
+        dbContext.SkuReviewsPageAsync(input);
 }
