@@ -1,6 +1,7 @@
 using Microsoft.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Domain;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
+using QuaviNia.XTime.Shop.Order;
 using QuaviNia.XTime.Shop.Order.Dto.Admin;
 using QuaviNia.XTime.Shop.Shop.Dto.ShopOrderGoodsReviews;
 using Volo.Abp.Application.Dtos;
@@ -56,7 +57,7 @@ public class ShopOrderGoodsReviewsAppService(ShopDbContext dbContext) : Applicat
         if (CurrentUser.Id is not { } userId) return ResponseData<ShopOrderGoodsReviewsResponseDto>.Fail(SignIn, 401);
         var review = await dbContext.ShopOrderGoodsReviews.Include(r => r.OrderGoods).FirstOrDefaultAsync(r => r.Id == id && r.UserId == userId);
         return review == null ? ResponseData<ShopOrderGoodsReviewsResponseDto>.Fail(NotFound, 404)
-            : ResponseData<ShopOrderGoodsReviewsResponseDto>.Success(review.ToResponse(CurrentUser.UserName));
+            : ResponseData<ShopOrderGoodsReviewsResponseDto>.Success(review.ToResponse((await dbContext.UserNamesAsync([userId])).GetValueOrDefault(userId)));
     }
 
     public async Task<ResponseData<ChangeShopOrderGoodsReviewsResponseDto>> ChangeShopOrderGoodsReviewsAsync(Guid id, ChangeShopOrderGoodsReviewsRequestDto input)
