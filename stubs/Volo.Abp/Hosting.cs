@@ -237,9 +237,12 @@ namespace Volo.Abp
             object? result;
             try
             {
-                var task = (Task)method.Invoke(service, args)!;
-                await task;
-                result = task.GetType().IsGenericType ? task.GetType().GetProperty("Result")!.GetValue(task) : null;
+                result = method.Invoke(service, args);
+                if (result is Task task)
+                {
+                    await task;
+                    result = task.GetType().IsGenericType ? task.GetType().GetProperty("Result")!.GetValue(task) : null;
+                }
             }
             catch (TargetInvocationException e) when (e.InnerException != null)
             {
