@@ -5,6 +5,7 @@ using QuaviNia.XTime.Shop.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Marketing.Dto.Admin;
 using Volo.Abp.Application.Dtos;
 using Volo.Abp.Application.Services;
+using Volo.Abp.Identity;
 using static QuaviNia.XTime.Shop.Marketing.EquityCardDistributionGroupsAdminAppService;
 
 namespace QuaviNia.XTime.Shop.Marketing;
@@ -42,11 +43,12 @@ public class EquityCardDistributionAdminAppService(ShopDbContext dbContext, IEqu
             ? ResponseData<EquityCardDistributionPromoterCreateUpdateResponseDto>.Success(new EquityCardDistributionPromoterCreateUpdateResponseDto { Result = true })
             : ResponseData<EquityCardDistributionPromoterCreateUpdateResponseDto>.Fail("推广员不存在", 404);
 
-    // 推广统计由已支付的权益卡记录与分销关系、收益算出，待权益卡分销等级、邀请码与关系落地后补上
+    // 推广统计：推广员经直接邀请售出的每张已支付权益卡一行（收益记录），按日期、分组、关键字（推广员姓名、手机号）筛选
     public Task<ResponseData<PagedResultDto<EquityCardDistributionStatisticPageResponseDto>>> GetEquityCardDistributionStatisticPageAsync(EquityCardDistributionStatisticPageRequestDto input) =>
-        throw new NotImplementedException();
+        Statistics(input).PagedAsync(input);
 
-    public Task<IActionResult> ExcelExportDistributionStatisticAsync(EquityCardDistributionStatisticPageRequestDto input) => throw new NotImplementedException();
+    public async Task<IActionResult> ExcelExportDistributionStatisticAsync(EquityCardDistributionStatisticPageRequestDto input) =>
+        ExcelExport.File(await Statistics(input).ToListAsync(), "权益卡推广统计");
 
     public async Task<ResponseData<EquityCardDistributionGroupsCreateResponseDto>> CreateEquityCardDistributionGroupsAsync(EquityCardDistributionGroupsCreateRequestDto input)
     {
@@ -150,23 +152,75 @@ public class EquityCardDistributionAdminAppService(ShopDbContext dbContext, IEqu
          select new EquityCardDistributionGroupsUserPageResponseDto { GroupUserId = gu.Id, UserId = gu.UserId, UserName = u.UserName, Name = u.Name, PhoneNumber = u.PhoneNumber })
         .PagedAsync(input);
 
-    // 等级（LevelId 筛选、LevelName）与邀请数、佣金、奖励待权益卡分销等级与关系落地后补上
-    public Task<ResponseData<PagedResultDto<EquityCardDistributionUserPageResponseDto>>> GetEquityCardDistributionUserPageAsync(EquityCardDistributionUserPageRequestDto input) =>
-        (from p in dbContext.EquityCardDistributionPromoters
-         join u in dbContext.Users on p.UserId equals u.Id
-         join gu in dbContext.EquityCardDistributionGroupUsers on new { p.SiteId, p.UserId } equals new { gu.SiteId, gu.UserId } into groupUsers
-         from gu in groupUsers.DefaultIfEmpty()
-         join g in dbContext.EquityCardDistributionGroups on gu!.GroupId equals g.Id into userGroups
-         from g in userGroups.DefaultIfEmpty()
-         where p.SiteId == input.SiteId && (input.GroupId == null || gu!.GroupId == input.GroupId)
-               && (string.IsNullOrEmpty(input.Keyword) || u.Name!.Contains(input.Keyword) || u.PhoneNumber!.Contains(input.Keyword))
-         orderby p.CreationTime descending
-         select new EquityCardDistributionUserPageResponseDto
-         {
-             UserId = p.UserId, UserName = u.UserName, Name = u.Name!, PhoneNumber = u.PhoneNumber!, GroupUserId = gu!.Id, GroupId = gu.GroupId, GroupName = g!.Name,
-             Status = p.Status
-         })
-        .PagedAsync(input);
+    // 等级为推广员在站点下评定的分销等级；总邀请、总返利、总奖励由其直接邀请售出的收益汇总（SQLite 不能汇总 decimal，取出本页后再算）
+    public async Task<ResponseData<PagedResultDto<EquityCardDistributionUserPageResponseDto>>> GetEquityCardDistributionUserPageAsync(EquityCardDistributionUserPageRequestDto input)
+    {
+        var codes = SiteCodes(input.SiteId);
+        var page = await (from x in Promoters(input.SiteId, input.GroupId, input.Keyword)
+                join ul in dbContext.EquityCardDistributionUserLevels.Where(l => codes.Contains(l.SiteCode)) on x.P.UserId equals ul.UserId into userLevels
+                from ul in userLevels.DefaultIfEmpty()
+                join l in dbContext.EquityCardDistributionLevels on ul!.DistributionLevelId equals l.Id into levels
+                from l in levels.DefaultIfEmpty()
+                where input.LevelId == null || ul!.DistributionLevelId == input.LevelId
+                orderby x.P.CreationTime descending
+                select new EquityCardDistributionUserPageResponseDto
+                {
+                    UserId = x.P.UserId, UserName = x.U.UserName, Name = x.U.Name!, PhoneNumber = x.U.PhoneNumber!, LevelName = l!.Name, GroupUserId = x.Gu!.Id,
+                    GroupId = x.Gu.GroupId, GroupName = x.G!.Name, Status = x.P.Status
+                })
+            .PagedAsync(input);
+        var userIds = page.Data!.Items.Select(i => i.UserId!.Value).ToList();
+        var sold = await Sold(input.SiteId).Where(e => userIds.Contains(e.UserId)).ToListAsync();
+        foreach (var item in page.Data.Items)
+        {
+            var mine = sold.Where(e => e.UserId == item.UserId).ToList();
+            (item.TotalInvitedCount, item.TotalInvitedCommission, item.TotalInvitedBonus) = (mine.Count, mine.Sum(e => e.Commission), mine.Sum(e => e.InvitedBonus + e.LevelBonus));
+        }
+        return page;
+    }
+
+    private IQueryable<EquityCardDistributionStatisticPageResponseDto> Statistics(EquityCardDistributionStatisticPageRequestDto input) =>
+        from x in Promoters(input.SiteId, input.GroupId, input.Keyword)
+        join e in Sold(input.SiteId) on x.P.UserId equals e.UserId
+        join b in dbContext.Users on e.BuyerUserId equals b.Id into buyers
+        from b in buyers.DefaultIfEmpty()
+        where (input.StartTime == null || e.CreationTime >= input.StartTime) && (input.EndTime == null || e.CreationTime.Date <= input.EndTime)
+        orderby e.CreationTime descending
+        select new EquityCardDistributionStatisticPageResponseDto
+        {
+            Date = e.CreationTime, DistributionUserName = x.U.Name!, DistributionUserPhoneNum = x.U.PhoneNumber!, BuyCardUserName = b!.Name!, BuyCardUserPhoneNum = b.PhoneNumber!,
+            Commission = e.Commission, InvitedBonus = e.InvitedBonus, LevelBonus = e.LevelBonus, GroupName = x.G!.Name
+        };
+
+    // 站点下的推广员及其用户、所在分组，按分组与关键字（姓名、手机号）筛选
+    private IQueryable<PromoterRow> Promoters(Guid siteId, Guid? groupId, string? keyword) =>
+        from p in dbContext.EquityCardDistributionPromoters
+        join u in dbContext.Users on p.UserId equals u.Id
+        join gu in dbContext.EquityCardDistributionGroupUsers on new { p.SiteId, p.UserId } equals new { gu.SiteId, gu.UserId } into groupUsers
+        from gu in groupUsers.DefaultIfEmpty()
+        join g in dbContext.EquityCardDistributionGroups on gu!.GroupId equals g.Id into userGroups
+        from g in userGroups.DefaultIfEmpty()
+        where p.SiteId == siteId && (groupId == null || gu!.GroupId == groupId)
+              && (string.IsNullOrEmpty(keyword) || u.Name!.Contains(keyword) || u.PhoneNumber!.Contains(keyword))
+        select new PromoterRow { P = p, U = u, Gu = gu, G = g };
+
+    // 站点（按 SiteId）在收益、等级里用的站点编码，取自站点的推广组
+    private IQueryable<string> SiteCodes(Guid siteId) => dbContext.EquityCardDistributionGroups.Where(g => g.SiteId == siteId).Select(g => g.SiteCode);
+
+    // 站点下经直接邀请（Layer 1）售出权益卡的收益记录
+    private IQueryable<EquityCardDistributionEarning> Sold(Guid siteId)
+    {
+        var codes = SiteCodes(siteId);
+        return dbContext.EquityCardDistributionEarnings.Where(e => e.Layer == 1 && codes.Contains(e.SiteCode));
+    }
+
+    private sealed class PromoterRow
+    {
+        public EquityCardDistributionPromoter P { get; init; } = null!;
+        public IdentityUser U { get; init; } = null!;
+        public EquityCardDistributionGroupUser? Gu { get; init; }
+        public EquityCardDistributionGroup? G { get; init; }
+    }
 
     private IQueryable<EquityCardDistributionGroupsPageResponseDto> Groups(Guid siteId, string? keyword) =>
         dbContext.EquityCardDistributionGroups

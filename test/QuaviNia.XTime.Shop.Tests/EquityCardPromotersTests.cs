@@ -1,6 +1,7 @@
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
+using MiniExcelLibs;
 
 namespace QuaviNia.XTime.Shop.Tests;
 
@@ -101,5 +102,42 @@ public class EquityCardPromotersTests(ShopHostFactory factory) : IClassFixture<S
         await admin.DeleteAsync($"{Admin}/delete-equity-card-distribution-groups-user?groupUserId={groupUserId}").DataAsync();
         Assert.Equal(404, Code(await admin.GetAsync($"{Groups}/get-user-groups-by-user-id?userId={userId}").BodyAsync()));
         await admin.PostAsJsonAsync($"{Admin}/create-equity-card-distribution-groups-user", new { siteId = site, userIds = new[] { userId }, groupId = south }).DataAsync();
+    }
+
+    [Fact]
+    public async Task A_card_sold_through_a_promoters_invitation_shows_in_the_statistics_the_export_and_the_user_page_totals()
+    {
+        var admin = factory.CreateClient();
+        var site = Guid.NewGuid();
+        var group = await GroupAsync(admin, site, "stat");
+        var promoter = await PromoterAsync(admin, site, group, "sunba", "13700000005");
+        await admin.PostAsJsonAsync("/api/shop/equity-card-distribution-levels-admin/create", new
+        {
+            siteCode = "ecp", name = "普通", isDefault = true, config = new { bonus = 5, commissionConfigList = new[] { new { layer = 1, percent = 10 } } }
+        }).DataAsync();
+        var cardId = (await admin.PostAsJsonAsync("/api/shop/equity-card-admin/create-function-admin", new
+        {
+            siteCode = "ecp", name = "年卡", code = "year", status = 1, price = 100, getType = 1, validityType = 1, timeUnit = 2, validityCount = 1
+        }).DataAsync()).GetProperty("id").GetGuid();
+        var buyer = factory.SignedIn(Guid.NewGuid(), "zhoujiu", "13700000006");
+        await buyer.PostAsync($"/api/shop/equity-cards/select/{cardId}?inviter={promoter}&code=wx", null).DataAsync();
+        var appId = (await buyer.PostAsJsonAsync("/api/shop/equity-card-records/create-order-function",
+            new { channelCode = "wxapp", siteCode = "ecp", clientId = "o", equityCardId = cardId, goodsCount = 1 }).DataAsync()).GetProperty("data").GetProperty("appId").GetString();
+        await admin.PostAsync($"/api/shop/equity-card-records/order-pay-callback-function?appId={appId}", null).BodyAsync();
+
+        var stats = await admin.GetAsync($"{Admin}/get-equity-card-distribution-statistic-page?siteId={site}&groupId={group}&keyword=sunba&endTime={DateTime.Now:yyyy-MM-dd}").DataAsync();
+        var row = Assert.Single(stats.GetProperty("items").EnumerateArray());
+        Assert.Equal(("sunba", "zhoujiu", 10m, 5m, "stat"), (row.GetProperty("distributionUserName").GetString(), row.GetProperty("buyCardUserName").GetString(),
+            row.GetProperty("commission").GetDecimal(), row.GetProperty("invitedBonus").GetDecimal(), row.GetProperty("groupName").GetString()));
+        Assert.Equal(0, (await admin.GetAsync($"{Admin}/get-equity-card-distribution-statistic-page?siteId={site}&startTime=2999-01-01").DataAsync()).GetProperty("totalCount").GetInt32());
+        var export = await admin.PostAsJsonAsync($"{Admin}/excel-export-distribution-statistic", new { siteId = site });
+        var line = (await export.Content.ReadAsStreamAsync()).Query(useHeaderRow: true).Cast<IDictionary<string, object>>().Single();
+        Assert.Equal(("13700000005", "13700000006", 10d), (line["DistributionUserPhoneNum"], line["BuyCardUserPhoneNum"], line["Commission"]));
+
+        var levelId = (await admin.GetAsync("/api/shop/equity-card-distribution-levels-admin/get-by-name?name=普通").DataAsync()).GetProperty("id").GetGuid();
+        var user = (await admin.GetAsync($"{Admin}/get-equity-card-distribution-user-page?siteId={site}&levelId={levelId}").DataAsync()).GetProperty("items")[0];
+        Assert.Equal(("普通", 1, 10m, 5m), (user.GetProperty("levelName").GetString(), user.GetProperty("totalInvitedCount").GetInt32(),
+            user.GetProperty("totalInvitedCommission").GetDecimal(), user.GetProperty("totalInvitedBonus").GetDecimal()));
+        Assert.Equal(0, (await admin.GetAsync($"{Admin}/get-equity-card-distribution-user-page?siteId={site}&levelId={Guid.NewGuid()}").DataAsync()).GetProperty("totalCount").GetInt32());
     }
 }
