@@ -166,7 +166,7 @@ public class EquityCardDistributionAdminAppService(ShopDbContext dbContext, IEqu
                 select new EquityCardDistributionUserPageResponseDto
                 {
                     UserId = x.P.UserId, UserName = x.U.UserName, Name = x.U.Name!, PhoneNumber = x.U.PhoneNumber!, LevelName = l!.Name, GroupUserId = x.Gu!.Id,
-                    GroupId = x.Gu.GroupId, GroupName = x.G!.Name, Status = x.P.Status
+                    GroupId = x.Gu!.GroupId, GroupName = x.G!.Name, Status = x.P.Status
                 })
             .PagedAsync(input);
         var userIds = page.Data!.Items.Select(i => i.UserId!.Value).ToList();
