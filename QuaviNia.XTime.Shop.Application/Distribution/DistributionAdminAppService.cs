@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
+using QuaviNia.XTime.Common.Enum;
 using QuaviNia.XTime.Shop.Distribution.Dto.Admin;
 using QuaviNia.XTime.Shop.Domain;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
@@ -9,7 +10,7 @@ using Volo.Abp.Application.Services;
 namespace QuaviNia.XTime.Shop.Distribution;
 
 /// <summary>
-/// 分销后台：分销员（分页、审核、启停、改等级、详情）与分销分组（分页、新建、改名、删除）
+/// 分销后台：分销员（分页、审核、启停、改等级、详情）、分销分组（分页、新建、改名、删除）与分销员统计（分页、详情、导出）
 /// </summary>
 public class DistributionAdminAppService(ShopDbContext dbContext) : ApplicationService, IDistributionAdminAppService
 {
@@ -127,13 +128,73 @@ public class DistributionAdminAppService(ShopDbContext dbContext) : ApplicationS
         return ResponseData<CreateUpdateDistributionGroupsResponseDto>.Success(new CreateUpdateDistributionGroupsResponseDto { Result = true });
     }
 
-    // 统计由邀请人的已支付订单与佣金记录算出；订单与佣金尚未实现，暂不提供
-    public Task<ResponseData<PagedResultDto<DistributionUserStatisticsPageResponseDto>>> GetDistributionUserStatiticsInfoPageAsync(DistributionUserStatiticsInfoPageRequestDto input) =>
-        throw new NotImplementedException();
+    public async Task<ResponseData<PagedResultDto<DistributionUserStatisticsPageResponseDto>>> GetDistributionUserStatiticsInfoPageAsync(DistributionUserStatiticsInfoPageRequestDto input)
+    {
+        var query = StatisticsQuery(input);
+        var views = await query.Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize).ToListAsync();
+        var items = (await StatisticsAsync(views)).Select(ToPageRow).ToList();
+        return ResponseData<PagedResultDto<DistributionUserStatisticsPageResponseDto>>.Success(new PagedResultDto<DistributionUserStatisticsPageResponseDto>(await query.CountAsync(), items));
+    }
 
-    public Task<ResponseData<DistributionUserStatisticsDto>> SelectStatisticsAsync(Guid id) => throw new NotImplementedException();
+    public async Task<ResponseData<DistributionUserStatisticsDto>> SelectStatisticsAsync(Guid id)
+    {
+        var v = await dbContext.DistributorViews().FirstOrDefaultAsync(v => v.Id == id);
+        return v == null
+            ? ResponseData<DistributionUserStatisticsDto>.Fail(DistributionAppService.NotFound, 404)
+            : ResponseData<DistributionUserStatisticsDto>.Success((await StatisticsAsync([v]))[0]);
+    }
 
-    public Task<IActionResult> DistributionUserStatisticsExportAsync(DistributionUserStatiticsInfoPageRequestDto input) => throw new NotImplementedException();
+    public async Task<IActionResult> DistributionUserStatisticsExportAsync(DistributionUserStatiticsInfoPageRequestDto input) =>
+        ExcelExport.File((await StatisticsAsync(await StatisticsQuery(input).ToListAsync())).Select(ToPageRow), "分销员统计");
+
+    private IQueryable<DistributorView> StatisticsQuery(DistributionUserStatiticsInfoPageRequestDto input)
+    {
+        var query = dbContext.DistributorViews().Where(v => v.SiteCode == input.SiteCode);
+        if (input.GroupId.HasValue) query = query.Where(v => v.LevelId == input.GroupId);
+        if (!string.IsNullOrWhiteSpace(input.Keyword))
+        {
+            query = query.Where(v => v.Name!.Contains(input.Keyword) || v.UserName!.Contains(input.Keyword) || v.PhoneNumber!.Contains(input.Keyword));
+        }
+        return query.OrderByDescending(v => v.CreationTime);
+    }
+
+    // 每个分销员的统计：各层下级人数（其中审核通过、审核中的分销员数）、下级已支付订单数与金额、未回退的佣金合计（均为商品佣金）
+    private async Task<List<DistributionUserStatisticsDto>> StatisticsAsync(List<DistributorView> views)
+    {
+        var site = views.FirstOrDefault()?.SiteCode;
+        var userIds = views.Select(v => v.UserId).ToList();
+        var members = await dbContext.DistributionUserRelationships.Where(r => r.SiteCode == site && userIds.Contains(r.InviterId))
+            .Select(r => new
+            {
+                r.InviterId, r.UserId,
+                Review = dbContext.Distributors.Where(d => d.SiteCode == r.SiteCode && d.UserId == r.UserId).Select(d => (ReviewStatus?)d.ReviewStatus).FirstOrDefault()
+            }).ToListAsync();
+        var memberIds = members.Select(m => m.UserId).Distinct().ToList();
+        var orders = await dbContext.ShopTotalOrders.Where(t => t.SiteCode == site && t.PaymentStatus == PaymentStatus.Paid && memberIds.Contains(t.UserId))
+            .Select(t => new { t.UserId, t.TotalPayMoney }).ToListAsync();
+        var commissions = await dbContext.ShopDistributionCommissions.Where(c => c.SiteCode == site && userIds.Contains(c.UserId) && c.Status != ShopCommissionStatus.RollBack)
+            .Select(c => new { c.UserId, c.Commission }).ToListAsync();
+        return views.Select(v =>
+        {
+            var mine = members.Where(m => m.InviterId == v.UserId).ToList();
+            var bought = orders.Where(o => mine.Any(m => m.UserId == o.UserId)).ToList();
+            var income = commissions.Where(c => c.UserId == v.UserId).Sum(c => c.Commission);
+            return new DistributionUserStatisticsDto
+            {
+                GroupUserId = v.Id, UserId = v.UserId, UserName = v.UserName!, Name = v.Name!, GroupName = v.LevelName!, PhoneNumber = v.PhoneNumber!,
+                CreateDate = v.CreationTime, InviterName = v.InviterName, TotalInvitedCount = mine.Count,
+                TotalSuccessInvitedCount = mine.Count(m => m.Review == ReviewStatus.Approved), TotalTransInvitedCount = mine.Count(m => m.Review == ReviewStatus.Pending),
+                TotalIncome = income, TotalGoodsIncome = income, TotalOrderCount = bought.Count, TotalOrderAmount = bought.Sum(o => o.TotalPayMoney)
+            };
+        }).ToList();
+    }
+
+    private static DistributionUserStatisticsPageResponseDto ToPageRow(DistributionUserStatisticsDto s) => new()
+    {
+        GroupUserId = s.GroupUserId, UserId = s.UserId, UserName = s.UserName, Name = s.Name, GroupName = s.GroupName, PhoneNumber = s.PhoneNumber,
+        TotalInvitedCount = s.TotalInvitedCount, TotalSuccessInvitedCount = s.TotalSuccessInvitedCount, TotalTransInvitedCount = s.TotalTransInvitedCount,
+        TotalIncome = s.TotalIncome, TotalOrderCount = s.TotalOrderCount, TotalOrderAmount = s.TotalOrderAmount
+    };
 
     private async Task<ResponseData<CreateUpdateDistributionGroupsUserResponseDto>> ChangeDistributorAsync(Guid id, Action<Distributor> change)
     {

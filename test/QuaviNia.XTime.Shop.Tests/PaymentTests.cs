@@ -4,6 +4,7 @@ using Microsoft.Extensions.DependencyInjection;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Enum;
 using QuaviNia.XTime.User;
+using static QuaviNia.XTime.Shop.Tests.ApiClient;
 
 namespace QuaviNia.XTime.Shop.Tests;
 
@@ -46,19 +47,6 @@ public class PaymentTests(ShopHostFactory factory) : IClassFixture<ShopHostFacto
         await action(db);
         await db.SaveChangesAsync();
     }
-
-    private static async Task<Guid> TotalAsync(HttpClient client, string channel, params Guid[] orders) =>
-        (await client.PostAsJsonAsync($"{Api}/create-total-order-pay-function", new { siteCode = "site1", channelCode = channel, orderIds = orders }).DataAsync())
-        .GetProperty("totalOrderId").GetGuid();
-
-    private static Task<HttpResponseMessage> Pay(HttpClient client, Guid total, int payMethod) =>
-        client.PostAsJsonAsync($"{Api}/shop-order-pay-function", new { totalOrderRequestDto = new { siteCode = "site1", clientId = "openid-1", totalOrderId = total }, payMethod });
-
-    private static Task<HttpResponseMessage> Callback(HttpClient client, JsonElement pay, int succAmt, string tradeNo = "") =>
-        client.PostAsJsonAsync($"{Api}/order-pay-callback-bao-fu-function", new
-        {
-            tradeNo = tradeNo == "" ? pay.GetProperty("tradeNo").GetString() : tradeNo, outTradeNo = pay.GetProperty("totalOrderNo").GetString(), txnState = "SUCCESS", succAmt
-        });
 
     private static async Task<(int Status, int PaymentStatus)> StateAsync(HttpClient client, Guid total)
     {

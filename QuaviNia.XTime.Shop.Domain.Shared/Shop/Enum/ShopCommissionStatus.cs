@@ -16,7 +16,7 @@ public enum ShopCommissionStatus
     Settled = 1,
 
     /// <summary>
-    /// 已失效
+    /// 已回退（订单退款）
     /// </summary>
-    Cancelled = 2
+    RollBack = 2
 }

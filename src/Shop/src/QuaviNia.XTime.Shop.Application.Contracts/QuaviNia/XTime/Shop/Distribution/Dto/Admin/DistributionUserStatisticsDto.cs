@@ -76,4 +76,14 @@ public  class DistributionUserStatisticsDto
     /// 保险总收益。
     /// </summary>
     public decimal TotalInsuranceIncome { get; set; }
+
+    /// <summary>
+    /// 下级已支付订单数。
+    /// </summary>
+    public int TotalOrderCount { get; set; }
+
+    /// <summary>
+    /// 下级已支付订单金额。
+    /// </summary>
+    public decimal TotalOrderAmount { get; set; }
 }

@@ -56,4 +56,14 @@ public class DistributionUserStatisticsPageResponseDto
     /// 总收益。
     /// </summary>
     public decimal TotalIncome { get; set; }
+
+    /// <summary>
+    /// 下级已支付订单数。
+    /// </summary>
+    public int TotalOrderCount { get; set; }
+
+    /// <summary>
+    /// 下级已支付订单金额。
+    /// </summary>
+    public decimal TotalOrderAmount { get; set; }
 }
