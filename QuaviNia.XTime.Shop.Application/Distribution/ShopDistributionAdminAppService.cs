@@ -12,10 +12,10 @@ namespace QuaviNia.XTime.Shop.Distribution;
 /// </summary>
 public class ShopDistributionAdminAppService(ShopDbContext dbContext) : ApplicationService, IShopDistributionAdminAppService
 {
-    public Task ShopDistributionCommissionRollBackAsync(List<ShopOrderGoodsDto> shopOrderGoodsDtoList, string siteCode) =>
-        dbContext.RollBackCommissionsAsync(shopOrderGoodsDtoList.Select(g => g.Id), siteCode);
+    public async Task ShopDistributionCommissionRollBackAsync(List<ShopOrderGoodsDto> shopOrderGoodsDtoList, string siteCode) =>
+        await dbContext.RollBackCommissionsAsync(shopOrderGoodsDtoList.Select(g => g.Id), siteCode);
 
-    public Task ShopDistributionCommissionRollBackAsync(Guid shopOrderGoodsId) => dbContext.RollBackCommissionsAsync([shopOrderGoodsId]);
+    public async Task ShopDistributionCommissionRollBackAsync(Guid shopOrderGoodsId) => await dbContext.RollBackCommissionsAsync([shopOrderGoodsId]);
 
     public async Task<ResponseData<PagedResultDto<ShopDistributionCommissionPageResponseDto>>> GetShopDistributionCommissionPageAsync(ShopDistributionCommissionPageRequestDto input)
     {

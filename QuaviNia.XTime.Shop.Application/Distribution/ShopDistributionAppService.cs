@@ -102,6 +102,6 @@ public class ShopDistributionAppService(ShopDbContext dbContext) : ApplicationSe
         return ResponseData<ShopDistributionCommissionCalcResultDto>.Success(new ShopDistributionCommissionCalcResultDto { Result = true });
     }
 
-    public Task ShopDistributionCommissionRollBackAsync(List<ShopOrderGoodsDto> shopOrderGoodsDtoList, string siteCode) =>
-        dbContext.RollBackCommissionsAsync(shopOrderGoodsDtoList.Select(g => g.Id), siteCode);
+    public async Task ShopDistributionCommissionRollBackAsync(List<ShopOrderGoodsDto> shopOrderGoodsDtoList, string siteCode) =>
+        await dbContext.RollBackCommissionsAsync(shopOrderGoodsDtoList.Select(g => g.Id), siteCode);
 }
