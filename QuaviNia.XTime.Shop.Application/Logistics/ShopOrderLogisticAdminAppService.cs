@@ -6,7 +6,7 @@ using Volo.Abp.Application.Services;
 namespace QuaviNia.XTime.Shop.Order;
 
 /// <summary>
-/// 订单物流（后台）：运单查询与解析同商城端，子订单的运单轨迹；售后退货运单待售后业务
+/// 订单物流（后台）：运单查询与解析同商城端，子订单与售后单的运单轨迹
 /// </summary>
 public class ShopOrderLogisticAdminAppService(ShopDbContext dbContext, IShopOrderLogisticAppService logistic) : ApplicationService, IShopOrderLogisticAdminAppService
 {
@@ -20,8 +20,8 @@ public class ShopOrderLogisticAdminAppService(ShopDbContext dbContext, IShopOrde
             : ResponseData<List<GetShopOrderLogisticResponseDto>>.Fail(ShopOrderExtensions.OrderNotFound, 404);
 
     /// <summary>
-    /// 售后单的退货运单：售后业务尚未实现
+    /// 售后单某条处理记录上的运单（退货或换货）轨迹
     /// </summary>
     public Task<ResponseData<GetShopOrderLogisticResponseDto>> GetAfterSaleOrderLogisticAsync(GetAfterSaleOrderLogisticRequestDto input) =>
-        throw new NotImplementedException();
+        logistic.AfterSaleWaybillAsync(dbContext, input, null);
 }

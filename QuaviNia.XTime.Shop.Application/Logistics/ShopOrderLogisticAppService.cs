@@ -11,7 +11,7 @@ using Volo.Abp.Application.Services;
 namespace QuaviNia.XTime.Shop.Shop;
 
 /// <summary>
-/// 订单物流（商城端）：向物流查询服务查运单并解析、总订单下全部子订单的运单轨迹、物流公司分页；售后退货运单待售后业务
+/// 订单物流（商城端）：向物流查询服务查运单并解析、总订单下全部子订单的运单轨迹、物流公司分页、售后单的运单轨迹
 /// </summary>
 public class ShopOrderLogisticAppService(ShopDbContext dbContext, LogisticsClient client) : ApplicationService, IShopOrderLogisticAppService
 {
@@ -46,10 +46,10 @@ public class ShopOrderLogisticAppService(ShopDbContext dbContext, LogisticsClien
     };
 
     /// <summary>
-    /// 售后单的退货运单：售后业务尚未实现
+    /// 自己的售后单某条处理记录上的运单（退货或换货）轨迹
     /// </summary>
-    public Task<ResponseData<GetShopOrderLogisticResponseDto>> GetAfterSaleOrderLogisticAsync(GetAfterSaleOrderLogisticRequestDto input) =>
-        throw new NotImplementedException();
+    public async Task<ResponseData<GetShopOrderLogisticResponseDto>> GetAfterSaleOrderLogisticAsync(GetAfterSaleOrderLogisticRequestDto input) =>
+        CurrentUser.Id is { } userId ? await this.AfterSaleWaybillAsync(dbContext, input, userId) : ResponseData<GetShopOrderLogisticResponseDto>.Fail("请先登录", 401);
 
     public async Task<ResponseData<PagedResultDto<GetLogisticsPageResponseDto>>> GetLogisticsPageAsync(GetLogisticsPageRequestDto input)
     {

@@ -73,6 +73,11 @@ public class RealTimeIndependentAccountRefundApplyRequestDto
     /// 退款原因
     /// </summary>
     public string? RefundReason { get; set; }
+
+    /// <summary>
+    /// 退款结果通知地址
+    /// </summary>
+    public string? NotifyUrl { get; set; }
 }
 
 /// <summary>

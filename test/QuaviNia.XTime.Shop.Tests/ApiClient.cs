@@ -1,12 +1,16 @@
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
+using Microsoft.Extensions.DependencyInjection;
+using QuaviNia.XTime.Shop.EntityFrameworkCore;
+using QuaviNia.XTime.Shop.Enum;
+using QuaviNia.XTime.User;
 using Volo.Abp.Users;
 
 namespace QuaviNia.XTime.Shop.Tests;
 
 /// <summary>
-/// 测试用的调用辅助：读出 ResponseData 的 data，及以签入替身的请求头登录的客户端
+/// 测试用的调用辅助：读出 ResponseData 的 data，以签入替身的请求头登录的客户端，及下单与支付（支付、售后等测试共用）
 /// </summary>
 public static class ApiClient
 {
@@ -32,5 +36,82 @@ public static class ApiClient
         client.DefaultRequestHeaders.Add(HeaderCurrentUser.NameHeader, name);
         client.DefaultRequestHeaders.Add(HeaderCurrentUser.PhoneHeader, phone);
         return client;
+    }
+
+    public static async Task AssertRefusedAsync(Task<HttpResponseMessage> request, int code, string message)
+    {
+        var body = await request.BodyAsync();
+        Assert.Equal(code, body.GetProperty("code").GetInt32());
+        Assert.Contains(message, body.GetProperty("message").GetString());
+    }
+
+    private const string Api = "/api/shop/shop-orders";
+
+    // 登录的用户（地址簿一个地址、积分账 points 积分）下单：保温杯 99 元、库存 5、付款减库存，快递邮费 8，每单 pieces 件、用 usedPoints 积分抵扣；
+    // 答客户端、用户Id、SKU、子订单Id
+    public static async Task<(HttpClient Client, Guid UserId, Guid Sku, Guid[] Orders)> OrdersAsync(this ShopHostFactory factory, string channel, int points = 0,
+        int count = 1, int pieces = 1, int usedPoints = 0)
+    {
+        var sku = (await factory.CreateClient().PostAsJsonAsync("/api/shop/shop-goods-admin/create-goods", new
+        {
+            siteCode = "site1", channelCode = channel, goodsBasicInfo = new { type = 1, name = "保温杯", price = 99, status = 1 },
+            goodsSkus = new[] { new { name = "红色", price = 99, stock = 5 } }, stockAndPurchaseLimits = new { reduceStockType = 1, minBuy = 1, limitPurchase = new { type = 0 } },
+            deliveryConfigs = new { deliveryTypes = new[] { 0 }, postageType = 1, fixedPostage = 8 }
+        }).DataAsync()).GetProperty("skuInfoDtos")[0].GetProperty("skuId").GetGuid();
+        var (userId, address) = (Guid.NewGuid(), Guid.NewGuid());
+        await factory.WithDbAsync(async db =>
+        {
+            db.UserAddresses.Add(new UserAddress { Id = address, UserId = userId, UserName = "张三", Mobile = "13800000000", Address = "长江路1号" });
+            if (points > 0) await db.AddUserPointsAsync(userId, "site1", points, PointSource.SignIn, "签到");
+        });
+        var client = factory.SignedIn(userId);
+        var orders = new Guid[count];
+        for (var i = 0; i < count; i++)
+        {
+            orders[i] = (await client.PostAsJsonAsync($"{Api}/create-order-function", new
+            {
+                siteCode = "site1", channelCode = channel, deliveryType = 0, userAddressesId = address, usedPoints, skuList = new[] { new { skuId = sku, skuGoodsCount = pieces } }
+            }).DataAsync()).GetProperty("orderIds")[0].GetGuid();
+        }
+
+        return (client, userId, sku, orders);
+    }
+
+    public static async Task WithDbAsync(this ShopHostFactory factory, Func<ShopDbContext, Task> action)
+    {
+        using var scope = factory.Services.CreateScope();
+        var db = scope.ServiceProvider.GetRequiredService<ShopDbContext>();
+        await action(db);
+        await db.SaveChangesAsync();
+    }
+
+    public static async Task<Guid> TotalAsync(HttpClient client, string channel, params Guid[] orders) =>
+        (await client.PostAsJsonAsync($"{Api}/create-total-order-pay-function", new { siteCode = "site1", channelCode = channel, orderIds = orders }).DataAsync())
+        .GetProperty("totalOrderId").GetGuid();
+
+    public static Task<HttpResponseMessage> Pay(HttpClient client, Guid total, int payMethod) =>
+        client.PostAsJsonAsync($"{Api}/shop-order-pay-function", new { totalOrderRequestDto = new { siteCode = "site1", clientId = "openid-1", totalOrderId = total }, payMethod });
+
+    public static Task<HttpResponseMessage> Callback(HttpClient client, JsonElement pay, int succAmt, string tradeNo = "") =>
+        client.PostAsJsonAsync($"{Api}/order-pay-callback-bao-fu-function", new
+        {
+            tradeNo = tradeNo == "" ? pay.GetProperty("tradeNo").GetString() : tradeNo, outTradeNo = pay.GetProperty("totalOrderNo").GetString(), txnState = "SUCCESS", succAmt
+        });
+
+    // 经宝付支付总订单，再以宝付的支付回调（实付全额）记为已支付：子订单待发货
+    public static async Task PayAsync(HttpClient client, Guid total)
+    {
+        var pay = (await Pay(client, total, 1).DataAsync()).GetProperty("data");
+        await Callback(client, pay, (int)(decimal.Parse(pay.GetProperty("totalAmount").GetString()!) * 100)).DataAsync();
+    }
+
+    // 下单（一个子订单）并支付：答客户端、用户Id、SKU、子订单Id、总订单Id
+    public static async Task<(HttpClient Client, Guid UserId, Guid Sku, Guid Order, Guid Total)> PaidOrderAsync(this ShopHostFactory factory, string channel,
+        int points = 0, int pieces = 1, int usedPoints = 0)
+    {
+        var (client, userId, sku, orders) = await factory.OrdersAsync(channel, points, 1, pieces, usedPoints);
+        var total = await TotalAsync(client, channel, orders);
+        await PayAsync(client, total);
+        return (client, userId, sku, orders[0], total);
     }
 }

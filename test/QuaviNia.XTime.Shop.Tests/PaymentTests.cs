@@ -1,64 +1,13 @@
 using System.Net.Http.Json;
-using System.Text.Json;
-using Microsoft.Extensions.DependencyInjection;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Enum;
-using QuaviNia.XTime.User;
+using static QuaviNia.XTime.Shop.Tests.ApiClient;
 
 namespace QuaviNia.XTime.Shop.Tests;
 
 public class PaymentTests(ShopHostFactory factory) : IClassFixture<ShopHostFactory>
 {
     private const string Api = "/api/shop/shop-orders";
-
-    // 登录的用户（地址簿一个地址、积分账 points 积分）下单：保温杯 99 元、库存 5、付款减库存，快递邮费 8；答客户端、用户Id、SKU、子订单Id
-    private async Task<(HttpClient Client, Guid UserId, Guid Sku, Guid[] Orders)> OrdersAsync(string channel, int points = 0, int count = 1)
-    {
-        var sku = (await factory.CreateClient().PostAsJsonAsync("/api/shop/shop-goods-admin/create-goods", new
-        {
-            siteCode = "site1", channelCode = channel, goodsBasicInfo = new { type = 1, name = "保温杯", price = 99, status = 1 },
-            goodsSkus = new[] { new { name = "红色", price = 99, stock = 5 } }, stockAndPurchaseLimits = new { reduceStockType = 1, minBuy = 1, limitPurchase = new { type = 0 } },
-            deliveryConfigs = new { deliveryTypes = new[] { 0 }, postageType = 1, fixedPostage = 8 }
-        }).DataAsync()).GetProperty("skuInfoDtos")[0].GetProperty("skuId").GetGuid();
-        var (userId, address) = (Guid.NewGuid(), Guid.NewGuid());
-        await WithDbAsync(async db =>
-        {
-            db.UserAddresses.Add(new UserAddress { Id = address, UserId = userId, UserName = "张三", Mobile = "13800000000", Address = "长江路1号" });
-            if (points > 0) await db.AddUserPointsAsync(userId, "site1", points, PointSource.SignIn, "签到");
-        });
-        var client = factory.SignedIn(userId);
-        var orders = new Guid[count];
-        for (var i = 0; i < count; i++)
-        {
-            orders[i] = (await client.PostAsJsonAsync($"{Api}/create-order-function", new
-            {
-                siteCode = "site1", channelCode = channel, deliveryType = 0, userAddressesId = address, skuList = new[] { new { skuId = sku, skuGoodsCount = 1 } }
-            }).DataAsync()).GetProperty("orderIds")[0].GetGuid();
-        }
-
-        return (client, userId, sku, orders);
-    }
-
-    private async Task WithDbAsync(Func<ShopDbContext, Task> action)
-    {
-        using var scope = factory.Services.CreateScope();
-        var db = scope.ServiceProvider.GetRequiredService<ShopDbContext>();
-        await action(db);
-        await db.SaveChangesAsync();
-    }
-
-    private static async Task<Guid> TotalAsync(HttpClient client, string channel, params Guid[] orders) =>
-        (await client.PostAsJsonAsync($"{Api}/create-total-order-pay-function", new { siteCode = "site1", channelCode = channel, orderIds = orders }).DataAsync())
-        .GetProperty("totalOrderId").GetGuid();
-
-    private static Task<HttpResponseMessage> Pay(HttpClient client, Guid total, int payMethod) =>
-        client.PostAsJsonAsync($"{Api}/shop-order-pay-function", new { totalOrderRequestDto = new { siteCode = "site1", clientId = "openid-1", totalOrderId = total }, payMethod });
-
-    private static Task<HttpResponseMessage> Callback(HttpClient client, JsonElement pay, int succAmt, string tradeNo = "") =>
-        client.PostAsJsonAsync($"{Api}/order-pay-callback-bao-fu-function", new
-        {
-            tradeNo = tradeNo == "" ? pay.GetProperty("tradeNo").GetString() : tradeNo, outTradeNo = pay.GetProperty("totalOrderNo").GetString(), txnState = "SUCCESS", succAmt
-        });
 
     private static async Task<(int Status, int PaymentStatus)> StateAsync(HttpClient client, Guid total)
     {
@@ -69,21 +18,14 @@ public class PaymentTests(ShopHostFactory factory) : IClassFixture<ShopHostFacto
     private async Task<int> StockAsync(Guid sku)
     {
         var stock = 0;
-        await WithDbAsync(async db => stock = (await db.ShopGoodsSkus.FindAsync(sku))!.Stock);
+        await factory.WithDbAsync(async db => stock = (await db.ShopGoodsSkus.FindAsync(sku))!.Stock);
         return stock;
-    }
-
-    private static async Task AssertRefusedAsync(Task<HttpResponseMessage> request, int code, string message)
-    {
-        var body = await request.BodyAsync();
-        Assert.Equal(code, body.GetProperty("code").GetInt32());
-        Assert.Contains(message, body.GetProperty("message").GetString());
     }
 
     [Fact]
     public async Task Order_is_prepaid_paid_through_baofu_and_turns_paid_only_by_the_callback()
     {
-        var (client, userId, sku, orders) = await OrdersAsync("ch1");
+        var (client, userId, sku, orders) = await factory.OrdersAsync("ch1");
         var total = await TotalAsync(client, "ch1", orders);
         var view = await client.GetAsync($"{Api}/get-total-order-function?siteCode=site1&totalOrderId={total}").DataAsync();
         Assert.Equal((107m, 0), (view.GetProperty("totalPayMoney").GetDecimal(), view.GetProperty("paymentStatus").GetInt32()));
@@ -109,7 +51,7 @@ public class PaymentTests(ShopHostFactory factory) : IClassFixture<ShopHostFacto
     [Fact]
     public async Task Sub_orders_of_several_orders_are_gathered_into_one_new_total_order()
     {
-        var (client, _, _, orders) = await OrdersAsync("ch2", count: 2);
+        var (client, _, _, orders) = await factory.OrdersAsync("ch2", count: 2);
         var total = await TotalAsync(client, "ch2", orders);
         var page = await client.GetAsync($"{Api}/get-total-orders-page-function?siteCode=site1&channelCode=ch2").DataAsync();
         Assert.Equal((1, total, 214m), (page.GetProperty("totalCount").GetInt32(), page.GetProperty("items")[0].GetProperty("id").GetGuid(),
@@ -121,7 +63,7 @@ public class PaymentTests(ShopHostFactory factory) : IClassFixture<ShopHostFacto
     [Fact]
     public async Task Mini_program_prepay_is_paid_by_its_own_callback()
     {
-        var (client, _, _, orders) = await OrdersAsync("ch3");
+        var (client, _, _, orders) = await factory.OrdersAsync("ch3");
         var total = await TotalAsync(client, "ch3", orders);
         var pay = (await client.PostAsJsonAsync($"{Api}/total-order-function", new { siteCode = "site1", clientId = "openid-1", totalOrderId = total }).DataAsync()).GetProperty("data");
         Assert.Equal("UNPAID", pay.GetProperty("txnState").GetString());
@@ -135,7 +77,7 @@ public class PaymentTests(ShopHostFactory factory) : IClassFixture<ShopHostFacto
     [Fact]
     public async Task Points_pay_from_the_ledger_and_balance_is_refused()
     {
-        var (client, userId, _, orders) = await OrdersAsync("ch4", 20000, 2);
+        var (client, userId, _, orders) = await factory.OrdersAsync("ch4", 20000, 2);
         var (first, second) = (await TotalAsync(client, "ch4", orders[0]), await TotalAsync(client, "ch4", orders[1]));
         await AssertRefusedAsync(Pay(client, first, 3), 400, "余额");
         var pay = (await Pay(client, first, 4).DataAsync()).GetProperty("data");
@@ -143,7 +85,7 @@ public class PaymentTests(ShopHostFactory factory) : IClassFixture<ShopHostFacto
         Assert.Equal((1, 1), await StateAsync(client, first));
         await AssertRefusedAsync(Pay(client, second, 4), 400, "积分不足");
         var points = 0;
-        await WithDbAsync(async db => points = await db.GetUserPointsAsync(userId, "site1"));
+        await factory.WithDbAsync(async db => points = await db.GetUserPointsAsync(userId, "site1"));
         Assert.Equal(9300, points);
     }
 

@@ -1,27 +1,32 @@
 namespace QuaviNia.XTime.Shop.Enum;
 
 /// <summary>
-/// 售后物流状态
+/// 售后物流状态（货物状态）：申请时买家按订单状态选择未发货、未收到货或已收到货，退货时转已寄回、卖家确认收货
 /// </summary>
 public enum AfterSaleGoodsStatus
 {
     /// <summary>
-    /// 无需退货
+    /// 未收到货
     /// </summary>
-    NoNeedReturn = 0,
+    NotReceived = 1,
 
     /// <summary>
-    /// 待买家退货
+    /// 已收到货
     /// </summary>
-    WaitReturn = 1,
+    Received = 2,
 
     /// <summary>
-    /// 买家已退货
+    /// 已寄回
     /// </summary>
-    Returned = 2,
+    Returned = 3,
 
     /// <summary>
-    /// 商家已收货
+    /// 未发货
     /// </summary>
-    Received = 3
+    NotShipped = 4,
+
+    /// <summary>
+    /// 卖家确认收货
+    /// </summary>
+    SellerReceived = 5
 }
