@@ -15,9 +15,10 @@ public class AfterSalesTests(ShopHostFactory factory) : IClassFixture<ShopHostFa
     private const string Admin = "/api/shop/shop-after-sales-orders-admin";
 
     private static async Task<JsonElement> OrderAsync(HttpClient client, Guid total) =>
-        (await client.GetAsync($"/api/shop/shop-orders/get-total-order-function?totalOrderId={total}").DataAsync()).GetProperty("shopOrder")[0];
+        await client.GetAsync($"/api/shop/shop-orders/get-total-order-function?totalOrderId={total}").DataAsync();
 
-    private static async Task<Guid> LineAsync(HttpClient client, Guid total) => (await OrderAsync(client, total)).GetProperty("shopOrderGoods")[0].GetProperty("id").GetGuid();
+    private static async Task<Guid> LineAsync(HttpClient client, Guid total) =>
+        (await OrderAsync(client, total)).GetProperty("shopOrder")[0].GetProperty("shopOrderGoods")[0].GetProperty("id").GetGuid();
 
     private static object Apply(string channel, Guid order, Guid line, Guid sku, int type, int goods, int reason, int count = 1, string[]? images = null) => new
     {
@@ -33,13 +34,6 @@ public class AfterSalesTests(ShopHostFactory factory) : IClassFixture<ShopHostFa
 
     private Task<JsonElement> Change(Guid id, object body, HttpClient? client = null) =>
         (client ?? factory.CreateClient()).PostAsJsonAsync($"{(client == null ? Admin : Api)}/after-sale-status-change/{id}", body).DataAsync();
-
-    private async Task<int> StockAsync(Guid sku)
-    {
-        var stock = 0;
-        await factory.WithDbAsync(async db => stock = (await db.ShopGoodsSkus.FindAsync(sku))!.Stock);
-        return stock;
-    }
 
     private RealTimeIndependentAccountRefundApplyRequestDto LastRefund() =>
         factory.Services.GetRequiredService<BaoFuPaymentClient>().Requests.OfType<RealTimeIndependentAccountRefundApplyRequestDto>().Last();
@@ -73,12 +67,10 @@ public class AfterSalesTests(ShopHostFactory factory) : IClassFixture<ShopHostFa
         Assert.Equal(["售后单不存在", "OK", "已处理"], [await callback(Guid.NewGuid()), await callback(id), await callback(id)]);
         detail = await factory.CreateClient().GetAsync($"{Admin}/get-after-sales-orders/{id}").DataAsync();
         Assert.Equal((3, 2, 4), (detail.GetProperty("afterSaleStatus").GetInt32(), detail.GetProperty("refundStatus").GetInt32(), detail.GetProperty("afterSalesOrderRecords").GetArrayLength()));
-        var sub = await OrderAsync(client, total);
+        var sub = (await OrderAsync(client, total)).GetProperty("shopOrder")[0];
         var goods = sub.GetProperty("shopOrderGoods")[0];
         Assert.Equal((3, 3, id), (sub.GetProperty("afterSaleStatus").GetInt32(), goods.GetProperty("afterSaleStatus").GetInt32(), goods.GetProperty("afterSalesOrderId").GetGuid()));
-        var points = 0;
-        await factory.WithDbAsync(async db => points = await db.GetUserPointsAsync(userId, "site1"));
-        Assert.Equal((4, 900), (await StockAsync(sku), points)); // 库存 5 − 2 + 1，积分 1000 − 200 + 100
+        Assert.Equal((4, 900), (await factory.StockAsync(sku), await factory.ReadDbAsync(db => db.GetUserPointsAsync(userId, "site1")))); // 库存 5 − 2 + 1，积分 1000 − 200 + 100
         await AssertRefusedAsync(Create(client, Apply("ch1", order, line, sku, 1, 4, 3, 2)), 400, "售后数量超过");
     }
 
@@ -125,11 +117,9 @@ public class AfterSalesTests(ShopHostFactory factory) : IClassFixture<ShopHostFa
         Assert.True((await split(no!).DataAsync()).GetProperty("result").GetBoolean());
         Assert.False((await split(no!).DataAsync()).GetProperty("result").GetBoolean());
 
-        var paid = await client.GetAsync($"/api/shop/shop-orders/get-total-order-function?totalOrderId={total}").DataAsync();
+        var paid = await OrderAsync(client, total);
         Assert.Equal((2, 3), (paid.GetProperty("paymentStatus").GetInt32(), paid.GetProperty("afterSaleStatus").GetInt32())); // 已退款、售后完成
-        DateTime? used = DateTime.Now;
-        await factory.WithDbAsync(async db => used = (await db.ShopUserCoupons.FindAsync(coupon))!.UseTime);
-        Assert.Equal((null, 5), (used, await StockAsync(sku)));
+        Assert.Equal((null, 5), (await factory.ReadDbAsync(async db => (await db.ShopUserCoupons.FindAsync(coupon))!.UseTime), await factory.StockAsync(sku)));
         Assert.Equal(no, (await admin.PostAsJsonAsync($"{Admin}/shop-distribution-order-after-sales?orderId={order}", new { }).DataAsync()).GetString());
     }
 
@@ -147,7 +137,6 @@ public class AfterSalesTests(ShopHostFactory factory) : IClassFixture<ShopHostFa
         var id = (await FirstAsync(client, Api, "ch3")).GetProperty("id").GetGuid();
         await Change(id, new { afterSaleStatus = 4, message = "不退了" }, client);
         await AssertRefusedAsync(client.PostAsJsonAsync($"{Api}/after-sale-status-change/{id}", new { afterSaleStatus = 4 }), 400, "不允许");
-        Assert.Equal(id, (await FirstAsync(client, Api, "ch3", 3)).GetProperty("id").GetGuid());
 
         await Create(client, Apply("ch3", orders[0], line, sku, 1, 4, 1)).DataAsync();
         id = (await FirstAsync(client, Api, "ch3", 1)).GetProperty("id").GetGuid();

@@ -85,6 +85,14 @@ public static class ApiClient
         await db.SaveChangesAsync();
     }
 
+    public static async Task<T> ReadDbAsync<T>(this ShopHostFactory factory, Func<ShopDbContext, Task<T>> read)
+    {
+        using var scope = factory.Services.CreateScope();
+        return await read(scope.ServiceProvider.GetRequiredService<ShopDbContext>());
+    }
+
+    public static Task<int> StockAsync(this ShopHostFactory factory, Guid sku) => factory.ReadDbAsync(async db => (await db.ShopGoodsSkus.FindAsync(sku))!.Stock);
+
     public static async Task<Guid> TotalAsync(HttpClient client, string channel, params Guid[] orders) =>
         (await client.PostAsJsonAsync($"{Api}/create-total-order-pay-function", new { siteCode = "site1", channelCode = channel, orderIds = orders }).DataAsync())
         .GetProperty("totalOrderId").GetGuid();

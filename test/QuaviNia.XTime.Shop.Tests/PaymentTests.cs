@@ -15,13 +15,6 @@ public class PaymentTests(ShopHostFactory factory) : IClassFixture<ShopHostFacto
         return (data.GetProperty("status").GetInt32(), data.GetProperty("paymentStatus").GetInt32());
     }
 
-    private async Task<int> StockAsync(Guid sku)
-    {
-        var stock = 0;
-        await factory.WithDbAsync(async db => stock = (await db.ShopGoodsSkus.FindAsync(sku))!.Stock);
-        return stock;
-    }
-
     [Fact]
     public async Task Order_is_prepaid_paid_through_baofu_and_turns_paid_only_by_the_callback()
     {
@@ -35,16 +28,16 @@ public class PaymentTests(ShopHostFactory factory) : IClassFixture<ShopHostFacto
         Assert.Equal(("UNPAID", "107.00"), (pay.GetProperty("txnState").GetString(), pay.GetProperty("totalAmount").GetString()));
         Assert.Equal("prepay_id=" + pay.GetProperty("tradeNo").GetString(), pay.GetProperty("package").GetString());
         Assert.Equal((0, 0), await StateAsync(client, total));
-        Assert.Equal(5, await StockAsync(sku));
+        Assert.Equal(5, await factory.StockAsync(sku));
 
         await AssertRefusedAsync(Callback(client, pay, 10000), 400, "金额");
         await AssertRefusedAsync(Callback(client, pay, 10700, "T000"), 404, "交易不存在");
         var paid = await Callback(client, pay, 10700).DataAsync();
         Assert.Equal((true, userId, total), (paid.GetProperty("result").GetBoolean(), paid.GetProperty("userId").GetGuid(), paid.GetProperty("totalOrderId").GetGuid()));
         Assert.Equal(((int)OrderStatus.WaitDelivery, (int)PaymentStatus.Paid), await StateAsync(client, total));
-        Assert.Equal(4, await StockAsync(sku));
+        Assert.Equal(4, await factory.StockAsync(sku));
         Assert.False((await Callback(client, pay, 10700).DataAsync()).GetProperty("result").GetBoolean());
-        Assert.Equal(4, await StockAsync(sku));
+        Assert.Equal(4, await factory.StockAsync(sku));
         await AssertRefusedAsync(Pay(client, total, 1), 400, "不是待付款");
     }
 
