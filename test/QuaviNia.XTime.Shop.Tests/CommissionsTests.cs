@@ -119,9 +119,9 @@ public class CommissionsTests(ShopHostFactory factory) : IClassFixture<ShopHostF
     public async Task Refunded_lines_commission_is_rolled_back_by_each_form()
     {
         var (_, _, buyer, _) = await ChainAsync("3");
-        var paid = new[] { await PaidOrderAsync(buyer), await PaidOrderAsync(buyer), await PaidOrderAsync(buyer), await PaidOrderAsync(buyer) };
+        var paid = new[] { await PaidOrderAsync(buyer), await PaidOrderAsync(buyer), await PaidOrderAsync(buyer), await PaidOrderAsync(buyer), await PaidOrderAsync(buyer) };
         await factory.CreateClient().PostAsync(Calc, null).DataAsync();
-        var lines = new Guid[4];
+        var lines = new Guid[5];
         await WithDbAsync(db => lines = paid.Select(p => db.ShopOrderGoods.Single(g => g.OrderId == p.Order).Id).ToArray());
         var client = factory.CreateClient();
         async Task<int> RolledBackAsync() => (await CommissionsAsync("乙3", "&status=2")).Length;
@@ -136,8 +136,25 @@ public class CommissionsTests(ShopHostFactory factory) : IClassFixture<ShopHostF
         Assert.Equal("2", (await client.PostAsync(common + paid[3].TradeNo, null).DataAsync()).GetString());
         Assert.Equal(4, await RolledBackAsync());
         Assert.Equal(99m, (await CommissionsAsync("乙3", "&status=2"))[0].GetProperty("refundAmount").GetDecimal());
+
+        // 售后退款回调把售后单交给佣金回退：只回退该售后单的商品行
+        const string afterSales = "/api/shop/shop-after-sales-orders";
+        var sku = Guid.Empty;
+        await WithDbAsync(db => sku = db.ShopOrderGoods.Find(lines[4])!.SkuId);
+        await factory.SignedIn(buyer).PostAsJsonAsync($"{afterSales}/create-shop-after-sales-order", new
+        {
+            siteCode = "site1", channelCode = "cm1", afterSaleType = 1, afterSaleGoodsStatus = 4, reasonTextId = 3, afterSaleReason = "不想要了",
+            orderId = paid[4].Order, orderGoodsId = lines[4], skuId = sku, skuCount = 1
+        }).DataAsync();
+        var afterSale = Guid.Empty;
+        await WithDbAsync(db => afterSale = db.ShopAfterSalesOrders.Single(a => a.OrderGoodsId == lines[4]).Id);
+        await client.PostAsJsonAsync($"{afterSales}-admin/after-sale-status-change/{afterSale}", new { afterSaleStatus = 2 }).DataAsync();
+        await client.PostAsJsonAsync($"{afterSales}-admin/after-sale-status-change/{afterSale}", new { afterSaleStatus = 3 }).DataAsync();
+        Assert.Equal(4, await RolledBackAsync());
+        await client.PostAsync($"{afterSales}-admin/refund-callback-function?appId={afterSale}", null);
+        Assert.Equal(5, await RolledBackAsync());
         await factory.CreateClient().PostAsync(Calc, null).DataAsync();
-        Assert.Equal(4, (await CommissionsAsync("乙3")).Length);
+        Assert.Equal(5, (await CommissionsAsync("乙3")).Length);
     }
 
     [Fact]
