@@ -1,3 +1,4 @@
+using LinkedMall;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -18,6 +19,7 @@ public class ShopApplicationModule : AbpModule
         context.Services.AddScoped<IIdentityUserRepository, EfCoreIdentityUserRepository>();
         context.Services.AddSingleton(new BaoFuPaymentClient(context.Configuration.GetSection("BaoFu").Get<BaoFuPaymentOptions>() ?? new()));
         context.Services.AddSingleton(new LogisticsClient(context.Configuration.GetSection("Logistics").Get<LogisticsOptions>() ?? new()));
+        context.Services.AddSingleton(new LinkedMallClient(context.Configuration.GetSection("LinkedMall").Get<LinkedMallOptions>() ?? new()));
     }
 
     public override void OnApplicationInitialization(ApplicationInitializationContext context)

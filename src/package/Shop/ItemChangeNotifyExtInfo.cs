@@ -17,6 +17,10 @@ namespace QuaviNia.XTime.Shop.LinkedMall.Dto.Admin
         public string mainPicUrl { get; set; }
         public List<string> images { get; set; }
         public string descOption { get; set; }
+        /// <summary>类目Id</summary>
+        public long? categoryId { get; set; }
+        /// <summary>类目名称</summary>
+        public string? categoryName { get; set; }
     }
     public class NoticeType_CHANGE_SKU_TITLE
     {
