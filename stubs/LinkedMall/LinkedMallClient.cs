@@ -3,6 +3,7 @@
 // 行政区划只是项目交来的订单地址里的省、市、县（根 code 为 "1"），商品与类目只是项目转交的商品变更通知里的商品，账单由已确认出款的订单算出。
 // 出款只答处理中：出款结果只由项目自己的回写接口（同步分销状态）写入。
 using System.Collections.Concurrent;
+using System.Text.Encodings.Web;
 using System.Text.Json;
 
 namespace LinkedMall;
@@ -81,6 +82,7 @@ public record LmRefund(long DisputeId, string SubDistributionOrderId, int Count,
 public class LinkedMallClient(LinkedMallOptions options)
 {
     public const string Processing = "PROCESSING", Closed = "CLOSED", Root = "1";
+    private static readonly JsonSerializerOptions Json = new(JsonSerializerDefaults.Web) { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
     private long seq = DateTime.Now.Ticks / 10000;
     private readonly ConcurrentDictionary<string, List<LmDivision>> divisions = new();
     private readonly ConcurrentDictionary<string, LmOrder> orders = new();
@@ -135,7 +137,7 @@ public class LinkedMallClient(LinkedMallOptions options)
             {
                 billId = $"B{x.Period}", billPeriod = x.Period, x.o.DistributionTradeId, x.o.MainDistributionOrderId, x.l.SubDistributionOrderId,
                 x.l.ItemTitle, x.l.SkuName, x.l.Number, amount = x.l.Price * x.l.Number
-            }, JsonSerializerOptions.Web)).ToList();
+            }, Json)).ToList();
         return Task.FromResult((lines.Count, lines.Skip(skip).Take(take).ToList()));
     }
 
