@@ -80,7 +80,7 @@ public class ShopGoodsAdminAppService(ShopDbContext dbContext) : ApplicationServ
     {
         var query = dbContext.DistributionLevels.Where(l => l.SiteCode == input.SiteCode && l.Status == Status.Enable);
         if (!string.IsNullOrWhiteSpace(input.Keyword)) query = query.Where(l => l.Name.Contains(input.Keyword));
-        return await Marketing.ProbabilityGameQueries.PagedAsync(query.OrderBy(l => l.Sort).Select(l => new GoodsGiftPageResponseDto
+        return await PagingExtensions.PagedAsync(query.OrderBy(l => l.Sort).Select(l => new GoodsGiftPageResponseDto
         {
             Id = l.Id, Type = GoodsGiftType.DistributionLevel, Name = l.Name, Introduction = l.Synopsis!, Thumb = l.ICO!
         }), input);

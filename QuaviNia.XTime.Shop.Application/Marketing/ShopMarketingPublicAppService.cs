@@ -1,6 +1,7 @@
 using System.Text.Json;
 using Microsoft.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
+using QuaviNia.XTime.Shop.Order;
 using QuaviNia.XTime.Shop.Goods;
 using QuaviNia.XTime.Shop.Goods.Public.Dto;
 using QuaviNia.XTime.Shop.Marketing.Dto.Public;
@@ -81,7 +82,7 @@ public class ShopMarketingPublicAppService(ShopDbContext dbContext, IShopGoodsPu
         var groups = (await dbContext.ShopMarketingGroupBuys.Include(g => g.Members)
                 .Where(g => g.SkuId == input.SkuId && ids.Contains(g.MarketingId)).OrderBy(g => g.CreationTime).ToListAsync())
             .Where(g => g.Status(configs[g.MarketingId], now) == ShopMarketingGroupBuyStatus.Grouping).ToList();
-        var names = await UserNamesAsync(groups.Select(g => g.GroupUserId));
+        var names = await dbContext.UserNamesAsync(groups.Select(g => g.GroupUserId));
         return groups.Select(g => new GetShopMarketingGroupBuyPageResponseDto
         {
             Id = g.Id, GroupNumber = configs[g.MarketingId].GroupNumber, RemainderNumber = Math.Max(0, configs[g.MarketingId].GroupNumber - g.Members.Count),
@@ -96,7 +97,7 @@ public class ShopMarketingPublicAppService(ShopDbContext dbContext, IShopGoodsPu
         if (group == null || marketing == null) return ResponseData<GetShopMarketingGroupBuyResponseDto>.Fail(GroupBuyNotFound, 404);
 
         var config = marketing.ReadConfig<Dto.Admin.ShopMarketingGroupByConfigDto>();
-        var names = await UserNamesAsync(group.Members.Select(m => m.UserId).Append(group.GroupUserId));
+        var names = await dbContext.UserNamesAsync(group.Members.Select(m => m.UserId).Append(group.GroupUserId));
         return ResponseData<GetShopMarketingGroupBuyResponseDto>.Success(new GetShopMarketingGroupBuyResponseDto
         {
             Id = group.Id, GroupNumber = config.GroupNumber, RemainderNumber = Math.Max(0, config.GroupNumber - group.Members.Count),
@@ -105,11 +106,5 @@ public class ShopMarketingPublicAppService(ShopDbContext dbContext, IShopGoodsPu
             GroupBuyOrders = group.Members.OrderBy(m => m.CreationTime)
                 .Select(m => new ShopMarketingGroupBuyOrderDto { UserId = m.UserId, UserName = names.GetValueOrDefault(m.UserId)! }).ToList()
         });
-    }
-
-    private Task<Dictionary<Guid, string>> UserNamesAsync(IEnumerable<Guid> ids)
-    {
-        var list = ids.Distinct().ToList();
-        return dbContext.Users.Where(u => list.Contains(u.Id)).ToDictionaryAsync(u => u.Id, u => u.Name ?? u.UserName);
     }
 }

@@ -1,8 +1,6 @@
 using Microsoft.EntityFrameworkCore;
-using QuaviNia.XTime.Common.Dto.Request;
 using QuaviNia.XTime.Shop.Domain;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
-using Volo.Abp.Application.Dtos;
 
 namespace QuaviNia.XTime.Shop.Marketing;
 
@@ -51,10 +49,4 @@ public static class ShopMarketingQueries
     public static Task<Dictionary<Guid, (ShopGoodsSku Sku, string GoodsName)>> SkusWithGoodsAsync(this ShopDbContext dbContext, List<Guid> ids) =>
         (from s in dbContext.ShopGoodsSkus join g in dbContext.ShopGoods on s.GoodsId equals g.Id where ids.Contains(s.Id) select new { s, g.Name })
         .ToDictionaryAsync(x => x.s.Id, x => (x.s, x.Name));
-
-    public static ResponseData<PagedResultDto<T>> Paged<T>(this IEnumerable<T> rows, PagingBase input)
-    {
-        var list = rows.ToList();
-        return ResponseData<PagedResultDto<T>>.Success(new PagedResultDto<T>(list.Count, list.Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize).ToList()));
-    }
 }

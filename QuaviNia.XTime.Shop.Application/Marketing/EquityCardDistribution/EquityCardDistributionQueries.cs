@@ -5,8 +5,6 @@ using QuaviNia.XTime.Shop.Distribution;
 using QuaviNia.XTime.Shop.Distribution.Dto.Admin;
 using QuaviNia.XTime.Shop.Domain;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
-using QuaviNia.XTime.Common.Dto.Request;
-using Volo.Abp.Application.Dtos;
 
 namespace QuaviNia.XTime.Shop.Marketing;
 
@@ -86,9 +84,6 @@ internal static class EquityCardDistributionQueries
         await db.SaveChangesAsync();
         return code;
     }
-
-    public static async Task<PagedResultDto<T>> PageAsync<T>(this IQueryable<T> query, PagingBase paging) =>
-        new(await query.CountAsync(), await query.Skip((paging.PageIndex - 1) * paging.PageSize).Take(paging.PageSize).ToListAsync());
 
     public static ResponseData<T> Found<T>(EquityCardDistributionUserCode? code) =>
         code == null ? ResponseData<T>.Fail("邀请码不存在", 404) : ResponseData<T>.Success(code.MapTo<T>());
