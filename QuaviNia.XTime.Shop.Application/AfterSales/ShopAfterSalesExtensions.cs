@@ -32,6 +32,20 @@ public static class ShopAfterSalesExtensions
     ];
 
     /// <summary>
+    /// 适用于该货物状态的售后原因（商城售后与天猫分销退款共用）
+    /// </summary>
+    public static List<AfterSalesReasonResponseDto> ReasonsFor(AfterSaleGoodsStatus status) => Reasons.Where(r => r.For.Length == 0 || r.For.Contains(status))
+        .Select(r => new AfterSalesReasonResponseDto { ReasonTextId = r.Id, Reason = r.Reason, ProofRequired = r.Proof, RefundDescRequired = r.Desc }).ToList();
+
+    /// <summary>
+    /// 所选原因须适用于该货物状态，须上传凭证、须填写说明的原因要有图片、说明；不符时答提示
+    /// </summary>
+    public static string? ReasonRefused(AfterSaleGoodsStatus status, long reasonId, List<string>? images, string? message) =>
+        ReasonsFor(status).FirstOrDefault(r => r.ReasonTextId == reasonId) is not { } reason ? "售后原因不存在"
+        : reason.ProofRequired && (images?.Count ?? 0) == 0 ? "该售后原因须上传凭证"
+        : reason.RefundDescRequired && string.IsNullOrWhiteSpace(message) ? "该售后原因须填写说明" : null;
+
+    /// <summary>
     /// 子订单的售后状态取其商品行中按此顺序最靠前的
     /// </summary>
     private static readonly AfterSaleStatus[] Rank =
@@ -128,6 +142,26 @@ public static class ShopAfterSalesExtensions
         await common.ShopDistributionOrderAfterSalesAsync(total.Id, a.No);
     }
 
+    /// <summary>
+    /// 宝付退款通知（商城端的分账退款通知与后台的退款回调共用）：按 filter 找到售后单；退款中的记为退款成功，或（succeeded 为假时）退款失败、
+    /// 商家可再次退款。答售后单（未知时为 null）及是否处理了（不在退款中即重复通知，不做改动）
+    /// </summary>
+    public static async Task<(ShopAfterSalesOrder? AfterSale, bool Handled)> RefundNoticeAsync(this ShopDbContext dbContext,
+        Expression<Func<ShopAfterSalesOrder, bool>> filter, bool succeeded, string? error, IShopCommonAppService common)
+    {
+        var (a, line) = await dbContext.FindAfterSaleAsync(filter);
+        if (a?.RefundStatus != RefundStatus.Refunding) return (a, false);
+        if (succeeded) await dbContext.RefundedAsync(a, line, common);
+        else
+        {
+            a.RefundStatus = RefundStatus.Failed;
+            a.Move(line, AfterSaleStatus.Processing, OperatorType.System, null, $"退款失败：{error}");
+            await dbContext.SaveChangesAsync();
+        }
+
+        return (a, true);
+    }
+
     public static async Task<ResponseData<AfterSaleStatusChangeResponseDto>> SavedAsync(this ShopDbContext dbContext)
     {
         await dbContext.SaveChangesAsync();
@@ -149,14 +183,10 @@ public static class ShopAfterSalesExtensions
         };
         var query = dbContext.AfterSales().Where(a => a.SiteCode == input.SiteCode && a.ChannelCode == input.ChannelCode && (userId == null || a.UserId == userId)
             && statuses.Contains(a.AfterSaleStatus));
-        var totalCount = await query.CountAsync();
+        var page = await query.OrderByDescending(a => a.CreationTime).PageAsync(input);
         var items = new List<AfterSalesOrderPageResponseDto>();
-        foreach (var a in await query.OrderByDescending(a => a.CreationTime).Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize).ToListAsync())
-        {
-            items.Add(Copy<AfterSalesOrderPageResponseDto>(await dbContext.ToDetailAsync(a)));
-        }
-
-        return ResponseData<PagedResultDto<AfterSalesOrderPageResponseDto>>.Success(new PagedResultDto<AfterSalesOrderPageResponseDto>(totalCount, items));
+        foreach (var a in page.Items) items.Add(Copy<AfterSalesOrderPageResponseDto>(await dbContext.ToDetailAsync(a)));
+        return ResponseData<PagedResultDto<AfterSalesOrderPageResponseDto>>.Success(new PagedResultDto<AfterSalesOrderPageResponseDto>(page.TotalCount, items));
     }
 
     public static async Task<ResponseData<AfterSalesOrderResponseDto>> AfterSaleDetailAsync(this ShopDbContext dbContext, Guid id, Guid? userId) =>

@@ -45,11 +45,9 @@ public class ShopAfterSalesOrdersAdminAppService(ShopDbContext dbContext, BaoFuP
     /// </summary>
     public async Task<RefundCallbackResponseDto> RefundCallbackFunctionAsync(Guid appId)
     {
-        var (a, line) = await dbContext.FindAfterSaleAsync(x => x.Id == appId);
-        if (a == null) return new RefundCallbackResponseDto { code = "FAIL", message = NotFound };
-        if (a.RefundStatus != RefundStatus.Refunding) return new RefundCallbackResponseDto { code = "SUCCESS", message = "已处理" };
-        await dbContext.RefundedAsync(a, line, common);
-        return new RefundCallbackResponseDto { code = "SUCCESS", message = "OK" };
+        var (a, handled) = await dbContext.RefundNoticeAsync(x => x.Id == appId, true, null, common);
+        return a == null ? new RefundCallbackResponseDto { code = "FAIL", message = NotFound }
+            : new RefundCallbackResponseDto { code = "SUCCESS", message = handled ? "OK" : "已处理" };
     }
 
     /// <summary>

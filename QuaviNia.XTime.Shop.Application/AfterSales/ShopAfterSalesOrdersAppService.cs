@@ -90,8 +90,7 @@ public class ShopAfterSalesOrdersAppService(ShopDbContext dbContext, BaoFuPaymen
         var (line, fail) = await LineAsync<List<AfterSalesReasonResponseDto>>(input.OrderGoodsId, true);
         return fail ?? (!GoodsStatuses(line!.Order.Status, input.AfterSaleType).Contains(input.AfterSaleGoodsStatus)
             ? ResponseData<List<AfterSalesReasonResponseDto>>.Fail(NotAllowed)
-            : ResponseData<List<AfterSalesReasonResponseDto>>.Success(ReasonsFor(input.AfterSaleGoodsStatus)
-                .Select(r => new AfterSalesReasonResponseDto { ReasonTextId = r.Id, Reason = r.Reason, ProofRequired = r.Proof, RefundDescRequired = r.Desc }).ToList()));
+            : ResponseData<List<AfterSalesReasonResponseDto>>.Success(ReasonsFor(input.AfterSaleGoodsStatus)));
     }
 
     /// <summary>
@@ -106,26 +105,16 @@ public class ShopAfterSalesOrdersAppService(ShopDbContext dbContext, BaoFuPaymen
     /// </summary>
     public async Task<ResponseData<AfterSaleOrderPaySplitRefundCallBackResponseDto>> AfterSaleOrderPaySplitRefundCallBackAsync(AfterSaleOrderPaySplitRefundCallBackRequestDto input)
     {
-        var (a, line) = await dbContext.FindAfterSaleAsync(x => x.No == input.RefundOrderId);
-        if (a == null) return ResponseData<AfterSaleOrderPaySplitRefundCallBackResponseDto>.Fail("退款单不存在", 404);
-        var answer = new AfterSaleOrderPaySplitRefundCallBackResponseDto { UserId = a.UserId, AfterSaleOrderId = a.Id };
-        if (a.RefundStatus != RefundStatus.Refunding) return ResponseData<AfterSaleOrderPaySplitRefundCallBackResponseDto>.Success(answer);
-        if (input.RefundStatus == BaoFuState.Success) await dbContext.RefundedAsync(a, line, common);
-        else
-        {
-            a.RefundStatus = RefundStatus.Failed;
-            a.Move(line, AfterSaleStatus.Processing, OperatorType.System, null, $"退款失败：{input.ErrorMsg}");
-            await dbContext.SaveChangesAsync();
-        }
-
-        answer.Result = input.RefundStatus == BaoFuState.Success;
-        return ResponseData<AfterSaleOrderPaySplitRefundCallBackResponseDto>.Success(answer);
+        var succeeded = input.RefundStatus == BaoFuState.Success;
+        var (a, handled) = await dbContext.RefundNoticeAsync(x => x.No == input.RefundOrderId, succeeded, input.ErrorMsg, common);
+        return a == null ? ResponseData<AfterSaleOrderPaySplitRefundCallBackResponseDto>.Fail("退款单不存在", 404)
+            : ResponseData<AfterSaleOrderPaySplitRefundCallBackResponseDto>.Success(new AfterSaleOrderPaySplitRefundCallBackResponseDto
+            {
+                UserId = a.UserId, AfterSaleOrderId = a.Id, Result = handled && succeeded
+            });
     }
 
     private const string LineNotFound = "订单商品不存在";
-
-    private static IEnumerable<(long Id, string Reason, bool Proof, bool Desc, AfterSaleGoodsStatus[] For)> ReasonsFor(AfterSaleGoodsStatus status) =>
-        Reasons.Where(r => r.For.Length == 0 || r.For.Contains(status));
 
     /// <summary>
     /// 可申请售后的商品行（连同子订单、总订单）：shopper 时须是登录用户的订单；订单状态须允许售后，商品行不在售后中（申请中、处理中），
@@ -158,11 +147,8 @@ public class ShopAfterSalesOrdersAppService(ShopDbContext dbContext, BaoFuPaymen
             return ResponseData<CreateShopAfterSalesOrderResponseDto>.Fail(LineNotFound, 404);
         }
 
-        var reason = ReasonsFor(input.AfterSaleGoodsStatus).FirstOrDefault(r => r.Id == input.ReasonTextId);
         var refused = !GoodsStatuses(line.Order.Status, input.AfterSaleType).Contains(input.AfterSaleGoodsStatus) ? NotAllowed
-            : reason.Reason == null ? "售后原因不存在"
-            : reason.Proof && (input.Images?.Count ?? 0) == 0 ? "该售后原因须上传凭证"
-            : reason.Desc && string.IsNullOrWhiteSpace(input.Message) ? "该售后原因须填写说明" : null;
+            : ReasonRefused(input.AfterSaleGoodsStatus, input.ReasonTextId, input.Images, input.Message);
         if (refused != null) return ResponseData<CreateShopAfterSalesOrderResponseDto>.Fail(refused);
 
         var money = input.AfterSaleType == AfterSaleType.Exchange ? 0 : RefundOf(line, input.SkuCount);

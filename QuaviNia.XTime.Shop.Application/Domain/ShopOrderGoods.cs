@@ -40,9 +40,6 @@ public class ShopOrderGoods : Entity<Guid>
     /// <summary>是否赠品</summary>
     public bool IsGift { get; set; }
 
-    /// <summary>订单商品类型</summary>
-    public OrderGoodsType OrderGoodsType { get; set; }
-
     /// <summary>库存扣减方式（下单时商品的设置）</summary>
     public ReduceStockType ReduceStockType { get; set; }
 

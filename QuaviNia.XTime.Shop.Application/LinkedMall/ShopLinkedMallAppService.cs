@@ -64,8 +64,7 @@ public class ShopLinkedMallAppService(ShopDbContext dbContext, LinkedMallClient 
     public async Task<ResponseData<List<AfterSalesReasonResponseDto>>> InitApplyRefund4DistributionAsync(InitApplyRefund4DistributionRequestDto input)
     {
         var (_, fail) = await SubAsync<List<AfterSalesReasonResponseDto>>(input.MainDistributionOrderId, input.SubDistributionOrderId, input.AfterSaleType, input.AfterSaleGoodsStatus);
-        return fail ?? ResponseData<List<AfterSalesReasonResponseDto>>.Success(ReasonsFor(input.AfterSaleGoodsStatus)
-            .Select(r => new AfterSalesReasonResponseDto { ReasonTextId = r.Id, Reason = r.Reason, ProofRequired = r.Proof, RefundDescRequired = r.Desc }).ToList());
+        return fail ?? ResponseData<List<AfterSalesReasonResponseDto>>.Success(ReasonsFor(input.AfterSaleGoodsStatus));
     }
 
     /// <summary>
@@ -76,11 +75,8 @@ public class ShopLinkedMallAppService(ShopDbContext dbContext, LinkedMallClient 
     {
         var (sub, fail) = await SubAsync<string>(input.MainDistributionOrderId, input.SubDistributionOrderId, input.AfterSaleType, input.AfterSaleGoodsStatus);
         if (fail != null) return fail;
-        var reason = ReasonsFor(input.AfterSaleGoodsStatus).FirstOrDefault(r => r.Id == input.ReasonTextId);
-        var refused = reason.Reason == null ? "售后原因不存在"
-            : reason.Proof && (input.Images?.Count ?? 0) == 0 ? "该售后原因须上传凭证"
-            : reason.Desc && string.IsNullOrWhiteSpace(input.Message) ? "该售后原因须填写说明"
-            : input.SkuCount < 1 || input.SkuCount > sub!.Number ? "退款数量须在1至购买数量之间" : null;
+        var refused = ReasonRefused(input.AfterSaleGoodsStatus, input.ReasonTextId, input.Images, input.Message)
+            ?? (input.SkuCount < 1 || input.SkuCount > sub!.Number ? "退款数量须在1至购买数量之间" : null);
         if (refused != null) return ResponseData<string>.Fail(refused);
 
         var price = input.CostPrice > 0 ? input.CostPrice : sub!.Price;
@@ -141,10 +137,8 @@ public class ShopLinkedMallAppService(ShopDbContext dbContext, LinkedMallClient 
         var query = dbContext.ShopLinkedMallOrders.Where(o => o.UserId == userId && (input.OrderStatus == null || o.OrderStatus == input.OrderStatus)
             && (input.LogisticsStatus == null || o.LogisticsStatus == input.LogisticsStatus) && (ids.Count == 0 || ids.Contains(o.MainDistributionOrderId))
             && (input.DistributionTradeId == null || o.DistributionTradeId == input.DistributionTradeId));
-        var totalCount = await query.CountAsync();
-        var orders = await query.Include(o => o.SubOrders).OrderByDescending(o => o.CreationTime)
-            .Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize).ToListAsync();
-        return ResponseData<object>.Success(new PagedResultDto<MainDistributionOrderInfo>(totalCount, orders.Select(o => new MainDistributionOrderInfo
+        var page = await query.Include(o => o.SubOrders).OrderByDescending(o => o.CreationTime).PageAsync(input);
+        return ResponseData<object>.Success(new PagedResultDto<MainDistributionOrderInfo>(page.TotalCount, page.Items.Select(o => new MainDistributionOrderInfo
         {
             createDate = $"{o.CreationTime:yyyy-MM-dd HH:mm:ss}", logisticsStatus = Code(o.LogisticsStatus), mainDistributionOrderId = o.MainDistributionOrderId,
             orderAmount = $"{o.Amount:0.00}", orderStatus = Code(o.OrderStatus),
@@ -158,9 +152,6 @@ public class ShopLinkedMallAppService(ShopDbContext dbContext, LinkedMallClient 
     }
 
     private static string Code(System.Enum? status) => status == null ? null! : $"{Convert.ToInt32(status)}";
-
-    private static IEnumerable<(long Id, string Reason, bool Proof, bool Desc, AfterSaleGoodsStatus[] For)> ReasonsFor(AfterSaleGoodsStatus status) =>
-        Reasons.Where(r => r.For.Length == 0 || r.For.Contains(status));
 
     private async Task<ResponseData<string>> SavedAsync(string answer)
     {

@@ -27,7 +27,7 @@ public class ShopOrderLogisticAppService(ShopDbContext dbContext, LogisticsClien
     public async Task<ResponseData<List<GetShopOrderLogisticResponseDto>>> GetTotalOrderLogisticAsync(Guid id)
     {
         if (CurrentUser.Id is not { } userId) return ResponseData<List<GetShopOrderLogisticResponseDto>>.Fail("请先登录", 401);
-        var total = await dbContext.TotalOrders().FirstOrDefaultAsync(t => t.Id == id && t.UserId == userId && !t.IsDeleted);
+        var total = await dbContext.FindTotalOrderAsync(id, userId);
         return total == null ? ResponseData<List<GetShopOrderLogisticResponseDto>>.Fail(ShopOrderExtensions.OrderNotFound, 404)
             : ResponseData<List<GetShopOrderLogisticResponseDto>>.Success(await this.WaybillsAsync(dbContext, total.Orders));
     }
@@ -55,10 +55,8 @@ public class ShopOrderLogisticAppService(ShopDbContext dbContext, LogisticsClien
     {
         var query = dbContext.ShopLogisticsCompanies.Where(c => c.SiteCode == input.SiteCode);
         if (!string.IsNullOrWhiteSpace(input.Keyword)) query = query.Where(c => c.Name.Contains(input.Keyword) || c.Code.Contains(input.Keyword));
-        var totalCount = await query.CountAsync();
-        var items = await query.OrderBy(c => c.Sort).ThenBy(c => c.Name).Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize)
-            .Select(c => new GetLogisticsPageResponseDto { Id = c.Id, Name = c.Name, Code = c.Code, Snopisys = c.Snopisys, Sort = c.Sort }).ToListAsync();
-        return ResponseData<PagedResultDto<GetLogisticsPageResponseDto>>.Success(new PagedResultDto<GetLogisticsPageResponseDto>(totalCount, items));
+        return await query.OrderBy(c => c.Sort).ThenBy(c => c.Name)
+            .Select(c => new GetLogisticsPageResponseDto { Id = c.Id, Name = c.Name, Code = c.Code, Snopisys = c.Snopisys, Sort = c.Sort }).PagedAsync(input);
     }
 }
 

@@ -41,6 +41,12 @@ public static class ShopOrderExtensions
         ?.Orders.First(o => o.Id == orderId);
 
     /// <summary>
+    /// 用户自己的（未删除的）总订单，连同子订单、商品行、运单
+    /// </summary>
+    public static Task<ShopTotalOrder?> FindTotalOrderAsync(this ShopDbContext dbContext, Guid id, Guid userId) =>
+        dbContext.TotalOrders().FirstOrDefaultAsync(t => t.Id == id && t.UserId == userId && !t.IsDeleted);
+
+    /// <summary>
     /// 下单时间范围：给了最近天数时为最近这些天，否则为起止时间（未给的一端不限）
     /// </summary>
     public static (DateTime From, DateTime To) DateRange(DateTime? start, DateTime? end, int? days) =>
@@ -181,7 +187,7 @@ public static class ShopOrderExtensions
         Id = g.Id, OrderId = g.OrderId, GoodsId = g.GoodsId, GoodsName = g.GoodsName, SKUThumb = g.SkuThumb!, SKUId = g.SkuId, SKUName = g.SkuName!,
         Price = g.Price, Count = g.Count, PromotionMoney = g.PromotionMoney, PointsDeductionMoney = g.PointsDeductionMoney, ActualPrice = g.RealPayMoney,
         EquityCardPrice = -1, Specifications = g.Specifications!, OrderStatus = status, AfterSaleStatus = g.AfterSaleStatus, UsedPoints = g.UsedPoints,
-        Type = g.Type, IsGift = g.IsGift, OrderGoodsType = g.OrderGoodsType, Title = g.Title!, MarketingId = g.MarketingId ?? Guid.Empty,
+        Type = g.Type, IsGift = g.IsGift, OrderGoodsType = g.IsGift ? OrderGoodsType.Gift : OrderGoodsType.Normal, Title = g.Title!, MarketingId = g.MarketingId ?? Guid.Empty,
         AfterSalesOrderId = g.AfterSalesOrderId, FirstDistributionUserId = g.FirstDistributionUserId, SecondDistributionUserId = g.SecondDistributionUserId,
         IsReview = g.IsReview, ReviewId = g.ReviewId
     };

@@ -1,4 +1,5 @@
 using Microsoft.EntityFrameworkCore;
+using QuaviNia.XTime.Common.Dto.Request;
 using QuaviNia.XTime.Shop.Domain;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Order.Dto.Admin;
@@ -22,7 +23,7 @@ public class ShopOrdersAdminAppService(ShopDbContext dbContext) : ApplicationSer
                                         && o.TotalOrder.Category == input.OrderCategory);
         if (input.Type != null) query = query.Where(o => o.TotalOrder.Type == input.Type);
         var range = DateRange(input.OrderCreateDateStart, input.OrderCreateDateEnd, null);
-        return await PageAsync(Filter(query, input.DeliveryType, input.Status, input.Keyword, input.SearchType, range), input.PageIndex, input.PageSize, o => o);
+        return await PageAsync(Filter(query, input.DeliveryType, input.Status, input.Keyword, input.SearchType, range), input, o => o);
     }
 
     public async Task<ResponseData<OrderCreateUpdateResponseDto>> UpdateOrderStatusAsync(Guid orderId, UpdateOrderStatusRequestDto input)
@@ -104,8 +105,8 @@ public class ShopOrdersAdminAppService(ShopDbContext dbContext) : ApplicationSer
         var query = Orders().Where(o => o.TotalOrder.SiteCode == input.SiteCode && o.TotalOrder.UserId == input.UserId);
         if (input.Type != null) query = query.Where(o => o.Goods.Any(g => g.Type == input.Type));
         var range = DateRange(input.OrderCreateDateStart, input.OrderCreateDateEnd, input.OrderCreateDateRange);
-        return await PageAsync(Filter(query, input.DeliveryType, input.Status, input.Keyword, input.SearchType, range), input.PageIndex, input.PageSize,
-            Copy<UserOrdersPageResponseDto>);
+        return await PageAsync(Filter(query, input.DeliveryType, input.Status, input.Keyword, input.SearchType, range),
+            new PagingBase { PageIndex = input.PageIndex, PageSize = input.PageSize }, Copy<UserOrdersPageResponseDto>);
     }
 
     private IQueryable<ShopOrder> Orders() => dbContext.ShopOrders.Include(o => o.TotalOrder).Include(o => o.Goods).Include(o => o.Logistics);
@@ -124,12 +125,11 @@ public class ShopOrdersAdminAppService(ShopDbContext dbContext) : ApplicationSer
         return query.Where(o => searchType != 3 && o.OrderNo.Contains(keyword) || searchType != 2 && o.Goods.Any(g => g.GoodsName.Contains(keyword)));
     }
 
-    private async Task<ResponseData<PagedResultDto<T>>> PageAsync<T>(IQueryable<ShopOrder> query, int pageIndex, int pageSize, Func<OrdersPageResponseDto, T> map)
+    private async Task<ResponseData<PagedResultDto<T>>> PageAsync<T>(IQueryable<ShopOrder> query, PagingBase paging, Func<OrdersPageResponseDto, T> map)
     {
-        var totalCount = await query.CountAsync();
-        var orders = await query.OrderByDescending(o => o.CreationTime).Skip((pageIndex - 1) * pageSize).Take(pageSize).ToListAsync();
-        var names = await dbContext.UserNamesAsync(orders.Select(o => o.TotalOrder.UserId));
-        return ResponseData<PagedResultDto<T>>.Success(new PagedResultDto<T>(totalCount, orders.Select(o => map(ToPageDto(o, names))).ToList()));
+        var page = await query.OrderByDescending(o => o.CreationTime).PageAsync(paging);
+        var names = await dbContext.UserNamesAsync(page.Items.Select(o => o.TotalOrder.UserId));
+        return ResponseData<PagedResultDto<T>>.Success(new PagedResultDto<T>(page.TotalCount, page.Items.Select(o => map(ToPageDto(o, names))).ToList()));
     }
 
     /// <summary>

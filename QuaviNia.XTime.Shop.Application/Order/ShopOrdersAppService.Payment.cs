@@ -140,7 +140,7 @@ public partial class ShopOrdersAppService
     private async Task<(ShopTotalOrder? Total, ResponseData<T>? Fail)> PayingAsync<T>(string siteCode, Guid totalOrderId)
     {
         if (CurrentUser.Id is not { } userId) return (null, ResponseData<T>.Fail(SignIn, 401));
-        var total = await FindTotalAsync(userId, totalOrderId);
+        var total = await dbContext.FindTotalOrderAsync(totalOrderId, userId);
         return total != null && total.SiteCode == siteCode ? (total, null) : (null, ResponseData<T>.Fail(OrderNotFound, 404));
     }
 

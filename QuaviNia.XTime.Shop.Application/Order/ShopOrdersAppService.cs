@@ -44,10 +44,9 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
             query = query.Where(t => t.TotalOrderNo.Contains(k) || t.ReceiveName.Contains(k) || t.ReceiveMobile.Contains(k) || t.Orders.Any(o => o.Goods.Any(g => g.SkuCode == k)));
         }
 
-        var totalCount = await query.CountAsync();
-        var items = await query.OrderByDescending(t => t.CreationTime).Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize).ToListAsync();
+        var page = await query.OrderByDescending(t => t.CreationTime).PageAsync(input);
         return ResponseData<PagedResultDto<TotalOrdersPageResponseDto>>.Success(
-            new PagedResultDto<TotalOrdersPageResponseDto>(totalCount, items.Select(t => Copy<TotalOrdersPageResponseDto>(ToInfo(t))).ToList()));
+            new PagedResultDto<TotalOrdersPageResponseDto>(page.TotalCount, page.Items.Select(t => Copy<TotalOrdersPageResponseDto>(ToInfo(t))).ToList()));
     }
 
     public async Task<ResponseData<List<GetOrdersStatusCountResponseDto>>> GetTotalOrdersStatusCountFunctionAsync(GetOrdersStatusCountRequestDto input)
@@ -61,7 +60,7 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
     public async Task<ResponseData<UpdateShopOrderStatusResponseDto>> UpdateTotalOrderStatusFunctionAsync(Guid totalOrderId, UpdateShopOrderStatusRequestDto input)
     {
         if (CurrentUser.Id is not { } userId) return ResponseData<UpdateShopOrderStatusResponseDto>.Fail(SignIn, 401);
-        var total = await FindTotalAsync(userId, totalOrderId);
+        var total = await dbContext.FindTotalOrderAsync(totalOrderId, userId);
         if (total == null) return ResponseData<UpdateShopOrderStatusResponseDto>.Fail(OrderNotFound, 404);
         var moved = 0;
         foreach (var order in total.Orders)
@@ -95,20 +94,20 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
     public async Task<ResponseData<OrderCreateUpdateResponseDto>> UpdateTotalOrderAddressFunctionAsync(Guid totalOrderId, UpdateOrderAddressAppRequestDto input)
     {
         if (CurrentUser.Id is not { } userId) return ResponseData<OrderCreateUpdateResponseDto>.Fail(SignIn, 401);
-        return await dbContext.ChangeAddressAsync(await FindTotalAsync(userId, totalOrderId), input);
+        return await dbContext.ChangeAddressAsync(await dbContext.FindTotalOrderAsync(totalOrderId, userId), input);
     }
 
     public async Task<ResponseData<GetTotalOrderInfoResponseDto>> GetTotalOrderFunctionAsync(Guid totalOrderId)
     {
         if (CurrentUser.Id is not { } userId) return ResponseData<GetTotalOrderInfoResponseDto>.Fail(SignIn, 401);
-        var total = await FindTotalAsync(userId, totalOrderId);
+        var total = await dbContext.FindTotalOrderAsync(totalOrderId, userId);
         return total == null ? ResponseData<GetTotalOrderInfoResponseDto>.Fail(OrderNotFound, 404) : ResponseData<GetTotalOrderInfoResponseDto>.Success(ToInfo(total));
     }
 
     public async Task<ResponseData<OrderCreateUpdateResponseDto>> DeleteTotalOrdersFunctionAsync(Guid totalOrderId)
     {
         if (CurrentUser.Id is not { } userId) return ResponseData<OrderCreateUpdateResponseDto>.Fail(SignIn, 401);
-        var total = await FindTotalAsync(userId, totalOrderId);
+        var total = await dbContext.FindTotalOrderAsync(totalOrderId, userId);
         if (total == null) return ResponseData<OrderCreateUpdateResponseDto>.Fail(OrderNotFound, 404);
         total.IsDeleted = true;
         await dbContext.SaveChangesAsync();
@@ -266,9 +265,6 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
 
     private IQueryable<ShopTotalOrder> Mine(Guid userId, string siteCode, string channelCode, OrderCategory category) => dbContext.TotalOrders()
         .Where(t => t.UserId == userId && !t.IsDeleted && t.SiteCode == siteCode && t.ChannelCode == channelCode && t.Category == category);
-
-    private Task<ShopTotalOrder?> FindTotalAsync(Guid userId, Guid id) =>
-        dbContext.TotalOrders().FirstOrDefaultAsync(t => t.Id == id && t.UserId == userId && !t.IsDeleted);
 
     private async Task<ResponseData<UpdateShopOrderStatusResponseDto>> SavedAsync(string? refused)
     {

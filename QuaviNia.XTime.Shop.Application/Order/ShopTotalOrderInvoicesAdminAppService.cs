@@ -27,15 +27,15 @@ public class ShopTotalOrderInvoicesAdminAppService(ShopDbContext dbContext) : Ap
 
         if (input.StartTime != null) query = query.Where(x => x.Invoice.CreateTime >= input.StartTime);
         if (input.EndTime != null) query = query.Where(x => x.Invoice.CreateTime <= input.EndTime);
-        var totalCount = await query.CountAsync();
-        var items = await query.OrderByDescending(x => x.Invoice.CreateTime).Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize).ToListAsync();
-        return ResponseData<PagedResultDto<ShopTotalOrderInvoicePageResponseDto>>.Success(new PagedResultDto<ShopTotalOrderInvoicePageResponseDto>(totalCount,
-            items.Select(x => Copy<ShopTotalOrderInvoicePageResponseDto>(ToDto(x))).ToList()));
+        var page = await query.OrderByDescending(x => x.Invoice.CreateTime).PageAsync(input);
+        var names = await dbContext.UserNamesAsync(page.Items.Select(x => x.Invoice.UserId));
+        return ResponseData<PagedResultDto<ShopTotalOrderInvoicePageResponseDto>>.Success(new PagedResultDto<ShopTotalOrderInvoicePageResponseDto>(page.TotalCount,
+            page.Items.Select(x => Copy<ShopTotalOrderInvoicePageResponseDto>(ToDto(x, names))).ToList()));
     }
 
     public async Task<ResponseData<ShopTotalOrderInvoiceResponseDto>> ShopTotalOrderInvoiceAsync(Guid id) =>
         await Invoices().FirstOrDefaultAsync(x => x.Invoice.Id == id) is { } found
-            ? ResponseData<ShopTotalOrderInvoiceResponseDto>.Success(ToDto(found))
+            ? ResponseData<ShopTotalOrderInvoiceResponseDto>.Success(ToDto(found, await dbContext.UserNamesAsync([found.Invoice.UserId])))
             : ResponseData<ShopTotalOrderInvoiceResponseDto>.Fail(NotFound, 404);
 
     public async Task<ResponseData<ShopTotalOrderInvoiceStatusResponseDto>> ShopTotalOrderInvoiceStatusAsync(Guid id, ShopTotalOrderInvoiceStatusRequestDto input)
@@ -52,21 +52,20 @@ public class ShopTotalOrderInvoicesAdminAppService(ShopDbContext dbContext) : Ap
     {
         public TotalOrderInvoice Invoice { get; init; } = null!;
         public Domain.ShopTotalOrder Total { get; init; } = null!;
-        public string? UserName { get; init; }
     }
 
     private IQueryable<Row> Invoices() =>
         from i in dbContext.TotalOrderInvoices
         join t in dbContext.ShopTotalOrders on i.TotalOrderId equals t.Id
-        select new Row { Invoice = i, Total = t, UserName = dbContext.Users.Where(u => u.Id == i.UserId).Select(u => u.Name ?? u.UserName).FirstOrDefault() };
+        select new Row { Invoice = i, Total = t };
 
-    private static ShopTotalOrderInvoiceResponseDto ToDto(Row x) => new()
+    private static ShopTotalOrderInvoiceResponseDto ToDto(Row x, Dictionary<Guid, string> names) => new()
     {
         Id = x.Invoice.Id, TotalOrderId = x.Total.Id, TotalNo = x.Total.TotalOrderNo, TotalPayMoney = x.Total.TotalPayMoney,
         InvoiceAmount = x.Invoice.InvoiceAmount, InvoiceStatus = x.Invoice.InvoiceStatus, InvoiceType = x.Invoice.InvoiceType,
         TaxInvoiceType = x.Invoice.TaxInvoiceType, InvoiceTitleType = x.Invoice.InvoiceTitleType, Title = x.Invoice.Title, TaxpayerNo = x.Invoice.TaxpayerNo!,
         OpeningBank = x.Invoice.OpeningBank!, BankAccount = x.Invoice.BankAccount!, CompanyAddress = x.Invoice.CompanyAddress!,
-        CompanyMoblie = x.Invoice.CompanyMoblie!, Remark = x.Invoice.Remark!, Email = x.Invoice.Email!, UserId = x.Invoice.UserId, UserName = x.UserName!,
+        CompanyMoblie = x.Invoice.CompanyMoblie!, Remark = x.Invoice.Remark!, Email = x.Invoice.Email!, UserId = x.Invoice.UserId, UserName = names.GetValueOrDefault(x.Invoice.UserId)!,
         InvoiceTime = x.Invoice.InvoiceTime ?? default, CreateTime = x.Invoice.CreateTime
     };
 }

@@ -41,15 +41,13 @@ public class ShopOrderGoodsReviewsAppService(ShopDbContext dbContext) : Applicat
     {
         if (CurrentUser.Id is not { } userId) return ResponseData<PagedResultDto<ShopOrderGoodsReviewsPageResponseDto>>.Fail(SignIn, 401);
         var query = dbContext.Reviews(input.SiteCode, input.ChannelCode).Where(r => r.UserId == userId && r.Status != Status.Delete);
-        var totalCount = await query.CountAsync();
-        var items = (await query.Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize).ToListAsync()).Select(r => new ShopOrderGoodsReviewsPageResponseDto
+        return await query.Select(r => new ShopOrderGoodsReviewsPageResponseDto
         {
             Id = r.Id, OrderId = r.OrderGoods.Order.TotalOrderId, OrderGoodsId = r.OrderGoodsId, GoodsId = r.OrderGoods.GoodsId, GoodsName = r.OrderGoods.GoodsName,
             SKUId = r.OrderGoods.SkuId, SKUName = r.OrderGoods.SkuName!, Title = r.OrderGoods.Title!, SKUThumb = r.OrderGoods.SkuThumb!,
             Specifications = r.OrderGoods.Specifications!, Message = r.Message!, Images = r.Images, Video = r.Video!, Star = r.Star, IsAnonymous = r.IsAnonymous,
             IsHidden = r.IsHidden, Status = r.Status, BusinessReplyMessage = r.BusinessReplyMessage!, BusinessReplyTime = r.BusinessReplyTime, CreateTime = r.CreationTime
-        }).ToList();
-        return ResponseData<PagedResultDto<ShopOrderGoodsReviewsPageResponseDto>>.Success(new PagedResultDto<ShopOrderGoodsReviewsPageResponseDto>(totalCount, items));
+        }).PagedAsync(input);
     }
 
     public async Task<ResponseData<ShopOrderGoodsReviewsResponseDto>> GetShopOrderGoodsReviewsAsync(Guid id)
@@ -77,13 +75,11 @@ public class ShopOrderGoodsReviewsAppService(ShopDbContext dbContext) : Applicat
         if (CurrentUser.Id is not { } userId) return ResponseData<PagedResultDto<ShopOrderGoodsNotReviewsPageResponseDto>>.Fail(SignIn, 401);
         var query = dbContext.ShopOrderGoods.Where(g => g.IsReview == IsReview.No && g.Order.Status == OrderStatus.Finished && g.Order.TotalOrder.UserId == userId
             && !g.Order.TotalOrder.IsDeleted && g.Order.TotalOrder.SiteCode == input.SiteCode && g.Order.TotalOrder.ChannelCode == input.ChannelCode);
-        var totalCount = await query.CountAsync();
-        var items = await query.OrderByDescending(g => g.Order.FinishTime).Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize)
+        return await query.OrderByDescending(g => g.Order.FinishTime)
             .Select(g => new ShopOrderGoodsNotReviewsPageResponseDto
             {
                 Id = g.Id, OrderId = g.Order.TotalOrderId, ActualPrice = g.RealPayMoney, Count = g.Count, GoodsId = g.GoodsId, GoodsName = g.GoodsName, SKUId = g.SkuId,
                 SKUName = g.SkuName!, Title = g.Title!, SKUThumb = g.SkuThumb!, Specifications = g.Specifications!
-            }).ToListAsync();
-        return ResponseData<PagedResultDto<ShopOrderGoodsNotReviewsPageResponseDto>>.Success(new PagedResultDto<ShopOrderGoodsNotReviewsPageResponseDto>(totalCount, items));
+            }).PagedAsync(input);
     }
 }

@@ -3,8 +3,7 @@ using Microsoft.Extensions.DependencyInjection;
 using QuaviNia.Logistics;
 using QuaviNia.XTime.Shop.Domain;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
-using QuaviNia.XTime.Shop.Enum;
-using QuaviNia.XTime.User;
+using static QuaviNia.XTime.Shop.Tests.ApiClient;
 
 namespace QuaviNia.XTime.Shop.Tests;
 
@@ -13,52 +12,29 @@ public class LogisticsAndReviewsTests(ShopHostFactory factory) : IClassFixture<S
     private const string H = "/api/shop";
     private const string Reviews = "/api/shop/shop-order-goods-reviews";
 
-    private async Task WithDbAsync(Action<ShopDbContext> action)
+    private Task WithDbAsync(Action<ShopDbContext> action) => factory.WithDbAsync(db =>
     {
-        using var scope = factory.Services.CreateScope();
-        var db = scope.ServiceProvider.GetRequiredService<ShopDbContext>();
         action(db);
-        await db.SaveChangesAsync();
-    }
+        return Task.CompletedTask;
+    });
 
     private record Bought(HttpClient Client, Guid Sku, Guid Goods, Guid Total, Guid Order, Guid Line);
 
-    // 下单（每个测试用自己的渠道）；finish 时：写入已支付待发货（支付业务另写）、后台带运单发货、用户确认收货
+    // 下单（每个测试用自己的渠道）；finish 时：支付、后台带运单发货、用户确认收货
     private async Task<Bought> BuyAsync(string channel, bool finish = true, Guid? companyId = null)
     {
-        var admin = factory.CreateClient();
-        var goods = await admin.PostAsJsonAsync($"{H}/shop-goods-admin/create-goods", new
-        {
-            siteCode = "site1", channelCode = channel, goodsBasicInfo = new { type = 1, name = "保温杯", price = 99, status = 1 },
-            goodsSkus = new[] { new { name = "红色", price = 99, stock = 5 } }, stockAndPurchaseLimits = new { reduceStockType = 0, minBuy = 1, limitPurchase = new { type = 0 } },
-            deliveryConfigs = new { deliveryTypes = new[] { 0 }, postageType = 1, fixedPostage = 8 }
-        }).DataAsync();
-        var sku = goods.GetProperty("skuInfoDtos")[0].GetProperty("skuId").GetGuid();
-        var (userId, address) = (Guid.NewGuid(), Guid.NewGuid());
-        await WithDbAsync(db => db.UserAddresses.Add(new UserAddress { Id = address, UserId = userId, UserName = "张三", Mobile = "13800000000", Address = "长江路1号" }));
-        var client = factory.SignedIn(userId);
-        var order = (await client.PostAsJsonAsync($"{H}/shop-orders/create-order-function", new
-        {
-            siteCode = "site1", channelCode = channel, deliveryType = 0, userAddressesId = address, skuList = new[] { new { skuId = sku, skuGoodsCount = 1 } }
-        }).DataAsync()).GetProperty("orderIds")[0].GetGuid();
-        var total = await client.GetAsync($"{H}/shop-orders/get-total-orders-page-function?siteCode=site1&channelCode={channel}").DataAsync();
-        var line = (await client.GetAsync($"{H}/shop-orders/get-total-order-function?totalOrderId={total.GetProperty("items")[0].GetProperty("id")}").DataAsync())
-            .GetProperty("shopOrder")[0].GetProperty("shopOrderGoods")[0];
+        var (client, _, sku, orders) = await factory.OrdersAsync(channel);
+        var (order, total) = (orders[0], await TotalAsync(client, channel, orders));
+        var line = (await client.GetAsync($"{H}/shop-orders/get-total-order-function?totalOrderId={total}").DataAsync()).GetProperty("shopOrder")[0].GetProperty("shopOrderGoods")[0];
         if (finish)
         {
-            await WithDbAsync(db => db.ShopOrders.Find(order)!.Status = OrderStatus.WaitDelivery);
+            await PayAsync(client, total);
             var ship = new { orderStatus = 2, orderLogistics = new[] { new { logisticsId = companyId, logisticsNo = "SF100" } } };
-            await admin.PutAsJsonAsync($"{H}/shop-orders-admin/update-order-status?orderId={order}", ship).DataAsync();
+            await factory.CreateClient().PutAsJsonAsync($"{H}/shop-orders-admin/update-order-status?orderId={order}", ship).DataAsync();
             await client.PutAsJsonAsync($"{H}/shop-orders/update-order-status-function?orderId={order}", new { orderStatus = 4 }).DataAsync();
         }
 
-        return new Bought(client, sku, line.GetProperty("goodsId").GetGuid(), total.GetProperty("items")[0].GetProperty("id").GetGuid(), order, line.GetProperty("id").GetGuid());
-    }
-
-    private static async Task AssertRefusedAsync(Task<HttpResponseMessage> request, int code, string message)
-    {
-        var body = await request.BodyAsync();
-        Assert.Equal((code, true), (body.GetProperty("code").GetInt32(), body.GetProperty("message").GetString()!.Contains(message)));
+        return new Bought(client, sku, line.GetProperty("goodsId").GetGuid(), total, order, line.GetProperty("id").GetGuid());
     }
 
     [Fact]

@@ -1,8 +1,6 @@
 using System.Net.Http.Json;
-using System.Text.Json;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
-using QuaviNia.XTime.Shop.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Enum;
 using QuaviNia.XTime.User;
 
@@ -24,19 +22,11 @@ public class OrderPricingTests(ShopHostFactory factory) : IClassFixture<ShopHost
         return (data.GetProperty("goodsId").GetGuid(), data.GetProperty("skuInfoDtos").EnumerateArray().Select(s => s.GetProperty("skuId").GetGuid()).ToArray());
     }
 
-    private async Task DbAsync(Func<ShopDbContext, Task> action)
-    {
-        using var scope = factory.Services.CreateScope();
-        var db = scope.ServiceProvider.GetRequiredService<ShopDbContext>();
-        await action(db);
-        await db.SaveChangesAsync();
-    }
-
     // 登录的用户及其地址簿中的一个地址
     private async Task<(HttpClient Client, Guid Address)> ShopperAsync()
     {
         var (userId, address) = (Guid.NewGuid(), Guid.NewGuid());
-        await DbAsync(db => Task.FromResult(db.UserAddresses.Add(new UserAddress { Id = address, UserId = userId, UserName = "王五", Mobile = "13700000000", Address = "珠江路3号" })));
+        await factory.WithDbAsync(db => Task.FromResult(db.UserAddresses.Add(new UserAddress { Id = address, UserId = userId, UserName = "王五", Mobile = "13700000000", Address = "珠江路3号" })));
         return (factory.SignedIn(userId), address);
     }
 
@@ -94,7 +84,7 @@ public class OrderPricingTests(ShopHostFactory factory) : IClassFixture<ShopHost
         Assert.Equal(49m, check[0].GetProperty("price").GetDecimal());
         Assert.Equal(49m, (await Order(client, "ch-m", address, null, line).DataAsync()).GetProperty("totalPayMoney").GetDecimal());
         await Order(client, "ch-m", address, null, new { skuId = skus[1], skuGoodsCount = 1 }).DataAsync(); // 不在活动中的订单不计入
-        await DbAsync(async db => Assert.Equal(ShopMarketingType.TimeLimit, (await db.ShopOrderGoods.SingleAsync(l => l.MarketingId == id)).MarketingType));
+        await factory.WithDbAsync(async db => Assert.Equal(ShopMarketingType.TimeLimit, (await db.ShopOrderGoods.SingleAsync(l => l.MarketingId == id)).MarketingType));
 
         var data = await admin.GetAsync($"/api/shop/shop-marketing-admin/get-marketing-data/{id}").DataAsync();
         Assert.Equal((1, 1, 49m), (data.GetProperty("totalUser").GetInt32(), data.GetProperty("totalOrder").GetInt32(), data.GetProperty("totalOrderMoney").GetDecimal()));
@@ -117,7 +107,7 @@ public class OrderPricingTests(ShopHostFactory factory) : IClassFixture<ShopHost
         var (client, address) = await ShopperAsync();
         var paid = await OrderIdAsync(Order(client, "ch-p", address, null, new { skuId = skus[0], skuGoodsCount = 2 }, new { skuId = skus[1], skuGoodsCount = 1 }));
         await Order(client, "ch-p", address, null, new { skuId = skus[0], skuGoodsCount = 1 }).DataAsync(); // 未支付，不计入
-        await DbAsync(async db => (await db.ShopOrders.FindAsync(paid))!.PaymentStatus = PaymentStatus.Paid); // 支付尚未落地：直接记为已支付
+        await factory.WithDbAsync(async db => (await db.ShopOrders.FindAsync(paid))!.PaymentStatus = PaymentStatus.Paid); // 支付尚未落地：直接记为已支付
 
         var data = await admin.GetAsync($"{Admin}/get-shop-points-mall-activity-data/{id}").DataAsync();
         Assert.Equal(("茶杯兑换", 1, 1, 198m, 2, 8), (data.GetProperty("name").GetString(), data.GetProperty("totalUser").GetInt32(), data.GetProperty("totalOrder").GetInt32(),

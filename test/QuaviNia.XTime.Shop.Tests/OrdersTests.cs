@@ -1,9 +1,9 @@
 using System.Net.Http.Json;
 using System.Text.Json;
-using Microsoft.Extensions.DependencyInjection;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Enum;
 using QuaviNia.XTime.User;
+using static QuaviNia.XTime.Shop.Tests.ApiClient;
 
 namespace QuaviNia.XTime.Shop.Tests;
 
@@ -29,7 +29,7 @@ public class OrdersTests(ShopHostFactory factory) : IClassFixture<ShopHostFactor
     private async Task<(HttpClient Client, Guid Address, Guid UserId)> ShopperAsync(int points = 0)
     {
         var (userId, address) = (Guid.NewGuid(), Guid.NewGuid());
-        await WithDbAsync(async db =>
+        await factory.WithDbAsync(async db =>
         {
             db.UserAddresses.Add(new UserAddress { Id = address, UserId = userId, UserName = "张三", Mobile = "13800000000", Address = "长江路1号", ProvinceName = "上海" });
             if (points > 0) await db.AddUserPointsAsync(userId, "site1", points, PointSource.SignIn, "签到");
@@ -37,20 +37,8 @@ public class OrdersTests(ShopHostFactory factory) : IClassFixture<ShopHostFactor
         return (factory.SignedIn(userId), address, userId);
     }
 
-    private async Task WithDbAsync(Func<ShopDbContext, Task> action)
-    {
-        using var scope = factory.Services.CreateScope();
-        var db = scope.ServiceProvider.GetRequiredService<ShopDbContext>();
-        await action(db);
-        await db.SaveChangesAsync();
-    }
-
-    private async Task<(int Stock, int Points)> StockAndPointsAsync(Guid sku, Guid userId)
-    {
-        var result = (0, 0);
-        await WithDbAsync(async db => result = ((await db.ShopGoodsSkus.FindAsync(sku))!.Stock, await db.GetUserPointsAsync(userId, "site1")));
-        return result;
-    }
+    private Task<(int Stock, int Points)> StockAndPointsAsync(Guid sku, Guid userId) =>
+        factory.ReadDbAsync(async db => ((await db.ShopGoodsSkus.FindAsync(sku))!.Stock, await db.GetUserPointsAsync(userId, "site1")));
 
     private static Task<HttpResponseMessage> Create(HttpClient client, string channel, Guid address, int usedPoints, params (Guid Sku, int Count)[] lines) =>
         client.PostAsJsonAsync($"{Api}/create-order-function", new
@@ -61,13 +49,6 @@ public class OrdersTests(ShopHostFactory factory) : IClassFixture<ShopHostFactor
 
     private static async Task<JsonElement> PageAsync(HttpClient client, string channel) =>
         await client.GetAsync($"{Api}/get-total-orders-page-function?siteCode=site1&channelCode={channel}").DataAsync();
-
-    private static async Task AssertRefusedAsync(Task<HttpResponseMessage> request, int code, string message)
-    {
-        var body = await request.BodyAsync();
-        Assert.Equal(code, body.GetProperty("code").GetInt32());
-        Assert.Contains(message, body.GetProperty("message").GetString());
-    }
 
     [Fact]
     public async Task Order_is_checked_created_unpaid_and_read_by_its_shopper()
@@ -131,7 +112,7 @@ public class OrdersTests(ShopHostFactory factory) : IClassFixture<ShopHostFactor
         await admin.PutAsJsonAsync($"{Admin}/update-order-price?orderId={a}", new { totalPayMoney = 100 }).DataAsync();
         var ship = new { orderStatus = 2, orderLogistics = new[] { new { logisticsNo = "SF100" } } };
         await AssertRefusedAsync(admin.PutAsJsonAsync($"{Admin}/update-order-status?orderId={a}", ship), 400, "不允许");
-        await WithDbAsync(async db => (await db.ShopOrders.FindAsync(a))!.Status = OrderStatus.WaitDelivery); // 支付后
+        await factory.WithDbAsync(async db => (await db.ShopOrders.FindAsync(a))!.Status = OrderStatus.WaitDelivery); // 支付后
         await AssertRefusedAsync(admin.PutAsJsonAsync($"{Admin}/update-order-status?orderId={a}", new { orderStatus = 2 }), 400, "发货需填写运单号");
         await admin.PutAsJsonAsync($"{Admin}/update-order-status?orderId={a}", ship).DataAsync();
         await AssertRefusedAsync(admin.PutAsJsonAsync($"{Admin}/update-order-address?orderId={a}", new { userName = "李四", address = "黄河路2号", mobile = "139" }), 400, "已发货");
@@ -174,7 +155,7 @@ public class OrdersTests(ShopHostFactory factory) : IClassFixture<ShopHostFactor
         await Create(client, "ch5", address, 0, (skus[0], 1)).DataAsync();
         var total = (await PageAsync(client, "ch5")).GetProperty("items")[0];
         var id = Guid.NewGuid();
-        await WithDbAsync(db => Task.FromResult(db.TotalOrderInvoices.Add(new TotalOrderInvoice
+        await factory.WithDbAsync(db => Task.FromResult(db.TotalOrderInvoices.Add(new TotalOrderInvoice
         {
             Id = id, TotalOrderId = total.GetProperty("id").GetGuid(), UserId = userId, InvoiceAmount = 107, Title = "示例科技", CreateTime = DateTime.Now
         })));
