@@ -18,17 +18,12 @@ public class DistributionAdminAppService(ShopDbContext dbContext) : ApplicationS
 
     public async Task<ResponseData<PagedResultDto<DistributionGroupsUserPageResponseDto>>> GetDistributionGroupsUserPageAsync(DistributionGroupsUserPageRequestDto input)
     {
-        var query = dbContext.DistributorViews().Where(v => v.SiteCode == input.SiteCode);
-        if (input.GroupId.HasValue) query = query.Where(v => v.LevelId == input.GroupId);
+        var query = Distributors(input.SiteCode, input.GroupId, input.Keyword);
         if (input.ReviewStatus.HasValue) query = query.Where(v => v.ReviewStatus == input.ReviewStatus);
         if (input.InviteDate.HasValue)
         {
             var from = input.InviteDate.Value.Date;
             query = query.Where(v => v.CreationTime >= from && v.CreationTime < from.AddDays(1));
-        }
-        if (!string.IsNullOrWhiteSpace(input.Keyword))
-        {
-            query = query.Where(v => v.Name!.Contains(input.Keyword) || v.UserName!.Contains(input.Keyword) || v.PhoneNumber!.Contains(input.Keyword));
         }
 
         var totalCount = await query.CountAsync();
@@ -147,16 +142,13 @@ public class DistributionAdminAppService(ShopDbContext dbContext) : ApplicationS
     public async Task<IActionResult> DistributionUserStatisticsExportAsync(DistributionUserStatiticsInfoPageRequestDto input) =>
         ExcelExport.File((await StatisticsAsync(await StatisticsQuery(input).ToListAsync())).Select(ToPageRow), "分销员统计");
 
-    private IQueryable<DistributorView> StatisticsQuery(DistributionUserStatiticsInfoPageRequestDto input)
-    {
-        var query = dbContext.DistributorViews().Where(v => v.SiteCode == input.SiteCode);
-        if (input.GroupId.HasValue) query = query.Where(v => v.LevelId == input.GroupId);
-        if (!string.IsNullOrWhiteSpace(input.Keyword))
-        {
-            query = query.Where(v => v.Name!.Contains(input.Keyword) || v.UserName!.Contains(input.Keyword) || v.PhoneNumber!.Contains(input.Keyword));
-        }
-        return query.OrderByDescending(v => v.CreationTime);
-    }
+    private IQueryable<DistributorView> StatisticsQuery(DistributionUserStatiticsInfoPageRequestDto input) =>
+        Distributors(input.SiteCode, input.GroupId, input.Keyword).OrderByDescending(v => v.CreationTime);
+
+    // 站点下的分销员，按等级与关键字（姓名、用户名、手机号）筛选
+    private IQueryable<DistributorView> Distributors(string siteCode, Guid? levelId, string? keyword) =>
+        dbContext.DistributorViews().Where(v => v.SiteCode == siteCode && (levelId == null || v.LevelId == levelId)
+            && (string.IsNullOrWhiteSpace(keyword) || v.Name!.Contains(keyword) || v.UserName!.Contains(keyword) || v.PhoneNumber!.Contains(keyword)));
 
     // 每个分销员的统计：各层下级人数（其中审核通过、审核中的分销员数）、下级已支付订单数与金额、未回退的佣金合计（均为商品佣金）
     private async Task<List<DistributionUserStatisticsDto>> StatisticsAsync(List<DistributorView> views)

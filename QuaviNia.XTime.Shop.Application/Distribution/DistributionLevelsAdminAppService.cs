@@ -23,15 +23,13 @@ public class DistributionLevelsAdminAppService(ShopDbContext dbContext) : Applic
             query = query.Where(l => l.Name.Contains(input.Keyword));
         }
 
-        var totalCount = await query.CountAsync();
-        var levels = await query.OrderBy(l => l.Sort).ThenByDescending(l => l.CreationTime)
-            .Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize).ToListAsync();
-        var items = levels.Select(l => new GetDistributionLevelPageResponseDto
-        {
-            Id = l.Id, Name = l.Name, ICO = l.ICO!, Config = ReadConfig(l.Config), Synopsis = l.Synopsis!, Status = l.Status, Sort = l.Sort,
-            IsDefault = l.IsDefault, CardBackGroundColor = l.CardBackGroundColor!, CardBackGroundImage = l.CardBackGroundImage!
-        }).ToList();
-        return ResponseData<PagedResultDto<GetDistributionLevelPageResponseDto>>.Success(new PagedResultDto<GetDistributionLevelPageResponseDto>(totalCount, items));
+        return await query.OrderBy(l => l.Sort).ThenByDescending(l => l.CreationTime)
+            .Select(l => new GetDistributionLevelPageResponseDto
+            {
+                Id = l.Id, Name = l.Name, ICO = l.ICO!, Config = ReadConfig(l.Config), Synopsis = l.Synopsis!, Status = l.Status, Sort = l.Sort,
+                IsDefault = l.IsDefault, CardBackGroundColor = l.CardBackGroundColor!, CardBackGroundImage = l.CardBackGroundImage!
+            })
+            .PagedAsync(input);
     }
 
     public async Task<ResponseData<CreateDistributionLevelResponseDto>> CreateDistributionLevelAsync(CreateDistributionLevelRequestDto input)

@@ -30,16 +30,13 @@ public class DistributionUserRelationshipAppService(ShopDbContext dbContext) : A
             query = query.Where(x => x.u!.UserName.Contains(input.Keyword) || x.u.Name!.Contains(input.Keyword));
         }
 
-        var totalCount = await query.CountAsync();
-        var items = await query.OrderByDescending(x => x.r.CreationTime)
-            .Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize)
+        return await query.OrderByDescending(x => x.r.CreationTime)
             .Select(x => new DistributionUserRelationshipPageResponseDto
             {
                 Id = x.r.Id, UserId = x.r.UserId, UserName = x.u!.UserName, InviterId = userId, InviterName = inviterName!, Layer = x.r.Layer,
                 CreateDate = x.r.CreationTime
             })
-            .ToListAsync();
-        return ResponseData<PagedResultDto<DistributionUserRelationshipPageResponseDto>>.Success(new PagedResultDto<DistributionUserRelationshipPageResponseDto>(totalCount, items));
+            .PagedAsync(input);
     }
 
     public async Task<ResponseData<DistributionUserRelationshipCreateResponseDto>> CreateUserRelationshipAsync(CreateUserRelationshipRequestDto input) =>

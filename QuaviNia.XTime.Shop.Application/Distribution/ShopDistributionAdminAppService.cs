@@ -1,6 +1,5 @@
 using QuaviNia.XTime.Shop.Distribution.Dto.Admin;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
-using QuaviNia.XTime.Shop.Marketing;
 using QuaviNia.XTime.Shop.Order.Dto.Admin;
 using Volo.Abp.Application.Dtos;
 using Volo.Abp.Application.Services;

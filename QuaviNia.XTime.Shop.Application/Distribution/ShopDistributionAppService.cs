@@ -3,7 +3,6 @@ using QuaviNia.XTime.Common.Enum;
 using QuaviNia.XTime.Shop.Distribution;
 using QuaviNia.XTime.Shop.Domain;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
-using QuaviNia.XTime.Shop.Marketing;
 using QuaviNia.XTime.Shop.Shop.Dto;
 using QuaviNia.XTime.Shop.Shop.Dto.ShopDistribution;
 using Volo.Abp.Application.Dtos;

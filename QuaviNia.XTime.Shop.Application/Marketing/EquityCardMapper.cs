@@ -1,6 +1,5 @@
 using System.Text.Json;
 using System.Text.Json.Nodes;
-using Microsoft.EntityFrameworkCore;
 using QuaviNia.XTime.Common.Dto.Request;
 using QuaviNia.XTime.Shop.Domain;
 using Volo.Abp.Application.Dtos;
@@ -41,8 +40,6 @@ internal static class EquityCardMapper
             query = query.Where(c => c.Name.Contains(keyword) || c.Code.Contains(keyword));
         }
 
-        var items = await query.OrderBy(c => c.Sort).ThenByDescending(c => c.CreationTime)
-            .Skip((paging.PageIndex - 1) * paging.PageSize).Take(paging.PageSize).ToListAsync();
-        return new PagedResultDto<T>(await query.CountAsync(), items.Select(c => c.MapTo<T>()).ToList());
+        return await query.OrderBy(c => c.Sort).ThenByDescending(c => c.CreationTime).Select(c => c.MapTo<T>(null)).PageAsync(paging);
     }
 }

@@ -15,13 +15,8 @@ namespace QuaviNia.XTime.Shop.Marketing;
 /// </summary>
 public class EquityCardRecordAdminAppService(ShopDbContext dbContext) : ApplicationService, IEquityCardRecordAdminAppService
 {
-    public async Task<ResponseData<PagedResultDto<EquityCardRecordsPageResponseDto>>> GetPageFunctionAdminAsync(EquityCardRecordsPageRequestDto input)
-    {
-        var query = Filter(input);
-        var items = await query.OrderByDescending(x => x.Record.CreateDate).Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize).ToListAsync();
-        return ResponseData<PagedResultDto<EquityCardRecordsPageResponseDto>>.Success(
-            new PagedResultDto<EquityCardRecordsPageResponseDto>(await query.CountAsync(), items.Select(ToRow).ToList()));
-    }
+    public Task<ResponseData<PagedResultDto<EquityCardRecordsPageResponseDto>>> GetPageFunctionAdminAsync(EquityCardRecordsPageRequestDto input) =>
+        Filter(input).OrderByDescending(x => x.Record.CreateDate).Select(x => ToRow(x)).PagedAsync(input);
 
     public async Task<ResponseData<EquityCardRecordsDto>> GetEquityCardRecordFunctionAsync(Guid id)
     {

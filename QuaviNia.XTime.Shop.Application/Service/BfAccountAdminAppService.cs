@@ -84,15 +84,12 @@ public class BfAccountAdminAppService(ShopDbContext dbContext, BaoFuPaymentClien
         }));
     }
 
-    public async Task<ResponseData<PagedResultDto<BfAccountCreatePageResponseDto>>> GetPageAsync(BfAccountCreatePageRequestDto input)
-    {
-        var query = dbContext.BfAccounts
+    public Task<ResponseData<PagedResultDto<BfAccountCreatePageResponseDto>>> GetPageAsync(BfAccountCreatePageRequestDto input) =>
+        dbContext.BfAccounts
             .Where(a => string.IsNullOrEmpty(input.MemberId) || a.MemberId.Contains(input.MemberId))
             .Where(a => string.IsNullOrEmpty(input.TerminalId) || a.TerminalId.Contains(input.TerminalId))
-            .Where(a => string.IsNullOrEmpty(input.LoginNo) || a.LoginNo.Contains(input.LoginNo));
-        var totalCount = await query.CountAsync();
-        var items = await query.OrderByDescending(a => a.CreationTime)
-            .Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize)
+            .Where(a => string.IsNullOrEmpty(input.LoginNo) || a.LoginNo.Contains(input.LoginNo))
+            .OrderByDescending(a => a.CreationTime)
             .Select(a => new BfAccountCreatePageResponseDto
             {
                 Id = a.Id, MemberId = a.MemberId, TerminalId = a.TerminalId, AccType = a.AccType, ContractNo = a.ContractNo,
@@ -100,7 +97,5 @@ public class BfAccountAdminAppService(ShopDbContext dbContext, BaoFuPaymentClien
                 CustomerName = a.CustomerName, AliasName = a.AliasName, CertificateNo = a.CertificateNo,
                 CertificateType = a.CertificateType, CorporateName = a.CorporateName, State = a.State
             })
-            .ToListAsync();
-        return ResponseData<PagedResultDto<BfAccountCreatePageResponseDto>>.Success(new PagedResultDto<BfAccountCreatePageResponseDto>(totalCount, items));
-    }
+            .PagedAsync(input);
 }

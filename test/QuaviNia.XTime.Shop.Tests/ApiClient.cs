@@ -47,10 +47,10 @@ public static class ApiClient
 
     private const string Api = "/api/shop/shop-orders";
 
-    // 登录的用户（地址簿一个地址、积分账 points 积分）下单：保温杯 99 元、库存 5、付款减库存，快递邮费 8，每单 pieces 件、用 usedPoints 积分抵扣；
+    // 登录的用户（新用户或给定的 buyer；地址簿一个地址、积分账 points 积分）下单：保温杯 99 元、库存 5、付款减库存，快递邮费 8，每单 pieces 件、用 usedPoints 积分抵扣；
     // 答客户端、用户Id、SKU、子订单Id
     public static async Task<(HttpClient Client, Guid UserId, Guid Sku, Guid[] Orders)> OrdersAsync(this ShopHostFactory factory, string channel, int points = 0,
-        int count = 1, int pieces = 1, int usedPoints = 0)
+        int count = 1, int pieces = 1, int usedPoints = 0, Guid? buyer = null)
     {
         var sku = (await factory.CreateClient().PostAsJsonAsync("/api/shop/shop-goods-admin/create-goods", new
         {
@@ -58,7 +58,7 @@ public static class ApiClient
             goodsSkus = new[] { new { name = "红色", price = 99, stock = 5 } }, stockAndPurchaseLimits = new { reduceStockType = 1, minBuy = 1, limitPurchase = new { type = 0 } },
             deliveryConfigs = new { deliveryTypes = new[] { 0 }, postageType = 1, fixedPostage = 8 }
         }).DataAsync()).GetProperty("skuInfoDtos")[0].GetProperty("skuId").GetGuid();
-        var (userId, address) = (Guid.NewGuid(), Guid.NewGuid());
+        var (userId, address) = (buyer ?? Guid.NewGuid(), Guid.NewGuid());
         await factory.WithDbAsync(async db =>
         {
             db.UserAddresses.Add(new UserAddress { Id = address, UserId = userId, UserName = "张三", Mobile = "13800000000", Address = "长江路1号" });
@@ -115,9 +115,9 @@ public static class ApiClient
 
     // 下单（一个子订单）并支付：答客户端、用户Id、SKU、子订单Id、总订单Id
     public static async Task<(HttpClient Client, Guid UserId, Guid Sku, Guid Order, Guid Total)> PaidOrderAsync(this ShopHostFactory factory, string channel,
-        int points = 0, int pieces = 1, int usedPoints = 0)
+        int points = 0, int pieces = 1, int usedPoints = 0, Guid? buyer = null)
     {
-        var (client, userId, sku, orders) = await factory.OrdersAsync(channel, points, 1, pieces, usedPoints);
+        var (client, userId, sku, orders) = await factory.OrdersAsync(channel, points, 1, pieces, usedPoints, buyer);
         var total = await TotalAsync(client, channel, orders);
         await PayAsync(client, total);
         return (client, userId, sku, orders[0], total);

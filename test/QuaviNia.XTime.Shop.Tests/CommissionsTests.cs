@@ -1,14 +1,11 @@
 using System.Net.Http.Json;
 using System.Text.Json;
-using Microsoft.Extensions.DependencyInjection;
+using Microsoft.EntityFrameworkCore;
 using QuaviNia.XTime.Common.Enum;
 using QuaviNia.XTime.Shop.Domain;
-using QuaviNia.XTime.Shop.EntityFrameworkCore;
 using QuaviNia.XTime.Enum;
 using QuaviNia.XTime.Shop.Enum;
-using QuaviNia.XTime.User;
 using Volo.Abp.Identity;
-using static QuaviNia.XTime.Shop.Tests.ApiClient;
 
 namespace QuaviNia.XTime.Shop.Tests;
 
@@ -18,14 +15,6 @@ public class CommissionsTests(ShopHostFactory factory) : IClassFixture<ShopHostF
     private const string Admin = "/api/shop/shop-distribution-admin";
     private static readonly string Calc = $"{Me}/commission-calc-function?siteCode=site1&beginSearchTime=2000-01-01&endSearchTime={DateTime.Now.AddDays(1):s}";
 
-    private async Task WithDbAsync(Action<ShopDbContext> action)
-    {
-        using var scope = factory.Services.CreateScope();
-        var db = scope.ServiceProvider.GetRequiredService<ShopDbContext>();
-        action(db);
-        await db.SaveChangesAsync();
-    }
-
     // 分销链（名字带 tag）：买家 ← 乙（直属上级）← 甲（买家在其第 2 层）；甲乙审核通过，买家申请中；等级第 1 层 10%、第 2 层 5%
     private async Task<(Guid A, Guid B, Guid Buyer, Guid DistributorA)> ChainAsync(string tag)
     {
@@ -34,7 +23,7 @@ public class CommissionsTests(ShopHostFactory factory) : IClassFixture<ShopHostF
             new() { Id = id, SiteCode = "site1", UserId = user, LevelId = level, ReviewStatus = review, Status = Status.Enable, CreationTime = DateTime.Now };
         DistributionUserRelationship Below(Guid user, Guid inviter, int layer) =>
             new() { Id = Guid.NewGuid(), SiteCode = "site1", UserId = user, InviterId = inviter, Layer = layer };
-        await WithDbAsync(db =>
+        await factory.WithDbAsync(db =>
         {
             db.Users.AddRange(new IdentityUser { Id = a, UserName = "a", Name = "甲" + tag }, new IdentityUser { Id = b, UserName = "b", Name = "乙" + tag },
                 new IdentityUser { Id = buyer, UserName = "c", Name = "丙" + tag });
@@ -45,31 +34,13 @@ public class CommissionsTests(ShopHostFactory factory) : IClassFixture<ShopHostF
             db.Distributors.AddRange(Distributor(distributorA, a, ReviewStatus.Approved), Distributor(Guid.NewGuid(), b, ReviewStatus.Approved),
                 Distributor(Guid.NewGuid(), buyer, ReviewStatus.Pending));
             db.DistributionUserRelationships.AddRange(Below(b, a, 1), Below(buyer, b, 1), Below(buyer, a, 2));
+            return Task.CompletedTask;
         });
         return (a, b, buyer, distributorA);
     }
 
-    // 买家下单保温杯 99 元（邮费 8）并经宝付回调支付；答总订单Id、子订单Id、支付交易号
-    private async Task<(Guid Total, Guid Order, string TradeNo)> PaidOrderAsync(Guid buyer)
-    {
-        var sku = (await factory.CreateClient().PostAsJsonAsync("/api/shop/shop-goods-admin/create-goods", new
-        {
-            siteCode = "site1", channelCode = "cm1", goodsBasicInfo = new { type = 1, name = "保温杯", price = 99, status = 1 },
-            goodsSkus = new[] { new { name = "红色", price = 99, stock = 5 } }, stockAndPurchaseLimits = new { reduceStockType = 1, minBuy = 1, limitPurchase = new { type = 0 } },
-            deliveryConfigs = new { deliveryTypes = new[] { 0 }, postageType = 1, fixedPostage = 8 }
-        }).DataAsync()).GetProperty("skuInfoDtos")[0].GetProperty("skuId").GetGuid();
-        var address = Guid.NewGuid();
-        await WithDbAsync(db => db.UserAddresses.Add(new UserAddress { Id = address, UserId = buyer, UserName = "丙", Mobile = "13800000000", Address = "长江路1号" }));
-        var client = factory.SignedIn(buyer);
-        var order = (await client.PostAsJsonAsync("/api/shop/shop-orders/create-order-function", new
-        {
-            siteCode = "site1", channelCode = "cm1", deliveryType = 0, userAddressesId = address, skuList = new[] { new { skuId = sku, skuGoodsCount = 1 } }
-        }).DataAsync()).GetProperty("orderIds")[0].GetGuid();
-        var total = await TotalAsync(client, "cm1", order);
-        var pay = (await Pay(client, total, 1).DataAsync()).GetProperty("data");
-        await Callback(client, pay, 10700).DataAsync();
-        return (total, order, pay.GetProperty("tradeNo").GetString()!);
-    }
+    // 买家下单保温杯 99 元（邮费 8）并经宝付回调支付
+    private Task<(HttpClient Client, Guid UserId, Guid Sku, Guid Order, Guid Total)> PaidOrderAsync(Guid buyer) => factory.PaidOrderAsync("cm1", buyer: buyer);
 
     private async Task<JsonElement[]> CommissionsAsync(string keyword, string query = "") =>
         (await factory.CreateClient().GetAsync($"{Admin}/get-shop-distribution-commission-page?keyword={keyword}{query}").DataAsync())
@@ -82,7 +53,7 @@ public class CommissionsTests(ShopHostFactory factory) : IClassFixture<ShopHostF
     public async Task Paid_order_earns_each_inviter_its_layer_percent_once_and_settles_when_finished()
     {
         var (_, b, buyer, _) = await ChainAsync("1");
-        var (_, order, _) = await PaidOrderAsync(buyer);
+        var order = (await PaidOrderAsync(buyer)).Order;
         await factory.CreateClient().PostAsync(Calc, null).DataAsync();
         await factory.CreateClient().PostAsync(Calc, null).DataAsync();
 
@@ -90,9 +61,9 @@ public class CommissionsTests(ShopHostFactory factory) : IClassFixture<ShopHostF
         var row = (await CommissionsAsync("乙1"))[0];
         Assert.Equal((("乙1", 9.90m, 0), "保温杯", 99m, 10f), (Row(row), row.GetProperty("goodsName").GetString(), row.GetProperty("payAmount").GetDecimal(), row.GetProperty("percent").GetSingle()));
         Assert.Empty(await CommissionsAsync("乙1", "&status=1"));
-        await WithDbAsync(db => Assert.Equal(b, db.ShopOrderGoods.Single(g => g.OrderId == order).FirstDistributionUserId));
+        Assert.Equal(b, await factory.ReadDbAsync(db => db.ShopOrderGoods.Where(g => g.OrderId == order).Select(g => g.FirstDistributionUserId).SingleAsync()));
 
-        await WithDbAsync(db => db.ShopOrders.Find(order)!.Status = OrderStatus.Finished);
+        await factory.WithDbAsync(async db => (await db.ShopOrders.FindAsync(order))!.Status = OrderStatus.Finished);
         await factory.CreateClient().PostAsync(Calc, null).DataAsync();
         Assert.Equal([("乙1", 9.90m, 1)], (await CommissionsAsync("乙1", "&status=1")).Select(Row));
     }
@@ -121,8 +92,7 @@ public class CommissionsTests(ShopHostFactory factory) : IClassFixture<ShopHostF
         var (_, _, buyer, _) = await ChainAsync("3");
         var paid = new[] { await PaidOrderAsync(buyer), await PaidOrderAsync(buyer), await PaidOrderAsync(buyer), await PaidOrderAsync(buyer), await PaidOrderAsync(buyer) };
         await factory.CreateClient().PostAsync(Calc, null).DataAsync();
-        var lines = new Guid[5];
-        await WithDbAsync(db => lines = paid.Select(p => db.ShopOrderGoods.Single(g => g.OrderId == p.Order).Id).ToArray());
+        var lines = await factory.ReadDbAsync(db => Task.FromResult(paid.Select(p => db.ShopOrderGoods.Single(g => g.OrderId == p.Order).Id).ToArray()));
         var client = factory.CreateClient();
         async Task<int> RolledBackAsync() => (await CommissionsAsync("乙3", "&status=2")).Length;
 
@@ -133,21 +103,19 @@ public class CommissionsTests(ShopHostFactory factory) : IClassFixture<ShopHostF
         Assert.Equal(3, await RolledBackAsync());
         var common = $"/api/shop/shop-common/shop-distribution-order-after-sales?shopTotalOrderId={paid[3].Total}&TradeNo=";
         Assert.Equal(404, (await client.PostAsync(common + "T000", null).BodyAsync()).GetProperty("code").GetInt32());
-        Assert.Equal("2", (await client.PostAsync(common + paid[3].TradeNo, null).DataAsync()).GetString());
+        var tradeNo = await factory.ReadDbAsync(async db => (await db.ShopTotalOrders.FindAsync(paid[3].Total))!.TradeNo);
+        Assert.Equal("2", (await client.PostAsync(common + tradeNo, null).DataAsync()).GetString());
         Assert.Equal(4, await RolledBackAsync());
         Assert.Equal(99m, (await CommissionsAsync("乙3", "&status=2"))[0].GetProperty("refundAmount").GetDecimal());
 
         // 售后退款回调把售后单交给佣金回退：只回退该售后单的商品行
         const string afterSales = "/api/shop/shop-after-sales-orders";
-        var sku = Guid.Empty;
-        await WithDbAsync(db => sku = db.ShopOrderGoods.Find(lines[4])!.SkuId);
         await factory.SignedIn(buyer).PostAsJsonAsync($"{afterSales}/create-shop-after-sales-order", new
         {
             siteCode = "site1", channelCode = "cm1", afterSaleType = 1, afterSaleGoodsStatus = 4, reasonTextId = 3, afterSaleReason = "不想要了",
-            orderId = paid[4].Order, orderGoodsId = lines[4], skuId = sku, skuCount = 1
+            orderId = paid[4].Order, orderGoodsId = lines[4], skuId = paid[4].Sku, skuCount = 1
         }).DataAsync();
-        var afterSale = Guid.Empty;
-        await WithDbAsync(db => afterSale = db.ShopAfterSalesOrders.Single(a => a.OrderGoodsId == lines[4]).Id);
+        var afterSale = await factory.ReadDbAsync(db => db.ShopAfterSalesOrders.Where(a => a.OrderGoodsId == lines[4]).Select(a => a.Id).SingleAsync());
         await client.PostAsJsonAsync($"{afterSales}-admin/after-sale-status-change/{afterSale}", new { afterSaleStatus = 2 }).DataAsync();
         await client.PostAsJsonAsync($"{afterSales}-admin/after-sale-status-change/{afterSale}", new { afterSaleStatus = 3 }).DataAsync();
         Assert.Equal(4, await RolledBackAsync());

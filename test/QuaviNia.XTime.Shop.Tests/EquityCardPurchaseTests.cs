@@ -1,6 +1,5 @@
 using System.Net.Http.Json;
 using System.Text.Json;
-using Microsoft.Extensions.DependencyInjection;
 using MiniExcelLibs;
 using QuaviNia.XTime.Shop.Domain;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
@@ -29,15 +28,6 @@ public class EquityCardPurchaseTests(ShopHostFactory factory) : IClassFixture<Sh
     private Task<JsonElement> CallbackAsync(Guid appId) =>
         factory.CreateClient().PostAsync($"{Records}/order-pay-callback-function?appId={appId}", null).BodyAsync();
 
-    private async Task<T> DbAsync<T>(Func<ShopDbContext, Task<T>> action)
-    {
-        using var scope = factory.Services.CreateScope();
-        var db = scope.ServiceProvider.GetRequiredService<ShopDbContext>();
-        var result = await action(db);
-        await db.SaveChangesAsync();
-        return result;
-    }
-
     [Fact]
     public async Task Member_prices_buys_and_only_the_pay_callback_makes_the_card_active_with_its_points_once()
     {
@@ -57,15 +47,15 @@ public class EquityCardPurchaseTests(ShopHostFactory factory) : IClassFixture<Sh
         Assert.Equal(404, (await client.GetAsync($"{Records}/get-latest-record-function?siteCode=buy-site").BodyAsync()).GetProperty("code").GetInt32());
 
         Assert.Equal("SUCCESS", (await CallbackAsync(appId)).GetProperty("code").GetString());
-        var paidAt = await DbAsync(async db => (await db.EquityCardRecords.FindAsync(appId))!.PayTime);
+        var paidAt = await factory.ReadDbAsync(async db => (await db.EquityCardRecords.FindAsync(appId))!.PayTime);
         Assert.Equal("SUCCESS", (await CallbackAsync(appId)).GetProperty("code").GetString());
         Assert.Equal("FAIL", (await CallbackAsync(Guid.NewGuid())).GetProperty("code").GetString());
 
         var cards = await client.GetAsync($"{Records}/get-record-function?userId={user}").DataAsync();
         var card = Assert.Single(cards.EnumerateArray());
         Assert.Equal(("年卡", paidAt!.Value.AddYears(1)), (card.GetProperty("equityCardName").GetString(), card.GetProperty("validityEndTime").GetDateTime()));
-        Assert.Equal(paidAt, await DbAsync(async db => (await db.EquityCardRecords.FindAsync(appId))!.PayTime));
-        Assert.Equal(100, await DbAsync(db => db.GetUserPointsAsync(user, "buy-site")));
+        Assert.Equal(paidAt, await factory.ReadDbAsync(async db => (await db.EquityCardRecords.FindAsync(appId))!.PayTime));
+        Assert.Equal(100, await factory.ReadDbAsync(db => db.GetUserPointsAsync(user, "buy-site")));
         var latest = await client.GetAsync($"{Records}/get-latest-record-function?siteCode=buy-site&code=year-buy-site").DataAsync();
         Assert.Equal(appId, latest.GetProperty("id").GetGuid());
         var sold = await factory.CreateClient().PostAsync($"/api/shop/equity-card-admin/select-function-admin/{cardId}", null).DataAsync();
@@ -113,11 +103,11 @@ public class EquityCardPurchaseTests(ShopHostFactory factory) : IClassFixture<Sh
     public async Task Admin_pages_filters_reads_and_exports_the_records()
     {
         var (buyer, inviter) = (Guid.NewGuid(), Guid.NewGuid());
-        await DbAsync(db =>
+        await factory.WithDbAsync(db =>
         {
             db.Users.Add(new IdentityUser { Id = inviter, UserName = "inviter", Name = "赵六" });
             db.EquityCardDistributionUserRelationships.Add(new EquityCardDistributionUserRelationship { Id = Guid.NewGuid(), SiteCode = "adm-site", UserId = buyer, InviterId = inviter, Layer = 1 });
-            return Task.FromResult(0);
+            return Task.CompletedTask;
         });
         var cardId = await CreateCardAsync("adm-site");
         var appId = (await OrderAsync(factory.SignedIn(buyer, "buyer"), "adm-site", cardId).DataAsync()).GetProperty("data").GetProperty("appId").GetString();

@@ -20,10 +20,8 @@ public class EquityCardDistributionLevelsAdminAppService(ShopDbContext dbContext
             query = query.Where(l => l.Name.Contains(input.Keyword));
         }
 
-        var levels = await query.OrderBy(l => l.Sort).ThenByDescending(l => l.CreationTime)
-            .Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize).ToListAsync();
-        return ResponseData<PagedResultDto<EquityCardDistributionLevelsPageResponseDto>>.Success(new PagedResultDto<EquityCardDistributionLevelsPageResponseDto>(
-            await query.CountAsync(), levels.Select(l => l.ToConfigStringDto<EquityCardDistributionLevelsPageResponseDto>()).ToList()));
+        return await query.OrderBy(l => l.Sort).ThenByDescending(l => l.CreationTime)
+            .Select(l => l.ToConfigStringDto<EquityCardDistributionLevelsPageResponseDto>()).PagedAsync(input);
     }
 
     public async Task<ResponseData<EquityCardDistributionLevelResponseDto>> GetAsync(Guid id) =>

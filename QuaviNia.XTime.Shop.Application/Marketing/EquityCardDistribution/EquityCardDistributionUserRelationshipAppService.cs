@@ -64,14 +64,11 @@ public class EquityCardDistributionUserRelationshipAppService(ShopDbContext dbCo
             join u in dbContext.Users on e.UserId equals u.Id into users
             from u in users.DefaultIfEmpty()
             select new { e, u!.UserName }).ToListAsync();
-        var members = earnings.GroupBy(x => x.e.UserId, x => x.e).Select(g => new EquityCardUserStatisticsInfoPageResponseDto
+        return earnings.GroupBy(x => (x.e.UserId, x.UserName), x => x.e).Select(g => new EquityCardUserStatisticsInfoPageResponseDto
             {
-                UserId = g.Key, UserName = earnings.First(x => x.e.UserId == g.Key).UserName, EquityCardId = input.EquityCardId,
-                TotalInvitedCount = InvitedCount(g), TotalIncome = Income(g)
+                UserId = g.Key.UserId, UserName = g.Key.UserName, EquityCardId = input.EquityCardId, TotalInvitedCount = InvitedCount(g), TotalIncome = Income(g)
             })
-            .OrderByDescending(m => m.TotalIncome).ThenByDescending(m => m.TotalInvitedCount).ToList();
-        return ResponseData<PagedResultDto<EquityCardUserStatisticsInfoPageResponseDto>>.Success(new PagedResultDto<EquityCardUserStatisticsInfoPageResponseDto>(
-            members.Count, members.Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize).ToList()));
+            .OrderByDescending(m => m.TotalIncome).ThenByDescending(m => m.TotalInvitedCount).Paged(input);
     }
 
     /// <summary>
