@@ -21,11 +21,9 @@ public class ShopCouponsAdminAppService(ShopDbContext dbContext) : ApplicationSe
         if (input.CouponsType is { } type) query = query.Where(c => c.CouponsType == type);
         if (!string.IsNullOrWhiteSpace(input.Keyword)) query = query.Where(c => c.Name.Contains(input.Keyword));
 
-        var totalCount = await query.CountAsync();
-        var items = await query.OrderByDescending(c => c.CreationTime)
-            .Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize).ToListAsync();
+        var page = await query.OrderByDescending(c => c.CreationTime).PageAsync(input);
         return ResponseData<PagedResultDto<GetShopCouponsPageResponseDto>>.Success(
-            new PagedResultDto<GetShopCouponsPageResponseDto>(totalCount, items.Select(Copy<GetShopCouponsPageResponseDto>).ToList()));
+            new PagedResultDto<GetShopCouponsPageResponseDto>(page.TotalCount, page.Items.Select(Copy<GetShopCouponsPageResponseDto>).ToList()));
     }
 
     public async Task<ResponseData<CreateShopCouponsResponseDto>> CreateShopCouponsAsync(CreateShopCouponsRequestDto input)

@@ -46,9 +46,6 @@ public class ShopMarketingGroupBuyMember : Entity<Guid>
     /// <summary>用户Id</summary>
     public Guid UserId { get; set; }
 
-    /// <summary>订单Id</summary>
-    public Guid? OrderId { get; set; }
-
     /// <summary>参团时间</summary>
     public DateTime CreationTime { get; set; }
 }

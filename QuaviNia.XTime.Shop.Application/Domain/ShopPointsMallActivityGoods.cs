@@ -3,7 +3,7 @@ using Volo.Abp.Domain.Entities;
 namespace QuaviNia.XTime.Shop.Domain;
 
 /// <summary>
-/// 积分商城活动商品（一行一个规格）：下单时按 Points 扣积分、按 Money 收款，兑换成功后 ExchangeCount 增加
+/// 积分商城活动商品（一行一个规格）：下单时按 Points 扣积分、按 Money 收款；已兑换份数由活动时间段内已支付的订单算出
 /// </summary>
 public class ShopPointsMallActivityGoods : Entity<Guid>
 {
@@ -24,7 +24,4 @@ public class ShopPointsMallActivityGoods : Entity<Guid>
 
     /// <summary>购买金额</summary>
     public decimal Money { get; set; }
-
-    /// <summary>已兑换数量</summary>
-    public int ExchangeCount { get; set; }
 }

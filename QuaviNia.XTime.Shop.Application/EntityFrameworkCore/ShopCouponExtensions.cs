@@ -1,5 +1,3 @@
-using QuaviNia.XTime.Shop.Domain;
-
 namespace QuaviNia.XTime.Shop.EntityFrameworkCore;
 
 /// <summary>

@@ -1,7 +1,5 @@
-using System.Text.Json;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
-using QuaviNia.XTime.Shop.Coupon.Dto.Admin;
 using QuaviNia.XTime.Shop.Domain;
 
 namespace QuaviNia.XTime.Shop.EntityFrameworkCore;
@@ -27,8 +25,7 @@ public class ShopCouponConfiguration : IEntityTypeConfiguration<ShopCoupon>, IEn
     public void Configure(EntityTypeBuilder<ShopCoupon> builder)
     {
         builder.HasIndex(c => c.SiteCode);
-        builder.Property(c => c.ReceiveLimit).HasConversion(v => JsonSerializer.Serialize(v, JsonSerializerOptions.Default),
-            s => JsonSerializer.Deserialize<ReceiveLimitDto>(s, JsonSerializerOptions.Default));
+        ShopGoodsConfiguration.Json(builder.Property(c => c.ReceiveLimit));
     }
 
     public void Configure(EntityTypeBuilder<ShopUserCoupon> builder)

@@ -48,7 +48,7 @@ public class ShopGoodsConfiguration : IEntityTypeConfiguration<ShopGoods>, IEnti
 
     public void Configure(EntityTypeBuilder<ShopGoodsCollect> builder) => builder.HasIndex(c => new { c.UserId, c.SkuId }).IsUnique();
 
-    private static void Json<T>(PropertyBuilder<T> property) => property.HasConversion(v => Write(v), s => Read<T>(s),
+    public static void Json<T>(PropertyBuilder<T> property) => property.HasConversion(v => Write(v), s => Read<T>(s),
         new ValueComparer<T>((a, b) => Write(a) == Write(b), v => Write(v).GetHashCode(), v => Read<T>(Write(v))));
 
     private static string Write<T>(T value) => JsonSerializer.Serialize(value);

@@ -42,10 +42,8 @@ public class ShopGoodsAdminAppService(ShopDbContext dbContext) : ApplicationServ
         if (input.IsRecommend != null) query = query.Where(g => g.IsRecommend == input.IsRecommend);
         if (input.IsGift != null) query = query.Where(g => g.IsGift == input.IsGift);
 
-        var totalCount = await query.CountAsync();
-        var goods = await query.OrderByDescending(g => g.CreationTime)
-            .Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize).ToListAsync();
-        var items = goods.Select(g => new GoodsPageResponseDto
+        var goods = await query.OrderByDescending(g => g.CreationTime).PageAsync(input);
+        var items = goods.Items.Select(g => new GoodsPageResponseDto
         {
             GoodsId = g.Id, Thumb = g.Thumbs.FirstOrDefault()!, Name = g.Name, Type = g.Type, Price = g.Price, Stock = g.Skus.Sum(s => s.Stock),
             Status = g.Status, IsRecommend = g.IsRecommend,
@@ -54,7 +52,7 @@ public class ShopGoodsAdminAppService(ShopDbContext dbContext) : ApplicationServ
                 SkuId = s.Id, GoodsName = g.Name, Specifications = s.Specifications!, Price = s.Price, Stock = s.Stock, Thumb = s.Thumb!
             }).ToList()
         }).ToList();
-        return ResponseData<PagedResultDto<GoodsPageResponseDto>>.Success(new PagedResultDto<GoodsPageResponseDto>(totalCount, items));
+        return ResponseData<PagedResultDto<GoodsPageResponseDto>>.Success(new PagedResultDto<GoodsPageResponseDto>(goods.TotalCount, items));
     }
 
     public async Task<ResponseData<GoodsCreateUpdateResponseDto>> StockAdjustmentAsync(Guid id, GoodsStockAdjustmentRequestDto input)
@@ -94,16 +92,14 @@ public class ShopGoodsAdminAppService(ShopDbContext dbContext) : ApplicationServ
             join g in dbContext.ShopGoods.Filter(input.SiteCode, input.ChannelCode, input.CategoryId, input.Keyword) on s.GoodsId equals g.Id
             orderby g.CreationTime descending, s.Sort
             select s;
-        var totalCount = await query.CountAsync();
-        var items = await query.Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize)
+        return await query
             .Select(s => new GoodsSkuPageResponseDto
             {
                 SkuId = s.Id, Title = s.Title!, Name = s.Name!, Specifications = s.Specifications!, Price = s.Price, MarketPrice = s.MarketPrice,
                 CostPrice = s.CostPrice, Stock = s.Stock, Thumb = s.Thumb!, Images = s.Images!,
                 GoodsInfo = new Marketing.Dto.Admin.MarketingGoodsDto { GoodsId = s.GoodsId, SkuId = s.Id, PresentPrice = s.Price, Stock = s.Stock }
             })
-            .ToListAsync();
-        return ResponseData<PagedResultDto<GoodsSkuPageResponseDto>>.Success(new PagedResultDto<GoodsSkuPageResponseDto>(totalCount, items));
+            .PagedAsync(input);
     }
 
     public Task<List<(Guid goodId, Guid skudId)>> CheckMarketingGoodSku(DateTime marketingStartTime, DateTime marketingEndTime, List<Guid> skuIds) =>

@@ -42,9 +42,7 @@ public class ShopGoodsCollectAppService(ShopDbContext dbContext) : ApplicationSe
                 Id = c.Id, GoodsId = g.Id, GoodsCode = g.Code, GoodsName = g.Name, SkuId = s.Id, SkuCode = s.Code, SkuName = s.Name!,
                 SkuPrice = s.Price, SkuThumb = s.Thumb!, Title = s.Title!, Specifications = s.Specifications!, CreateTime = c.CreationTime
             };
-        var totalCount = await query.CountAsync();
-        var items = await query.Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize).ToListAsync();
-        return ResponseData<PagedResultDto<ShopGoodsCollectPageResponseDto>>.Success(new PagedResultDto<ShopGoodsCollectPageResponseDto>(totalCount, items));
+        return await query.PagedAsync(input);
     }
 
     public async Task<ResponseData<DeleteShopGoodsCollectResponseDto>> DeleteShopGoodsCollectAsync(Guid id)

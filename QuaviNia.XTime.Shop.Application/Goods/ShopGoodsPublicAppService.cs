@@ -28,7 +28,7 @@ public class ShopGoodsPublicAppService(ShopDbContext dbContext) : ApplicationSer
             GoodsSortType.PriceDesc => rows.OrderByDescending(r => r.s.Price),
             _ => rows.OrderByDescending(r => r.g.CreationTime)
         };
-        var items = sorted.ThenBy(r => r.s.Sort).Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize)
+        return sorted.ThenBy(r => r.s.Sort)
             .Select(r => new GoodSkuPageResponseDto
             {
                 Id = r.g.Id, Name = r.g.Name, Synopsis = r.g.Synopsis!, Type = r.g.Type, Thumb = r.s.Thumb ?? r.g.Thumbs.FirstOrDefault()!,
@@ -39,8 +39,7 @@ public class ShopGoodsPublicAppService(ShopDbContext dbContext) : ApplicationSer
                     Thumb = r.s.Thumb!, SalesVolume = r.s.SalesVolume, MarketPrice = r.s.MarketPrice,
                     EquityCardPrice = ShopGoodsMapping.Copy<List<Marketing.Dto.Public.EquityCardPriceDto>>(r.s.EquityCardPrice)
                 }
-            }).ToList();
-        return ResponseData<PagedResultDto<GoodSkuPageResponseDto>>.Success(new PagedResultDto<GoodSkuPageResponseDto>(rows.Count, items));
+            }).Paged(input);
     }
 
     public async Task<ResponseData<GoodsDetailDto>> GetAsync(Guid id, ShopGoodsDetailRequestDto input) =>

@@ -1,5 +1,4 @@
 using System.Text.Json;
-using Microsoft.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Domain;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Marketing.Dto.Admin;
@@ -20,7 +19,13 @@ public class ProbabilityGamesAdminAppService(ShopDbContext dbContext) : Applicat
     {
         var game = new ProbabilityGame { Id = Guid.NewGuid(), SiteCode = input.SiteCode, Status = Status.Enable, CreationTime = DateTime.Now };
         // 新建与编辑的请求字段相同（新建多一个站点编码），转为编辑请求共用赋值
-        Apply(game, JsonSerializer.Deserialize<UpdateProbabilityGamesRequestDto>(JsonSerializer.Serialize(input))!);
+        Apply(game, new UpdateProbabilityGamesRequestDto
+        {
+            Name = input.Name, Code = input.Code, Type = input.Type, StartDate = input.StartDate, EndDate = input.EndDate, JoinType = input.JoinType,
+            DeductionPointCount = input.DeductionPointCount, Synopsis = input.Synopsis, JoinLimitTime = input.JoinLimitTime, TotalJoinLimitTime = input.TotalJoinLimitTime,
+            Config = input.Config!, WinCount = input.WinCount, Rules = input.Rules, ShareTitle = input.ShareTitle, ShareDescription = input.ShareDescription,
+            ThumbImg = input.ThumbImg, ProbabilityGamePrizes = input.ProbabilityGamePrizes
+        });
         dbContext.ProbabilityGames.Add(game);
         await dbContext.SaveChangesAsync();
         return ResponseData<CreateProbabilityGamesResponseDto>.Success(new CreateProbabilityGamesResponseDto { Result = true });

@@ -30,15 +30,12 @@ public class ShopActivityPageAdminAppService(ShopDbContext dbContext) : Applicat
             query = query.Where(p => p.Type == input.Type);
         }
 
-        var totalCount = await query.CountAsync();
-        var items = await query.OrderByDescending(p => p.Sort).ThenByDescending(p => p.CreationTime)
-            .Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize)
+        return await query.OrderByDescending(p => p.Sort).ThenByDescending(p => p.CreationTime)
             .Select(p => new GetShopActivityPageResponseDto
             {
                 Id = p.Id, Name = p.Name, Thumb = p.Thumb, Synopsis = p.Synopsis, Code = p.Code, Status = p.Status, Type = p.Type, Sort = p.Sort
             })
-            .ToListAsync();
-        return ResponseData<PagedResultDto<GetShopActivityPageResponseDto>>.Success(new PagedResultDto<GetShopActivityPageResponseDto>(totalCount, items));
+            .PagedAsync(input);
     }
 
     public async Task<ResponseData<CreateShopActivityPageResponseDto>> CreateShopActivityPageAsync(CreateShopActivityPageRequestDto input)
@@ -50,31 +47,12 @@ public class ShopActivityPageAdminAppService(ShopDbContext dbContext) : Applicat
         return ResponseData<CreateShopActivityPageResponseDto>.Success(new CreateShopActivityPageResponseDto { Result = true });
     }
 
-    public async Task<ResponseData<UpdateShopActivityPageResponseDto>> UpdateShopActivityPageAsync(Guid id, UpdateShopActivityPageRequestDto input)
-    {
-        var page = await dbContext.ShopActivityPages.FindAsync(id);
-        if (page == null)
-        {
-            return ResponseData<UpdateShopActivityPageResponseDto>.Fail(NotFound, 404);
-        }
+    public Task<ResponseData<UpdateShopActivityPageResponseDto>> UpdateShopActivityPageAsync(Guid id, UpdateShopActivityPageRequestDto input) =>
+        ChangeAsync(id, page => Fill(page, input.Name, input.Code, input.Thumb, input.Synopsis, input.Config, input.Sort, input.Status, input.Type),
+            new UpdateShopActivityPageResponseDto { Result = true });
 
-        Fill(page, input.Name, input.Code, input.Thumb, input.Synopsis, input.Config, input.Sort, input.Status, input.Type);
-        await dbContext.SaveChangesAsync();
-        return ResponseData<UpdateShopActivityPageResponseDto>.Success(new UpdateShopActivityPageResponseDto { Result = true });
-    }
-
-    public async Task<ResponseData<DeleteShopActivityPageResponseDto>> DeleteShopActivityPageAsync(Guid id)
-    {
-        var page = await dbContext.ShopActivityPages.FindAsync(id);
-        if (page == null)
-        {
-            return ResponseData<DeleteShopActivityPageResponseDto>.Fail(NotFound, 404);
-        }
-
-        dbContext.ShopActivityPages.Remove(page);
-        await dbContext.SaveChangesAsync();
-        return ResponseData<DeleteShopActivityPageResponseDto>.Success(new DeleteShopActivityPageResponseDto { Result = true });
-    }
+    public Task<ResponseData<DeleteShopActivityPageResponseDto>> DeleteShopActivityPageAsync(Guid id) =>
+        ChangeAsync(id, page => dbContext.ShopActivityPages.Remove(page), new DeleteShopActivityPageResponseDto { Result = true });
 
     public async Task<ResponseData<GetShopActivityPageInfoResponseDto>> GetShopActivityPageInfoAsync(Guid id)
     {
@@ -87,18 +65,8 @@ public class ShopActivityPageAdminAppService(ShopDbContext dbContext) : Applicat
             });
     }
 
-    public async Task<ResponseData<UpdateShopActivityPageStatusResponseDto>> UpdateShopActivityPageStatusAsync(Guid id, UpdateShopActivityPageStatusRequestDto input)
-    {
-        var page = await dbContext.ShopActivityPages.FindAsync(id);
-        if (page == null)
-        {
-            return ResponseData<UpdateShopActivityPageStatusResponseDto>.Fail(NotFound, 404);
-        }
-
-        page.Status = input.Status;
-        await dbContext.SaveChangesAsync();
-        return ResponseData<UpdateShopActivityPageStatusResponseDto>.Success(new UpdateShopActivityPageStatusResponseDto { Result = true });
-    }
+    public Task<ResponseData<UpdateShopActivityPageStatusResponseDto>> UpdateShopActivityPageStatusAsync(Guid id, UpdateShopActivityPageStatusRequestDto input) =>
+        ChangeAsync(id, page => page.Status = input.Status, new UpdateShopActivityPageStatusResponseDto { Result = true });
 
     /// <summary>
     /// 复制：以同样的内容新建一个活动页（接口未给新名称，沿用原名称）
@@ -116,6 +84,16 @@ public class ShopActivityPageAdminAppService(ShopDbContext dbContext) : Applicat
         dbContext.ShopActivityPages.Add(page);
         await dbContext.SaveChangesAsync();
         return ResponseData<CopyShopActivityPageResponseDto>.Success(new CopyShopActivityPageResponseDto { Result = true });
+    }
+
+    // 改动活动页并保存；不存在时答 404
+    private async Task<ResponseData<T>> ChangeAsync<T>(Guid id, Action<ShopActivityPage> change, T result)
+    {
+        var page = await dbContext.ShopActivityPages.FindAsync(id);
+        if (page == null) return ResponseData<T>.Fail(NotFound, 404);
+        change(page);
+        await dbContext.SaveChangesAsync();
+        return ResponseData<T>.Success(result);
     }
 
     private static void Fill(ShopActivityPage page, string name, string code, string thumb, string synopsis, string config, int sort, Status status, ActivityPageType type)

@@ -38,12 +38,10 @@ public class ShopGroupSolitaireAdminAppService(ShopDbContext dbContext) : Applic
             return ResponseData<PagedResultDto<GetShopGroupSolitaireOrdersPageResponseDto>>.Fail(ShopGroupSolitaireQueries.NotFound, 404);
         }
 
-        var query = dbContext.ShopOrders.Where(o => o.Goods.Any(g => g.GroupSolitaireId == input.Id));
-        var totalCount = await query.CountAsync();
-        var orders = await query.Include(o => o.TotalOrder).Include(o => o.Goods.Where(g => g.GroupSolitaireId == input.Id))
-            .OrderByDescending(o => o.CreationTime).Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize).ToListAsync();
-        var names = await dbContext.UserNamesAsync(orders.Select(o => o.TotalOrder.UserId));
-        var items = orders.Select(o => new GetShopGroupSolitaireOrdersPageResponseDto
+        var orders = await dbContext.ShopOrders.Where(o => o.Goods.Any(g => g.GroupSolitaireId == input.Id)).Include(o => o.TotalOrder)
+            .Include(o => o.Goods.Where(g => g.GroupSolitaireId == input.Id)).OrderByDescending(o => o.CreationTime).PageAsync(input);
+        var names = await dbContext.UserNamesAsync(orders.Items.Select(o => o.TotalOrder.UserId));
+        var items = orders.Items.Select(o => new GetShopGroupSolitaireOrdersPageResponseDto
         {
             OrderId = o.Id, OrderNo = o.OrderNo, UserId = o.TotalOrder.UserId, UserName = names.GetValueOrDefault(o.TotalOrder.UserId), OrderMoney = o.TotalPayMoney,
             GroupSolitaireOrderGoods = o.Goods.Select(g => new ShopGroupSolitaireOrderGoods
@@ -53,6 +51,6 @@ public class ShopGroupSolitaireAdminAppService(ShopDbContext dbContext) : Applic
             }).ToList()
         }).ToList();
         return ResponseData<PagedResultDto<GetShopGroupSolitaireOrdersPageResponseDto>>.Success(
-            new PagedResultDto<GetShopGroupSolitaireOrdersPageResponseDto>(totalCount, items));
+            new PagedResultDto<GetShopGroupSolitaireOrdersPageResponseDto>(orders.TotalCount, items));
     }
 }

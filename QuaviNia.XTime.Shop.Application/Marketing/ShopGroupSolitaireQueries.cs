@@ -23,15 +23,13 @@ public static class ShopGroupSolitaireQueries
         if (input.GroupSolitaireType != null) query = query.Where(s => s.GroupSolitaireType == input.GroupSolitaireType);
         if (!string.IsNullOrWhiteSpace(input.Keyword)) query = query.Where(s => s.Title.Contains(input.Keyword));
 
-        var totalCount = await query.CountAsync();
-        var items = await query.OrderByDescending(s => s.CreationTime).Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize)
+        return await query.OrderByDescending(s => s.CreationTime)
             .Select(s => new GetShopGroupSolitairePageResponseDto
             {
                 Id = s.Id, GroupSolitaireType = s.GroupSolitaireType, Title = s.Title, Synopsis = s.Synopsis, Images = s.Images, StartTime = s.StartTime,
                 EndTime = s.EndTime, IsPublic = s.IsPublic, Status = s.Status
             })
-            .ToListAsync();
-        return ResponseData<PagedResultDto<GetShopGroupSolitairePageResponseDto>>.Success(new PagedResultDto<GetShopGroupSolitairePageResponseDto>(totalCount, items));
+            .PagedAsync(input);
     }
 
     /// <summary>

@@ -24,14 +24,12 @@ public class ShopMarketingAdminAppService(ShopDbContext dbContext) : Application
             .WhereStatus(input.Status, now);
         if (!string.IsNullOrWhiteSpace(input.Keyword)) query = query.Where(m => m.Title.Contains(input.Keyword));
 
-        var totalCount = await query.CountAsync();
-        var marketings = await query.OrderByDescending(m => m.CreationTime)
-            .Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize).ToListAsync();
-        var items = marketings.Select(m => new ShopMarketingPageResponseDto
+        var marketings = await query.OrderByDescending(m => m.CreationTime).PageAsync(input);
+        var items = marketings.Items.Select(m => new ShopMarketingPageResponseDto
         {
             Id = m.Id, Title = m.Title, StartTime = m.StartTime, EndTime = m.EndTime, Status = m.Status(now), Type = m.Type
         }).ToList();
-        return ResponseData<PagedResultDto<ShopMarketingPageResponseDto>>.Success(new PagedResultDto<ShopMarketingPageResponseDto>(totalCount, items));
+        return ResponseData<PagedResultDto<ShopMarketingPageResponseDto>>.Success(new PagedResultDto<ShopMarketingPageResponseDto>(marketings.TotalCount, items));
     }
 
     public async Task<ResponseData<ShopMarketingDetailDto>> GetMarketingDetailFunctionAsync(Guid id)
@@ -112,10 +110,9 @@ public class ShopMarketingAdminAppService(ShopDbContext dbContext) : Application
     {
         var query = dbContext.ShopMarketingConfigs.Where(c => c.SiteCode == input.SiteCode && c.ChannelCode == input.ChannelCode);
         if (input.Type != null) query = query.Where(c => c.Type == input.Type);
-        var totalCount = await query.CountAsync();
-        var configs = await query.OrderBy(c => c.Type).Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize).ToListAsync();
-        var items = configs.Select(c => new ShopMarketingConfigPageResponseDto { Id = c.Id, Type = c.Type, Config = JsonSerializer.Deserialize<JsonElement>(c.Config) }).ToList();
-        return ResponseData<PagedResultDto<ShopMarketingConfigPageResponseDto>>.Success(new PagedResultDto<ShopMarketingConfigPageResponseDto>(totalCount, items));
+        var configs = await query.OrderBy(c => c.Type).PageAsync(input);
+        var items = configs.Items.Select(c => new ShopMarketingConfigPageResponseDto { Id = c.Id, Type = c.Type, Config = JsonSerializer.Deserialize<JsonElement>(c.Config) }).ToList();
+        return ResponseData<PagedResultDto<ShopMarketingConfigPageResponseDto>>.Success(new PagedResultDto<ShopMarketingConfigPageResponseDto>(configs.TotalCount, items));
     }
 
     public async Task<ResponseData<ShopMarketingConfigDetailDto>> GetMarketingConfigDetailFunctionAsync(Guid id) =>

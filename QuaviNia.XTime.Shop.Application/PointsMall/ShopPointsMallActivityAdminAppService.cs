@@ -1,7 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Domain;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
-using QuaviNia.XTime.Shop.Goods;
 using QuaviNia.XTime.Shop.Order;
 using QuaviNia.XTime.Shop.Service.Dto.Admin;
 using Volo.Abp.Application.Dtos;
@@ -25,21 +24,23 @@ public class ShopPointsMallActivityAdminAppService(ShopDbContext dbContext) : Ap
         if (input.ActivityType is { } type) query = query.Where(a => a.ActivityType == type);
         if (!string.IsNullOrWhiteSpace(input.Keyword)) query = query.Where(a => a.Name.Contains(input.Keyword));
 
-        var items = await query.OrderByDescending(a => a.CreationTime)
-            .Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize)
+        return await query.OrderByDescending(a => a.CreationTime)
             .Select(a => new GetShopPointsMallActivityPageResponseDto
             {
                 Id = a.Id, Name = a.Name, StartTime = a.StartTime, EndTime = a.EndTime, Status = a.Status, ActivityType = a.ActivityType,
                 ReleaseTotalCount = a.Skus.Sum(s => s.ReleaseCount)
-            }).ToListAsync();
-        return ResponseData<PagedResultDto<GetShopPointsMallActivityPageResponseDto>>.Success(new(await query.CountAsync(), items));
+            }).PagedAsync(input);
     }
 
     public async Task<ResponseData<CreateShopPointsMallActivityResponseDto>> CreateShopPointsMallActivityAsync(CreateShopPointsMallActivityRequestDto input)
     {
         var activity = new ShopPointsMallActivity { Id = Guid.NewGuid(), SiteCode = input.SiteCode, CreationTime = DateTime.Now };
         dbContext.ShopPointsMallActivities.Add(activity);
-        return await SaveAsync(activity, ShopGoodsMapping.Copy<UpdateShopPointsMallActivityRequestDto>(input)) is { } fail
+        return await SaveAsync(activity, new UpdateShopPointsMallActivityRequestDto
+            {
+                Name = input.Name, StartTime = input.StartTime, EndTime = input.EndTime, IsDirectBuy = input.IsDirectBuy, LimitCount = input.LimitCount,
+                Status = input.Status, ShopGoodSku = input.ShopGoodSku
+            }) is { } fail
             ? ResponseData<CreateShopPointsMallActivityResponseDto>.Fail(fail)
             : ResponseData<CreateShopPointsMallActivityResponseDto>.Success(new CreateShopPointsMallActivityResponseDto { Result = true });
     }

@@ -19,15 +19,13 @@ public class ShopPointsMallAppService(ShopDbContext dbContext) : ApplicationServ
         if (input.StartPoints is { } start) query = query.Where(x => x.Goods.Points >= start);
         if (input.EndPoints is { } end) query = query.Where(x => x.Goods.Points <= end);
 
-        var items = await query.OrderBy(x => x.Goods.Points).ThenBy(x => x.Goods.Id)
-            .Skip((input.PageIndex - 1) * input.PageSize).Take(input.PageSize)
+        return await query.OrderBy(x => x.Goods.Points).ThenBy(x => x.Goods.Id)
             .Select(x => new GetPointsMallGoodsPageResponseDto
             {
                 ActivityId = x.Activity.Id, ActivityGoodsId = x.Goods.Id, GoodsId = x.Spu.Id, GoodsName = x.Spu.Name, SkuId = x.Sku.Id, SkuName = x.Sku.Name!,
-                SkuTitle = x.Sku.Title, Specifications = x.Sku.Specifications!, SkuThumb = x.Sku.Thumb!, ExchangeCount = x.Goods.ExchangeCount,
+                SkuTitle = x.Sku.Title, Specifications = x.Sku.Specifications!, SkuThumb = x.Sku.Thumb!, ExchangeCount = x.Exchanged,
                 Points = x.Goods.Points, Money = x.Sku.Price
-            }).ToListAsync();
-        return ResponseData<PagedResultDto<GetPointsMallGoodsPageResponseDto>>.Success(new(await query.CountAsync(), items));
+            }).PagedAsync(input);
     }
 
     public async Task<ResponseData<GetPointsMallGoodsResponseDto>> GetPointsMallGoodsAsync(GetPointsMallGoodsRequestDto input)
@@ -44,13 +42,13 @@ public class ShopPointsMallAppService(ShopDbContext dbContext) : ApplicationServ
             PointsMallActivityGoods = new PointsMallActivityGoods
             {
                 ActivityId = a.Id, ActivityGoodsId = g.Id, Name = a.Name, ActivityType = a.ActivityType, IsDirectBuy = a.IsDirectBuy, LimitCount = a.LimitCount,
-                ReleaseCount = g.ReleaseCount, RemainderCount = g.ReleaseCount - g.ExchangeCount, Points = g.Points, Money = g.Money
+                ReleaseCount = g.ReleaseCount, RemainderCount = g.ReleaseCount - found.Exchanged, Points = g.Points, Money = g.Money
             }
         });
     }
 
     /// <summary>
-    /// 启用且当前在时间段内的活动的商品规格（限于给出的商品）
+    /// 启用且当前在时间段内的活动的商品规格（限于给出的商品），及已兑换份数：与活动数据统计同一规则，为活动时间段内下单、已支付的订单中该规格的件数
     /// </summary>
     private IQueryable<OpenGoods> Open(IQueryable<ShopGoods> spus)
     {
@@ -60,7 +58,12 @@ public class ShopPointsMallAppService(ShopDbContext dbContext) : ApplicationServ
                join spu in spus on g.GoodsId equals spu.Id
                join s in dbContext.ShopGoodsSkus on g.SkuId equals s.Id
                where a.Status == Status.Enable && a.StartTime <= now && a.EndTime >= now
-               select new OpenGoods { Activity = a, Goods = g, Spu = spu, Sku = s };
+               select new OpenGoods
+               {
+                   Activity = a, Goods = g, Spu = spu, Sku = s,
+                   Exchanged = dbContext.ShopOrderGoods.Where(l => l.SkuId == g.SkuId && l.Order.PaymentStatus == PaymentStatus.Paid
+                       && l.Order.CreationTime >= a.StartTime && l.Order.CreationTime <= a.EndTime).Sum(l => l.Count)
+               };
     }
 
     private class OpenGoods
@@ -69,5 +72,6 @@ public class ShopPointsMallAppService(ShopDbContext dbContext) : ApplicationServ
         public ShopPointsMallActivityGoods Goods { get; init; } = null!;
         public ShopGoods Spu { get; init; } = null!;
         public ShopGoodsSku Sku { get; init; } = null!;
+        public int Exchanged { get; init; }
     }
 }

@@ -1,9 +1,7 @@
 using System.Net.Http.Json;
-using Microsoft.Extensions.DependencyInjection;
 using QuaviNia.XTime.Common.Enum;
 using QuaviNia.XTime.Enum;
 using QuaviNia.XTime.Shop.Domain;
-using QuaviNia.XTime.Shop.EntityFrameworkCore;
 using QuaviNia.XTime.User;
 
 namespace QuaviNia.XTime.Shop.Tests;
@@ -37,14 +35,6 @@ public class GroupSolitaireTests(ShopHostFactory factory) : IClassFixture<ShopHo
         await leader.PostAsJsonAsync($"{Api}/create-shop-group-solitaire", Solitaire(title, skuIds)).DataAsync();
         var page = await leader.GetAsync($"{Api}/get-shop-group-solitaire-page?siteCode=site1&keyword={title}").DataAsync();
         return page.GetProperty("items")[0].GetProperty("id").GetGuid();
-    }
-
-    private async Task WithDbAsync(Action<ShopDbContext> action)
-    {
-        using var scope = factory.Services.CreateScope();
-        var db = scope.ServiceProvider.GetRequiredService<ShopDbContext>();
-        action(db);
-        await db.SaveChangesAsync();
     }
 
     private static async Task<int> CodeAsync(Task<HttpResponseMessage> request) => (await request.BodyAsync()).GetProperty("code").GetInt32();
@@ -94,10 +84,11 @@ public class GroupSolitaireTests(ShopHostFactory factory) : IClassFixture<ShopHo
     public async Task Distribution_user_info_answers_the_stored_user_as_distributor_with_code()
     {
         var (userId, plainId) = (Guid.NewGuid(), Guid.NewGuid());
-        await WithDbAsync(db =>
+        await factory.WithDbAsync(db =>
         {
             db.Distributors.Add(new Distributor { Id = Guid.NewGuid(), SiteCode = "site1", UserId = userId, ReviewStatus = ReviewStatus.Approved, Status = Status.Enable });
             db.DistributionUserCodes.Add(new DistributionUserCode { Id = Guid.NewGuid(), UserId = userId, Code = "AB12CD34", Status = Status.Enable });
+            return Task.CompletedTask;
         });
 
         var info = await factory.SignedIn(userId, "lisi").PostAsync($"{Api}/distribution-user-info", null).DataAsync();
@@ -113,7 +104,11 @@ public class GroupSolitaireTests(ShopHostFactory factory) : IClassFixture<ShopHo
         var (buyerId, address) = (Guid.NewGuid(), Guid.NewGuid());
         var (leader, buyer, admin) = (factory.SignedIn(Guid.NewGuid()), factory.SignedIn(buyerId, "wangwu"), factory.CreateClient());
         var id = await CreateAsync(leader, "年货团", skus);
-        await WithDbAsync(db => db.UserAddresses.Add(new UserAddress { Id = address, UserId = buyerId, UserName = "王五", Mobile = "13900000000", Address = "长江路2号" }));
+        await factory.WithDbAsync(db =>
+        {
+            db.UserAddresses.Add(new UserAddress { Id = address, UserId = buyerId, UserName = "王五", Mobile = "13900000000", Address = "长江路2号" });
+            return Task.CompletedTask;
+        });
         await buyer.PostAsJsonAsync("/api/shop/shop-orders/create-order-function", new
         {
             siteCode = "site1", channelCode = "ch1", deliveryType = 0, userAddressesId = address,

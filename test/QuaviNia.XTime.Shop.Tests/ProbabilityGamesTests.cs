@@ -1,6 +1,5 @@
 using System.Net.Http.Json;
 using System.Text.Json;
-using Microsoft.Extensions.DependencyInjection;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Enum;
 
@@ -28,11 +27,8 @@ public class ProbabilityGamesTests(ShopHostFactory factory) : IClassFixture<Shop
 
     private async Task<int> PointsAsync(Guid userId, int grant = 0)
     {
-        using var scope = factory.Services.CreateScope();
-        var dbContext = scope.ServiceProvider.GetRequiredService<ShopDbContext>();
-        if (grant > 0) await dbContext.AddUserPointsAsync(userId, "site1", grant, PointSource.Admin, null);
-        await dbContext.SaveChangesAsync();
-        return await dbContext.GetUserPointsAsync(userId, "site1");
+        if (grant > 0) await factory.WithDbAsync(db => db.AddUserPointsAsync(userId, "site1", grant, PointSource.Admin, null));
+        return await factory.ReadDbAsync(db => db.GetUserPointsAsync(userId, "site1"));
     }
 
     private Task<JsonElement> PlayAsync(Guid userId, Guid id) => factory.SignedIn(userId).GetAsync($"{Api}/get-probability-game-prize/{id}").BodyAsync();

@@ -1,5 +1,4 @@
 using System.Net.Http.Json;
-using Microsoft.Extensions.DependencyInjection;
 using QuaviNia.XTime.Shop.Domain;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Enum;
@@ -22,14 +21,11 @@ public class SignInTests(ShopHostFactory factory) : IClassFixture<ShopHostFactor
     private Task SaveRulesAsync() => factory.CreateClient().PostAsJsonAsync($"{Admin}/sign-in-rules",
         new { siteCode = Site, signInRules = new[] { Rule("连续3天", 3, false, 2, (1, 20), (2, 1)), Rule("每日签到", 1, true, 1, (1, 5)) } }).DataAsync();
 
-    private async Task SeedAsync(Guid userId, int cards, int pointsExpiringTomorrow = 0)
+    private Task SeedAsync(Guid userId, int cards, int pointsExpiringTomorrow = 0) => factory.WithDbAsync(async db =>
     {
-        using var scope = factory.Services.CreateScope();
-        var db = scope.ServiceProvider.GetRequiredService<ShopDbContext>();
         db.UserSupplementCards.Add(new UserSupplementCard { Id = Guid.NewGuid(), UserId = userId, SiteCode = Site, Count = cards });
         if (pointsExpiringTomorrow > 0) await db.AddUserPointsAsync(userId, Site, pointsExpiringTomorrow, PointSource.Game, "游戏", Today.AddDays(1));
-        await db.SaveChangesAsync();
-    }
+    });
 
     private static Task<HttpResponseMessage> Supplement(HttpClient client, DateTime day) =>
         client.PostAsJsonAsync($"{Api}/supplement-sign-in", new { siteCode = Site, signTime = day.ToString("yyyy-MM-dd") });
