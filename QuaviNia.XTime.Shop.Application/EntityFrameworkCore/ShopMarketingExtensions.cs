@@ -1,4 +1,6 @@
 using Microsoft.EntityFrameworkCore;
+using QuaviNia.XTime.Shop.Domain;
+using QuaviNia.XTime.Shop.Marketing.Dto.Admin;
 
 namespace QuaviNia.XTime.Shop.EntityFrameworkCore;
 
@@ -22,5 +24,27 @@ public static class ShopMarketingExtensions
         if (entry == null || price == null) return (0, "该商品不在营销活动中");
         var activityPrice = marketing.Type is ShopMarketingType.TimeLimit or ShopMarketingType.GroupBuy || entry.IsReachStander;
         return (activityPrice ? entry.PresentPrice : price.Value, null);
+    }
+
+    /// <summary>
+    /// 拼团下单：拼团Id为空时开新团（下单人为团长），否则加入该团（须是同一活动与SKU、拼团中、未参加过）；
+    /// 不可参团时答中文提示。调用方负责 SaveChangesAsync
+    /// </summary>
+    public static async Task<string?> JoinGroupBuyAsync(this ShopDbContext dbContext, Guid marketingId, Guid skuId, Guid groupBuyId, Guid userId)
+    {
+        var now = DateTime.Now;
+        var group = groupBuyId == Guid.Empty
+            ? dbContext.ShopMarketingGroupBuys.Add(new ShopMarketingGroupBuy { Id = Guid.NewGuid(), MarketingId = marketingId, SkuId = skuId, GroupUserId = userId, CreationTime = now }).Entity
+            : await dbContext.ShopMarketingGroupBuys.Include(g => g.Members).FirstOrDefaultAsync(g => g.Id == groupBuyId && g.MarketingId == marketingId && g.SkuId == skuId);
+        if (group == null) return "拼团不存在";
+        if (groupBuyId != Guid.Empty)
+        {
+            var config = (await dbContext.ShopMarketings.FindAsync(marketingId))!.ReadConfig<ShopMarketingGroupByConfigDto>();
+            if (group.Status(config, now) != ShopMarketingGroupBuyStatus.Grouping) return "该拼团已结束";
+            if (group.Members.Any(m => m.UserId == userId)) return "已参加该拼团";
+        }
+
+        dbContext.ShopMarketingGroupBuyMembers.Add(new ShopMarketingGroupBuyMember { Id = Guid.NewGuid(), GroupBuyId = group.Id, UserId = userId, CreationTime = now });
+        return null;
     }
 }

@@ -180,7 +180,7 @@ public partial class ShopOrdersAppService
     }
 
     /// <summary>
-    /// 记为已支付：总订单及其待付款的子订单已支付（交易号、支付方式、支付时间），子订单转待发货，付款减库存的商品行扣库存。
+    /// 记为已支付：总订单及其待付款的子订单已支付（交易号、支付方式、支付时间），子订单转待发货，付款减库存的商品行扣库存，SKU 销量加上所购件数。
     /// 库存不足时答提示；调用方负责 SaveChangesAsync
     /// </summary>
     private async Task<string?> PaidAsync(ShopTotalOrder total, string? tradeNo, PayMethod? method)
@@ -189,6 +189,8 @@ public partial class ShopOrdersAppService
         if (orders.Count == 0) return "订单不是待付款状态";
         if (await dbContext.ChangeOrderStockAsync<bool>(orders.SelectMany(o => o.Goods), ReduceStockType.PayReduce) is { } fail) return fail.Message;
         (total.PaymentStatus, total.TradeNo, total.PayMethod, total.PayDate) = (PaymentStatus.Paid, tradeNo, method, DateTime.Now);
+        var sold = orders.SelectMany(o => o.Goods).GroupBy(g => g.SkuId).ToDictionary(g => g.Key, g => g.Sum(l => l.Count));
+        foreach (var sku in await dbContext.ShopGoodsSkus.Where(s => sold.Keys.Contains(s.Id)).ToListAsync()) sku.SalesVolume += sold[sku.Id];
         foreach (var order in orders)
         {
             order.PaymentStatus = PaymentStatus.Paid;

@@ -140,6 +140,14 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
             return ResponseData<CreateShopOrderResponseDto>.Fail("积分不足");
         }
 
+        foreach (var l in lines.Where(l => l.Item.MarketingType == ShopMarketingType.GroupBuy))
+        {
+            if (await dbContext.JoinGroupBuyAsync(l.Item.MarketingId!.Value, l.Sku.Id, l.Item.GroupSolitaireId, userId) is { } groupError)
+            {
+                return ResponseData<CreateShopOrderResponseDto>.Fail(groupError);
+            }
+        }
+
         var goods = total.Orders.SelectMany(o => o.Goods);
         if (await dbContext.ChangeOrderStockAsync<CreateShopOrderResponseDto>(goods, ReduceStockType.OrderReduce) is { } stockFail) return stockFail;
         dbContext.ShopTotalOrders.Add(total);

@@ -3,6 +3,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using QuaviNia.XTime.Shop.Enum;
 using QuaviNia.XTime.User;
+using static QuaviNia.XTime.Shop.Tests.ApiClient;
 
 namespace QuaviNia.XTime.Shop.Tests;
 
@@ -107,10 +108,35 @@ public class OrderPricingTests(ShopHostFactory factory) : IClassFixture<ShopHost
         var (client, address) = await ShopperAsync();
         var paid = await OrderIdAsync(Order(client, "ch-p", address, null, new { skuId = skus[0], skuGoodsCount = 2 }, new { skuId = skus[1], skuGoodsCount = 1 }));
         await Order(client, "ch-p", address, null, new { skuId = skus[0], skuGoodsCount = 1 }).DataAsync(); // 未支付，不计入
-        await factory.WithDbAsync(async db => (await db.ShopOrders.FindAsync(paid))!.PaymentStatus = PaymentStatus.Paid); // 支付尚未落地：直接记为已支付
+        await PayAsync(client, await TotalAsync(client, "ch-p", paid)); // 经宝付支付
 
         var data = await admin.GetAsync($"{Admin}/get-shop-points-mall-activity-data/{id}").DataAsync();
         Assert.Equal(("茶杯兑换", 1, 1, 198m, 2, 8), (data.GetProperty("name").GetString(), data.GetProperty("totalUser").GetInt32(), data.GetProperty("totalOrder").GetInt32(),
             data.GetProperty("totalOrderMoney").GetDecimal(), data.GetProperty("exchangeCount").GetInt32(), data.GetProperty("remainderCount").GetInt32()));
+    }
+
+    [Fact]
+    public async Task A_group_buy_line_opens_a_group_and_a_later_order_joins_it_until_it_is_full()
+    {
+        var admin = factory.CreateClient();
+        var (goods, skus) = await GoodsAsync(admin, "ch-g");
+        var id = (await admin.PostAsJsonAsync("/api/shop/shop-marketing-admin/add-marketing-function", new
+        {
+            siteCode = "site1", channelCode = "ch-g", title = "两人团", type = 5, goodsJoinType = 1, startTime = Now.AddDays(-1).ToString("s"), endTime = Now.AddDays(1).ToString("s"),
+            config = new { groupNumber = 2, groupTimeLimit = 3600 }, goodsList = new[] { new { goodType = 2, discountType = 3, goodsId = goods, skuId = skus[0], presentPrice = 59 } }
+        }).DataAsync()).GetProperty("id").GetGuid();
+        var (leader, member, late) = (await ShopperAsync(), await ShopperAsync(), await ShopperAsync());
+        var open = new { skuId = skus[0], skuGoodsCount = 1, marketingId = id };
+        Assert.Equal(59m, (await Order(leader.Client, "ch-g", leader.Address, null, open).DataAsync()).GetProperty("totalPayMoney").GetDecimal());
+        const string groups = "/api/shop/shop-marketing-public";
+        var group = (await admin.GetAsync($"{groups}/get-shop-marketing-group-buy-page?siteCode=site1&channelCode=ch-g&skuId={skus[0]}").DataAsync())
+            .GetProperty("items")[0].GetProperty("id").GetGuid();
+
+        var join = new { skuId = skus[0], skuGoodsCount = 1, marketingId = id, groupSolitaireId = group };
+        await Order(member.Client, "ch-g", member.Address, null, join).DataAsync();
+        var detail = await admin.GetAsync($"{groups}/get-shop-marketing-group-buy/{group}").DataAsync();
+        Assert.Equal((1, 2), (detail.GetProperty("status").GetInt32(), detail.GetProperty("groupBuyOrders").GetArrayLength())); // 人满成团
+        await AssertRefusedAsync(Order(late.Client, "ch-g", late.Address, null, join), "该拼团已结束");
+        await AssertRefusedAsync(Order(late.Client, "ch-g", late.Address, null, new { skuId = skus[0], skuGoodsCount = 1, marketingId = id, groupSolitaireId = Guid.NewGuid() }), "拼团不存在");
     }
 }

@@ -112,7 +112,7 @@ public class OrdersTests(ShopHostFactory factory) : IClassFixture<ShopHostFactor
         await admin.PutAsJsonAsync($"{Admin}/update-order-price?orderId={a}", new { totalPayMoney = 100 }).DataAsync();
         var ship = new { orderStatus = 2, orderLogistics = new[] { new { logisticsNo = "SF100" } } };
         await AssertRefusedAsync(admin.PutAsJsonAsync($"{Admin}/update-order-status?orderId={a}", ship), 400, "不允许");
-        await factory.WithDbAsync(async db => (await db.ShopOrders.FindAsync(a))!.Status = OrderStatus.WaitDelivery); // 支付后
+        await PayAsync(client, await TotalAsync(client, "ch3", a)); // 经宝付支付后待发货
         await AssertRefusedAsync(admin.PutAsJsonAsync($"{Admin}/update-order-status?orderId={a}", new { orderStatus = 2 }), 400, "发货需填写运单号");
         await admin.PutAsJsonAsync($"{Admin}/update-order-status?orderId={a}", ship).DataAsync();
         await AssertRefusedAsync(admin.PutAsJsonAsync($"{Admin}/update-order-address?orderId={a}", new { userName = "李四", address = "黄河路2号", mobile = "139" }), 400, "已发货");

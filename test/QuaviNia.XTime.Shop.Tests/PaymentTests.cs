@@ -37,7 +37,7 @@ public class PaymentTests(ShopHostFactory factory) : IClassFixture<ShopHostFacto
         Assert.Equal(((int)OrderStatus.WaitDelivery, (int)PaymentStatus.Paid), await StateAsync(client, total));
         Assert.Equal(4, await factory.StockAsync(sku));
         Assert.False((await Callback(client, pay, 10700).DataAsync()).GetProperty("result").GetBoolean());
-        Assert.Equal(4, await factory.StockAsync(sku));
+        Assert.Equal((4, 1), await factory.ReadDbAsync(async db => (await db.ShopGoodsSkus.FindAsync(sku)) is { } s ? (s.Stock, s.SalesVolume) : default)); // 销量只记一次
         await AssertRefusedAsync(Pay(client, total, 1), 400, "不是待付款");
     }
 
