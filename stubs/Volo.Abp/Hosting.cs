@@ -188,6 +188,17 @@ namespace Volo.Abp
             return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(Guid) || type == typeof(DateTime);
         }
 
+        // 与 ABP 一样校验整个对象图：嵌套的 DTO 属性与列表项（System 的类型不深入）
+        private static IEnumerable<object> Walk(object? value, HashSet<object> seen)
+        {
+            if (value == null || IsSimple(value.GetType()) || !seen.Add(value)) return [];
+            if (value is System.Collections.IEnumerable list) return list.Cast<object>().SelectMany(item => Walk(item, seen));
+            if (value.GetType().Namespace?.StartsWith("System") == true) return [];
+            return value.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                .Where(p => p.CanRead && p.GetIndexParameters().Length == 0)
+                .SelectMany(p => Walk(p.GetValue(value), seen)).Prepend(value);
+        }
+
         private static async Task InvokeAsync(HttpContext http, Type serviceType, MethodInfo method)
         {
             var errors = new List<ValidationResult>();
@@ -209,7 +220,7 @@ namespace Volo.Abp
                         : null;
                     bodyUsed = true;
                     args[i] ??= BindFromQuery(http, parameter.ParameterType);
-                    foreach (var item in args[i] is System.Collections.IEnumerable list ? list.Cast<object>() : [args[i]!])
+                    foreach (var item in Walk(args[i], new HashSet<object>(ReferenceEqualityComparer.Instance)))
                     {
                         Validator.TryValidateObject(item, new ValidationContext(item, http.RequestServices, null), errors, true);
                     }

@@ -60,6 +60,24 @@ public class GoodsTests(ShopHostFactory factory) : IClassFixture<ShopHostFactory
     }
 
     [Fact]
+    public async Task Nested_and_list_item_fields_are_validated_and_nothing_is_stored()
+    {
+        var client = factory.CreateClient();
+        var response = await client.PostAsJsonAsync($"{Admin}/create-goods", new
+        {
+            siteCode = "site9", channelCode = "ch1", goodsBasicInfo = new { type = 1, price = 99, status = 1 },
+            goodsSkus = new[] { new { name = "红色", price = -5, stock = 5 } },
+            stockAndPurchaseLimits = new { reduceStockType = 1, minBuy = 1, limitPurchase = new { type = 0 } },
+            deliveryConfigs = new { deliveryTypes = new[] { 1 }, postageType = 1, fixedPostage = 8 }
+        });
+        Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
+        var message = await response.Content.ReadAsStringAsync();
+        Assert.Contains("Name不能为空。", message);
+        Assert.Contains("Price范围需要在", message);
+        Assert.Equal(0, (await client.GetAsync($"{Admin}/get-goods-page?siteCode=site9&channelCode=ch1").DataAsync()).GetProperty("totalCount").GetInt32());
+    }
+
+    [Fact]
     public async Task Shoppers_and_the_workbench_read_goods_by_id_sku_and_sku_code()
     {
         var client = factory.CreateClient();
