@@ -46,6 +46,11 @@ public static class ShopAfterSalesExtensions
         : reason.RefundDescRequired && string.IsNullOrWhiteSpace(message) ? "该售后原因须填写说明" : null;
 
     /// <summary>
+    /// 售后数量不超过购买数量减去已售后完成的数量；不符时答提示（商城售后与天猫分销退款共用）
+    /// </summary>
+    public static string? CountRefused(int count, int bought, int done) => count > bought - done ? "售后数量超过可售后的购买数量" : null;
+
+    /// <summary>
     /// 子订单的售后状态取其商品行中按此顺序最靠前的
     /// </summary>
     private static readonly AfterSaleStatus[] Rank =

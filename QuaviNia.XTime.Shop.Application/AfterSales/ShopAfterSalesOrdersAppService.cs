@@ -129,7 +129,7 @@ public class ShopAfterSalesOrdersAppService(ShopDbContext dbContext, BaoFuPaymen
         if (TypeNames.Keys.All(t => GoodsStatuses(line.Order.Status, t).Length == 0)) return (null, ResponseData<T>.Fail("订单当前状态不能申请售后"));
         if (line.AfterSaleStatus is AfterSaleStatus.Applying or AfterSaleStatus.Processing) return (null, ResponseData<T>.Fail("该商品已在售后中"));
         var done = await dbContext.ShopAfterSalesOrders.Where(a => a.OrderGoodsId == line.Id && a.AfterSaleStatus == AfterSaleStatus.Finished).SumAsync(a => a.AfterSalesCount);
-        return count > line.Count - done ? (null, ResponseData<T>.Fail("售后数量超过可售后的购买数量")) : (line, null);
+        return CountRefused(count, line.Count, done) is { } refused ? (null, ResponseData<T>.Fail(refused)) : (line, null);
     }
 
     /// <summary>

@@ -68,15 +68,16 @@ public class ShopLinkedMallAppService(ShopDbContext dbContext, LinkedMallClient 
     }
 
     /// <summary>
-    /// 申请退款：规则同申请前；原因须适用于该货物状态（须上传凭证、须填写说明的原因要有图片、说明），数量 1 至购买数量；
+    /// 申请退款：规则同申请前；原因须适用于该货物状态（须上传凭证、须填写说明的原因要有图片、说明），数量 1 至购买数量减去已退款完成的数量；
     /// 售后单价未给时取子单单价；交 LinkedMall 后记为申请中，答售后（维权）Id
     /// </summary>
     public async Task<ResponseData<string>> ApplyRefund4DistributionAsync(ApplyRefund4DistributionRequestDto input)
     {
         var (sub, fail) = await SubAsync<string>(input.MainDistributionOrderId, input.SubDistributionOrderId, input.AfterSaleType, input.AfterSaleGoodsStatus);
         if (fail != null) return fail;
+        var done = await dbContext.ShopLinkedMallRefunds.Where(r => r.SubOrderId == sub!.Id && r.Status == AfterSaleStatus.Finished).SumAsync(r => r.SkuCount);
         var refused = ReasonRefused(input.AfterSaleGoodsStatus, input.ReasonTextId, input.Images, input.Message)
-            ?? (input.SkuCount < 1 || input.SkuCount > sub!.Number ? "退款数量须在1至购买数量之间" : null);
+            ?? (input.SkuCount < 1 ? "退款数量须在1至购买数量之间" : CountRefused(input.SkuCount, sub!.Number, done));
         if (refused != null) return ResponseData<string>.Fail(refused);
 
         var price = input.CostPrice > 0 ? input.CostPrice : sub!.Price;
@@ -160,7 +161,7 @@ public class ShopLinkedMallAppService(ShopDbContext dbContext, LinkedMallClient 
     }
 
     /// <summary>
-    /// 下由代订单：总订单按编号（给了用户或已登录时须是其订单），所给 SKU 须是该订单的商品行且商品是 LinkedMall 商品；数量取商品行，单价取 SKU 成本价；
+    /// 下由代订单：总订单按编号（给了用户或已登录时须是其订单）且未下过由代订单，所给 SKU 须是该订单未关闭的子订单的商品行且商品是 LinkedMall 商品；数量取商品行，单价取 SKU 成本价；
     /// 收货地址取请求的，未给的取总订单的收货地址；存为待付款
     /// </summary>
     private async Task<ResponseData<string>> CreateAsync(CreateDistributionOrderRequestDto input, Func<LmOrder, string> answer)
@@ -171,6 +172,8 @@ public class ShopLinkedMallAppService(ShopDbContext dbContext, LinkedMallClient 
         var skuIds = (input.GoodSkuInfo ?? []).Select(s => s.SkuId).Distinct().ToList();
         var lines = total.Orders.SelectMany(o => o.Goods).Where(g => skuIds.Contains(g.SkuId)).DistinctBy(g => g.SkuId).ToList();
         if (skuIds.Count == 0 || lines.Count < skuIds.Count) return ResponseData<string>.Fail("分销商品须是该订单的商品");
+        if (lines.Any(g => g.Order.Status == OrderStatus.Closed)) return ResponseData<string>.Fail("订单已关闭");
+        if (await dbContext.ShopLinkedMallOrders.AnyAsync(o => o.TotalOrderId == total.Id)) return ResponseData<string>.Fail("该订单已下过由代订单");
         var skus = await dbContext.ShopGoodsSkus.Where(s => skuIds.Contains(s.Id))
             .Join(dbContext.ShopGoods, s => s.GoodsId, g => g.Id, (s, g) => new { s.Id, s.LMSkuId, s.CostPrice, g.LMItemId }).ToDictionaryAsync(s => s.Id);
         if (lines.FirstOrDefault(g => string.IsNullOrEmpty(skus[g.SkuId].LMItemId)) is { } other) return ResponseData<string>.Fail($"商品{other.GoodsName}不是天猫分销商品");
@@ -194,11 +197,12 @@ public class ShopLinkedMallAppService(ShopDbContext dbContext, LinkedMallClient 
     }
 
     /// <summary>
-    /// 可申请退款的子单：须存在，状态允许该售后类型与货物状态，且没有申请中或处理中的退款
+    /// 可申请退款的子单：须存在且是登录用户的，状态允许该售后类型与货物状态，且没有申请中或处理中的退款
     /// </summary>
     private async Task<(ShopLinkedMallSubOrder? Sub, ResponseData<T>? Fail)> SubAsync<T>(string mainId, string subId, AfterSaleType type, AfterSaleGoodsStatus goodsStatus)
     {
-        var sub = await dbContext.ShopLinkedMallSubOrders.FirstOrDefaultAsync(s => s.SubDistributionOrderId == subId && s.Order.MainDistributionOrderId == mainId);
+        var sub = await dbContext.ShopLinkedMallSubOrders.FirstOrDefaultAsync(s => s.SubDistributionOrderId == subId && s.Order.MainDistributionOrderId == mainId
+            && s.Order.UserId == CurrentUser.Id);
         if (sub == null) return (null, ResponseData<T>.Fail("由代子单不存在", 404));
         if (!GoodsStatuses(AsOrderStatus.GetValueOrDefault(sub.OrderStatus, OrderStatus.Closed), type).Contains(goodsStatus))
         {
@@ -210,12 +214,12 @@ public class ShopLinkedMallAppService(ShopDbContext dbContext, LinkedMallClient 
     }
 
     /// <summary>
-    /// 子单的退款：给了售后Id时为该笔，否则为最近的一笔
+    /// 登录用户的子单的退款：给了售后Id时为该笔，否则为最近的一笔
     /// </summary>
     private async Task<(ShopLinkedMallRefund? Refund, ResponseData<string>? Fail)> RefundAsync(string mainId, string subId, long? disputeId)
     {
         var refund = await dbContext.ShopLinkedMallRefunds.Where(r => r.SubOrder.SubDistributionOrderId == subId && r.SubOrder.Order.MainDistributionOrderId == mainId
-            && (disputeId == null || r.DisputeId == disputeId)).OrderByDescending(r => r.CreationTime).FirstOrDefaultAsync();
+            && r.SubOrder.Order.UserId == CurrentUser.Id && (disputeId == null || r.DisputeId == disputeId)).OrderByDescending(r => r.CreationTime).FirstOrDefaultAsync();
         return refund == null ? (null, ResponseData<string>.Fail("退款单不存在", 404)) : (refund, null);
     }
 }

@@ -24,6 +24,14 @@ public class LinkedMallTests(ShopHostFactory factory) : IClassFixture<ShopHostFa
     private static object Create(string totalNo, Guid sku) =>
         new { totalNo, provinceName = "上海市", cityName = "上海市", countyName = "黄浦区", goodSkuInfo = new[] { new { skuId = sku } } };
 
+    // 为该订单下由代订单：答打款运单Id 与主、子分销订单Id
+    private static async Task<(string? Trade, string? Main, string? Sub)> SentAsync(HttpClient client, Guid sku, string totalNo)
+    {
+        var trade = (await client.PostAsJsonAsync($"{Api}/apply-create-distribution-order", Create(totalNo, sku)).DataAsync()).GetString();
+        var order = (await ListAsync(client, $"\"distributionTradeId\":\"{trade}\"")).GetProperty("items")[0];
+        return (trade, order.GetProperty("mainDistributionOrderId").GetString(), order.GetProperty("subOrderList")[0].GetProperty("subDistributionOrderId").GetString());
+    }
+
     private Task<JsonElement> Push(string method, object body) => factory.CreateClient().PostAsJsonAsync($"{Admin}/{method}", body).BodyAsync();
 
     private static async Task<JsonElement> ListAsync(HttpClient client, string query = "") =>
@@ -33,7 +41,6 @@ public class LinkedMallTests(ShopHostFactory factory) : IClassFixture<ShopHostFa
     public async Task Distribution_order_is_applied_disbursed_synced_by_LinkedMall_listed_and_billed()
     {
         var (client, sku, totalNo) = await LmOrderAsync("ch1");
-        Assert.Contains("distribution/render?distributionTradeId=", (await client.PostAsJsonAsync($"{Api}/render-distribution-order", Create(totalNo, sku)).DataAsync()).GetString());
         var trade = (await client.PostAsJsonAsync($"{Api}/apply-create-distribution-order", Create(totalNo, sku)).DataAsync()).GetString();
         var province = (await client.PostAsync($"{Api}/query-child-division-code-by-id?code=1", null).DataAsync())[0];
         Assert.Equal(("101", "上海市"), (province.GetProperty("divisionCode").GetString(), province.GetProperty("divisionName").GetString()));
@@ -69,13 +76,31 @@ public class LinkedMallTests(ShopHostFactory factory) : IClassFixture<ShopHostFa
     }
 
     [Fact]
+    public async Task A_shop_order_goes_to_LinkedMall_once()
+    {
+        var (client, sku, totalNo) = await LmOrderAsync("ch5");
+        Assert.Contains("distribution/render?distributionTradeId=", (await client.PostAsJsonAsync($"{Api}/render-distribution-order", Create(totalNo, sku)).DataAsync()).GetString());
+        await ApiClient.AssertRefusedAsync(client.PostAsJsonAsync($"{Api}/apply-create-distribution-order", Create(totalNo, sku)), 400, "该订单已下过由代订单");
+    }
+
+    [Fact]
+    public async Task Refund_count_leaves_out_what_was_already_refunded()
+    {
+        var (client, sku, totalNo) = await LmOrderAsync("ch6");
+        var (trade, main, sub) = await SentAsync(client, sku, totalNo);
+        await Push("sync-distribution-status", new { distributionTradeId = trade, distributionTradeStatus = "SUCCESS" });
+        object Apply(int count) => new { mainDistributionOrderId = main, subDistributionOrderId = sub, afterSaleType = 1, afterSaleGoodsStatus = 4, reasonTextId = 1, skuCount = count };
+        var dispute = (await client.PostAsJsonAsync($"{Api}/apply-refund4-distribution", Apply(2)).DataAsync()).GetString();
+        await Push("sync-distribution-refund-info", new { disputeId = dispute, messageType = "Finished", refundFee = "100" });
+        await ApiClient.AssertRefusedAsync(client.PostAsJsonAsync($"{Api}/apply-refund4-distribution", Apply(1)), 400, "售后数量超过可售后的购买数量");
+    }
+
+    [Fact]
     public async Task Refund_of_a_shipped_sub_order_takes_reasons_and_the_return_waybill_once_LinkedMall_agrees_and_can_be_cancelled()
     {
         var (client, sku, totalNo) = await LmOrderAsync("ch3");
-        var trade = (await client.PostAsJsonAsync($"{Api}/apply-create-distribution-order", Create(totalNo, sku)).DataAsync()).GetString();
-        var order = (await ListAsync(client)).GetProperty("items")[0];
-        var ids = new { mainDistributionOrderId = order.GetProperty("mainDistributionOrderId").GetString(),
-            subDistributionOrderId = order.GetProperty("subOrderList")[0].GetProperty("subDistributionOrderId").GetString() };
+        var (trade, main, sub) = await SentAsync(client, sku, totalNo);
+        var ids = new { mainDistributionOrderId = main, subDistributionOrderId = sub };
         var init = new { ids.mainDistributionOrderId, ids.subDistributionOrderId, afterSaleType = 2, afterSaleGoodsStatus = 2 };
         await ApiClient.AssertRefusedAsync(client.PostAsJsonAsync($"{Api}/init-apply-refund4-distribution", init), 400, "不能申请该售后");
 
@@ -87,6 +112,9 @@ public class LinkedMallTests(ShopHostFactory factory) : IClassFixture<ShopHostFa
         await ApiClient.AssertRefusedAsync(client.PostAsJsonAsync($"{Api}/apply-refund4-distribution", Apply(5)), 400, "须上传凭证");
         var dispute = (await client.PostAsJsonAsync($"{Api}/apply-refund4-distribution", Apply(1)).DataAsync()).GetString();
         await ApiClient.AssertRefusedAsync(client.PostAsJsonAsync($"{Api}/apply-refund4-distribution", Apply(1)), 400, "已在退款中");
+        var other = factory.SignedIn(Guid.NewGuid());
+        await ApiClient.AssertRefusedAsync(other.PostAsJsonAsync($"{Api}/apply-refund4-distribution", Apply(1)), 404, "由代子单不存在");
+        await ApiClient.AssertRefusedAsync(other.PostAsJsonAsync($"{Api}/cancel-refund4-distribution", ids), 404, "退款单不存在");
 
         var company = Guid.NewGuid();
         await factory.WithDbAsync(db => Task.FromResult(db.ShopLogisticsCompanies.Add(new() { Id = company, SiteCode = "site1", Name = "顺丰", Code = "SF" })));
@@ -95,7 +123,7 @@ public class LinkedMallTests(ShopHostFactory factory) : IClassFixture<ShopHostFa
         await Push("sync-distribution-refund-info", new { disputeId = dispute, messageType = "Processing" });
         Assert.Equal("PROCESSING", (await client.PostAsJsonAsync($"{Api}/submit-return-good-logistics4-distribution", waybill).DataAsync()).GetString());
         Assert.Equal("CLOSED", (await client.PostAsJsonAsync($"{Api}/cancel-refund4-distribution", ids).DataAsync()).GetString());
-        var refund = await factory.ReadDbAsync(db => db.ShopLinkedMallRefunds.FirstAsync());
+        var refund = await factory.ReadDbAsync(db => db.ShopLinkedMallRefunds.FirstAsync(r => r.SubOrder.SubDistributionOrderId == sub));
         Assert.Equal((AfterSaleStatus.Closed, "SF200", AfterSaleGoodsStatus.Returned), (refund.Status, refund.LogisticsNo, refund.AfterSaleGoodsStatus));
     }
 
