@@ -29,8 +29,11 @@ public class EquityCardAdminAppService(ShopDbContext dbContext) : ApplicationSer
             return ResponseData<EquityCardsUpdateResponseDto>.Fail(NotFound, 404);
         }
 
-        // 编辑请求不带站点与图片：沿用原值
-        dbContext.Entry(card).CurrentValues.SetValues(input.MapTo<EquityCard>(new { card.Id, card.SiteCode, card.ICO, card.CreationTime }));
+        // 编辑请求不带站点与图片、未给名称或代码时沿用原值；销售计数不由编辑改写
+        dbContext.Entry(card).CurrentValues.SetValues(input.MapTo<EquityCard>(new
+        {
+            card.Id, card.SiteCode, card.ICO, card.CreationTime, Name = input.Name ?? card.Name, Code = input.Code ?? card.Code, card.TotalPayCount, card.TotalPayMoney
+        }));
         await dbContext.SaveChangesAsync();
         return ResponseData<EquityCardsUpdateResponseDto>.Success(new EquityCardsUpdateResponseDto { Id = id, Result = true });
     }

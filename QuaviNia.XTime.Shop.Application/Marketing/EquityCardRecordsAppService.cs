@@ -28,11 +28,11 @@ public class EquityCardRecordsAppService(ShopDbContext dbContext, BaoFuPaymentCl
             return ResponseData<EquityCardRecordsCreateUpdateResponseDto>.Fail(CardNotFound, 404);
         }
 
-        // 直接发放的记录即会员持有的卡（视同已支付）；未给站点、卡名时取自权益卡
+        // 新建的记录与下单一样未支付，支付回调后才是会员持有的卡；未给站点、卡名时取自权益卡
         var record = input.MapTo<EquityCardRecord>(new
         {
             Id = Guid.NewGuid(), SiteCode = input.SiteCode ?? card.SiteCode, EquityCardName = input.EquityCardName ?? card.Name, Config = (string?)null,
-            PayStatus = PaymentStatus.Paid, CreateDate = input.CreateDate == default ? DateTime.Now : input.CreateDate
+            PayStatus = PaymentStatus.Unpaid, CreateDate = input.CreateDate == default ? DateTime.Now : input.CreateDate
         });
         record.Config = input.Config;
         dbContext.EquityCardRecords.Add(record);

@@ -50,7 +50,7 @@ public class ProbabilityGamesAppService(ShopDbContext dbContext) : ApplicationSe
     }
 
     /// <summary>
-    /// 抽奖：游戏启用且在时间内、次数未用完时，扣除抽奖积分，按概率抽取有库存的奖品并减库存，记下记录；积分奖品当即记入积分账
+    /// 抽奖：游戏启用且在时间内、次数未用完（权益卡用户参与的游戏须持有已支付且在有效期内的权益卡，配置了参与角色时为其中之一）时，扣除抽奖积分，按概率抽取有库存的奖品并减库存，记下记录；积分奖品当即记入积分账
     /// </summary>
     public async Task<ResponseData<GetProbabilityGamePrizeResponseDto>> GetProbabilityGamePrizeAsync(Guid id)
     {
@@ -60,6 +60,12 @@ public class ProbabilityGamesAppService(ShopDbContext dbContext) : ApplicationSe
         var now = DateTime.Now;
         if (game.Status != Status.Enable) return ResponseData<GetProbabilityGamePrizeResponseDto>.Fail("游戏未开启");
         if (now < game.StartDate || now > game.EndDate) return ResponseData<GetProbabilityGamePrizeResponseDto>.Fail("不在游戏时间内");
+        var roles = JsonSerializer.Deserialize<ProbabilityGamesConfigDto>(game.Config)!.Roles?.Select(r => r.Id).ToList() ?? [];
+        if (game.JoinType == ProbabilityGamesJoinType.EquityCard && !await dbContext.EquityCardRecords.AnyAsync(r => r.UserId == userId && r.SiteCode == game.SiteCode
+                && r.PayStatus == PaymentStatus.Paid && !r.IsDeleted && r.ValidityStartTime <= now && r.ValidityEndTime >= now && (roles.Count == 0 || roles.Contains(r.EquityCardId))))
+        {
+            return ResponseData<GetProbabilityGamePrizeResponseDto>.Fail("仅限持有权益卡的用户参与");
+        }
         if (await RemainderAsync(game, userId) == 0) return ResponseData<GetProbabilityGamePrizeResponseDto>.Fail("抽奖次数已用完");
         if (game.DeductionPointCount > 0 &&
             await dbContext.AddUserPointsAsync(userId, game.SiteCode, -game.DeductionPointCount, PointSource.Game, $"参与{game.Name}") == null)

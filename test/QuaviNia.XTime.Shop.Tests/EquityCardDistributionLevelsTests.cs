@@ -128,6 +128,33 @@ public class EquityCardDistributionLevelsTests(ShopHostFactory factory) : IClass
     }
 
     [Fact]
+    public async Task No_upgrade_bonus_when_the_level_was_reached_before_the_order_whether_or_not_it_was_read()
+    {
+        await factory.CreateClient().PostAsJsonAsync($"{Levels}/create",
+            new { siteCode = "up-site", name = "满二人", sort = 1, config = new { bonus = 30, condition = new { isCustomer = true, customerCount = 2 } } }).DataAsync();
+        var cardId = (await factory.CreateClient().PostAsJsonAsync($"{Api}/equity-card-admin/create-function-admin", new
+        {
+            siteCode = "up-site", name = "年卡", code = "year", status = 1, price = 100, getType = 1, validityType = 1, timeUnit = 2, validityCount = 1
+        }).DataAsync()).GetProperty("id").GetGuid();
+
+        // 邀请人已有 2 名直接邀请的会员（已够“满二人”），读过或没读过其等级，之后其中一人购卡
+        async Task<decimal> LevelBonusAsync(bool read)
+        {
+            var (inviter, m1, m2) = (Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid());
+            var code = await CodeAsync(inviter);
+            await JoinAsync("up-site", m1, code);
+            await JoinAsync("up-site", m2, code);
+            if (read) await factory.CreateClient().GetAsync($"{Api}/equity-card-distribution-user-levels/get-by-user-id?userId={inviter}").DataAsync();
+            var appId = (await factory.SignedIn(m1).PostAsJsonAsync($"{Api}/equity-card-records/create-order-function",
+                new { channelCode = "wxapp", siteCode = "up-site", clientId = "o", equityCardId = cardId }).DataAsync()).GetProperty("data").GetProperty("appId").GetString();
+            await factory.CreateClient().PostAsync($"{Api}/equity-card-records/order-pay-callback-function?appId={appId}", null).BodyAsync();
+            return (await factory.SignedIn(inviter).PostAsync($"{Relations}/select?equityCardId={cardId}", null).DataAsync()).GetProperty("totalLevelBonus").GetDecimal();
+        }
+
+        Assert.Equal((0m, 0m), (await LevelBonusAsync(read: true), await LevelBonusAsync(read: false)));
+    }
+
+    [Fact]
     public async Task Joining_is_refused_under_oneself_an_own_invitee_a_second_time_or_an_unknown_inviter()
     {
         var (a, b) = (Guid.NewGuid(), Guid.NewGuid());

@@ -85,6 +85,8 @@ public class EquityCardPurchaseTests(ShopHostFactory factory) : IClassFixture<Sh
         }).DataAsync();
         var id = created.GetProperty("recordId").GetGuid();
         var client = factory.SignedIn(user);
+        // 新建的记录未支付：还不是会员持有的卡
+        Assert.Equal(404, (await client.GetAsync($"{Records}/get-latest-record-function?siteCode=rec-site&equityCardId={cardId}").BodyAsync()).GetProperty("code").GetInt32());
         foreach (var url in new[] { $"{Records}/get-by-id/{id}", $"{Records}/get-equity-card-record-function/{id}" })
         {
             var got = await client.GetAsync(url).DataAsync();
@@ -93,7 +95,7 @@ public class EquityCardPurchaseTests(ShopHostFactory factory) : IClassFixture<Sh
 
         await client.PutAsJsonAsync($"{Records}/update-equity-card-records-function", new { recordId = id, config = new { rights = new { shoppingDiscount = 0.9 } }, updateType = 1 }).DataAsync();
         await client.PutAsJsonAsync($"{Admin}/update-admin-equity-card-records-function", new { recordId = id, config = new { additionalInformation = "x" }, updateType = 2 }).DataAsync();
-        var record = await client.GetAsync($"{Records}/get-latest-record-function?siteCode=rec-site&equityCardId={cardId}").DataAsync();
+        var record = await client.GetAsync($"{Records}/get-by-id/{id}").DataAsync();
         Assert.Equal((new DateTime(2025, 1, 1), "x"), (record.GetProperty("validityEndTime").GetDateTime(), record.GetProperty("config").GetProperty("additionalInformation").GetString()));
         var absent = await client.PutAsJsonAsync($"{Records}/update-equity-card-records-function", new { recordId = Guid.NewGuid(), config = new { }, updateType = 1 }).BodyAsync();
         Assert.Equal(404, absent.GetProperty("code").GetInt32());

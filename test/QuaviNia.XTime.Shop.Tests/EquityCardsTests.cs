@@ -60,6 +60,18 @@ public class EquityCardsTests(ShopHostFactory factory) : IClassFixture<ShopHostF
     }
 
     [Fact]
+    public async Task Editing_a_card_keeps_its_sales_counters_and_the_code_it_does_not_give()
+    {
+        var client = factory.CreateClient();
+        var cardId = await CreateCardAsync("k-site", "次卡");
+        await RedeemAsync(factory.SignedIn(Guid.NewGuid()), cardId, (await AddExchangeAsync("k-site", cardId)).Code).DataAsync();
+        await client.PutAsJsonAsync($"{Admin}/update-function-admin/{cardId}", new { name = "新次卡", price = 88, equityIds = Array.Empty<Guid>() }).DataAsync();
+        var card = await client.PostAsync($"{Admin}/select-function-admin/{cardId}", null).DataAsync();
+        Assert.Equal(("新次卡", "card-次卡", 88m, 1, 99.9m), (card.GetProperty("name").GetString(), card.GetProperty("code").GetString(), card.GetProperty("price").GetDecimal(),
+            card.GetProperty("totalPayCount").GetInt32(), card.GetProperty("totalPayMoney").GetDecimal()));
+    }
+
+    [Fact]
     public async Task Members_page_and_read_only_enabled_cards()
     {
         var client = factory.CreateClient();

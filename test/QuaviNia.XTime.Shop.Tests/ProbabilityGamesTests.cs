@@ -10,10 +10,10 @@ public class ProbabilityGamesTests(ShopHostFactory factory) : IClassFixture<Shop
     private const string Admin = "/api/shop/probability-games-admin";
     private const string Api = "/api/shop/probability-games";
 
-    private static object Game(string name, int stock = 5, int deduction = 0, int totalPlays = 0, int startInDays = -1) => new
+    private static object Game(string name, int stock = 5, int deduction = 0, int totalPlays = 0, int startInDays = -1, int joinType = 0, Guid[]? roles = null) => new
     {
-        siteCode = "site1", name, code = name, type = 1, joinType = 0, deductionPointCount = deduction, totalJoinLimitTime = totalPlays,
-        startDate = DateTime.Now.AddDays(startInDays), endDate = DateTime.Now.AddDays(startInDays + 10), config = new { failMessage = "谢谢参与" },
+        siteCode = "site1", name, code = name, type = 1, joinType, deductionPointCount = deduction, totalJoinLimitTime = totalPlays,
+        startDate = DateTime.Now.AddDays(startInDays), endDate = DateTime.Now.AddDays(startInDays + 10), config = new { failMessage = "谢谢参与", roles = roles?.Select(id => new { id }) },
         probabilityGamePrizes = new[] { new { name = "8积分", type = 1, pointCount = 8, count = stock, rate = 100f } }
     };
 
@@ -118,5 +118,26 @@ public class ProbabilityGamesTests(ShopHostFactory factory) : IClassFixture<Shop
         Assert.Equal(18, await PointsAsync(user, grant: 10));
         Assert.Equal(200, (await PlayAsync(user, paid)).GetProperty("code").GetInt32());
         Assert.Equal(16, await PointsAsync(user));
+    }
+
+    [Fact]
+    public async Task Card_holder_games_are_refused_to_a_user_without_a_paid_card_of_their_roles()
+    {
+        var admin = factory.CreateClient();
+        var cardId = (await admin.PostAsJsonAsync("/api/shop/equity-card-admin/create-function-admin", new
+        {
+            siteCode = "site1", name = "游戏卡", code = "game-card", status = 1, getType = 1, validityType = 1, timeUnit = 2, validityCount = 1
+        }).DataAsync()).GetProperty("id").GetGuid();
+        var id = await CreateAsync(Game("members", joinType: 1, roles: [cardId]), "members");
+        var user = Guid.NewGuid();
+        var refused = await PlayAsync(user, id);
+        Assert.Equal((400, "仅限持有权益卡的用户参与"), (refused.GetProperty("code").GetInt32(), refused.GetProperty("message").GetString()));
+
+        // 新建的记录未支付仍不能参与，支付回调后可以
+        var record = (await admin.PostAsJsonAsync("/api/shop/equity-card-records/create-equity-card-records-function",
+            new { siteCode = "site1", userId = user, equityCardId = cardId }).DataAsync()).GetProperty("recordId").GetGuid();
+        Assert.Equal(400, (await PlayAsync(user, id)).GetProperty("code").GetInt32());
+        await admin.PostAsync($"/api/shop/equity-card-records/order-pay-callback-function?appId={record}", null).BodyAsync();
+        Assert.Equal(200, (await PlayAsync(user, id)).GetProperty("code").GetInt32());
     }
 }

@@ -29,12 +29,12 @@ internal static class EquityCardDistributionQueries
     public static T ToConfigStringDto<T>(this EquityCardDistributionLevel level) => level.MapTo<T>(new { Config = JsonSerializer.Serialize(level.Config) });
 
     /// <summary>
-    /// 自 since 起的进度：直接邀请（Layer 1）的会员数、其中已购卡的人数、他们已支付的购卡金额
+    /// 自 since 起的进度：直接邀请（Layer 1）的会员数、其中已购卡的人数、他们已支付的购卡金额（不计 without 这条记录）
     /// </summary>
-    public static async Task<EquityCardDistributionProgress> ProgressAsync(this ShopDbContext db, Guid userId, string siteCode, DateTime since)
+    public static async Task<EquityCardDistributionProgress> ProgressAsync(this ShopDbContext db, Guid userId, string siteCode, DateTime since, Guid? without = null)
     {
         var invitees = db.EquityCardDistributionUserRelationships.Where(r => r.SiteCode == siteCode && r.InviterId == userId && r.Layer == 1 && r.CreateDate >= since);
-        var sold = await db.EquityCardRecords.Where(r => r.SiteCode == siteCode && r.PayStatus == PaymentStatus.Paid && !r.IsDeleted && invitees.Any(i => i.UserId == r.UserId))
+        var sold = await db.EquityCardRecords.Where(r => r.SiteCode == siteCode && r.PayStatus == PaymentStatus.Paid && r.Id != without && !r.IsDeleted && invitees.Any(i => i.UserId == r.UserId))
             .Select(r => r.Money ?? 0).ToListAsync();
         return new EquityCardDistributionProgress(sold.Sum(), await invitees.CountAsync(), await invitees.CountAsync(i => i.IsBuyCard));
     }
@@ -49,13 +49,21 @@ internal static class EquityCardDistributionQueries
         (!c.IsSell || p.Sell >= c.SellMoney) && (!c.IsCustomer || p.Customers >= c.CustomerCount) && (!c.IsDistribution || p.Distributors >= c.DistributionCount);
 
     /// <summary>
-    /// 重新评定会员在站点下的等级：默认等级或已达条件的等级中排序最大者，记入会员等级；返回原等级Id与现等级（没有等级为 null），调用方保存
+    /// 会员在站点下应有的等级（不计 without 这条记录）：默认等级或已达条件的等级中排序最大者；没有等级为 null
+    /// </summary>
+    public static async Task<EquityCardDistributionLevel?> LevelAsync(this ShopDbContext db, Guid userId, string siteCode, Guid? without = null)
+    {
+        var progress = await db.ProgressAsync(userId, siteCode, DateTime.MinValue, without);
+        var levels = await db.EquityCardDistributionLevels.Where(l => l.SiteCode == siteCode).OrderByDescending(l => l.Sort).ThenBy(l => l.CreationTime).ToListAsync();
+        return levels.FirstOrDefault(l => l.IsDefault || l.ReadConfig().Condition.Reached(progress));
+    }
+
+    /// <summary>
+    /// 重新评定会员在站点下的等级并记入会员等级；返回原等级Id与现等级（没有等级为 null），调用方保存
     /// </summary>
     public static async Task<(Guid? Before, EquityCardDistributionLevel? Level)> EvaluateLevelAsync(this ShopDbContext db, Guid userId, string siteCode)
     {
-        var progress = await db.ProgressAsync(userId, siteCode, DateTime.MinValue);
-        var levels = await db.EquityCardDistributionLevels.Where(l => l.SiteCode == siteCode).OrderByDescending(l => l.Sort).ThenBy(l => l.CreationTime).ToListAsync();
-        var level = levels.FirstOrDefault(l => l.IsDefault || l.ReadConfig().Condition.Reached(progress));
+        var level = await db.LevelAsync(userId, siteCode);
         var row = await db.EquityCardDistributionUserLevels.FirstOrDefaultAsync(u => u.UserId == userId && u.SiteCode == siteCode);
         var before = row?.DistributionLevelId;
         if (level != null && before != level.Id)
