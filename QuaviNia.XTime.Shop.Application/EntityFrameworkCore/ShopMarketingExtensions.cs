@@ -19,7 +19,7 @@ public static class ShopMarketingExtensions
         var marketing = await dbContext.ShopMarketings.Include(m => m.Goods.Where(g => g.SkuId == skuId)).FirstOrDefaultAsync(m => m.Id == marketingId);
         if (marketing == null) return (0, "营销活动不存在");
         if (marketing.Status(DateTime.Now) != ShopMarketingStatus.InProgress) return (0, "营销活动未在进行中");
-        var entry = marketing.Goods.FirstOrDefault();
+        var entry = marketing.Goods.FirstOrDefault(g => g.SkuId == skuId); // 已跟踪的活动可能带着全部SKU：取所问SKU的一条
         var price = await dbContext.ShopGoodsSkus.Where(s => s.Id == skuId).Select(s => (decimal?)s.Price).FirstOrDefaultAsync();
         if (entry == null || price == null) return (0, "该商品不在营销活动中");
         var activityPrice = marketing.Type is ShopMarketingType.TimeLimit or ShopMarketingType.GroupBuy || entry.IsReachStander;

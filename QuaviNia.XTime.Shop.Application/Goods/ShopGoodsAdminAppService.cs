@@ -2,6 +2,7 @@ using Microsoft.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Domain;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Goods.Admin.Dto;
+using QuaviNia.XTime.Shop.Marketing;
 using Volo.Abp.Application.Dtos;
 using Volo.Abp.Application.Services;
 
@@ -43,13 +44,18 @@ public class ShopGoodsAdminAppService(ShopDbContext dbContext) : ApplicationServ
         if (input.IsGift != null) query = query.Where(g => g.IsGift == input.IsGift);
 
         var goods = await query.OrderByDescending(g => g.CreationTime).PageAsync(input);
+        // 给出营销时间时：SKU 是否已在时间段重叠的营销活动中
+        var clashes = input.MarketingStartTime == null && input.MarketingEndTime == null ? null
+            : await dbContext.SkuClashes(input.MarketingStartTime ?? DateTime.MinValue, input.MarketingEndTime ?? DateTime.MaxValue,
+                goods.Items.SelectMany(g => g.Skus).Select(s => s.Id).ToList()).ToListAsync();
         var items = goods.Items.Select(g => new GoodsPageResponseDto
         {
             GoodsId = g.Id, Thumb = g.Thumbs.FirstOrDefault()!, Name = g.Name, Type = g.Type, Price = g.Price, Stock = g.Skus.Sum(s => s.Stock),
             Status = g.Status, IsRecommend = g.IsRecommend,
             GoodSku = g.SortedSkus().Select(s => new GoodSkuDto
             {
-                SkuId = s.Id, GoodsName = g.Name, Specifications = s.Specifications!, Price = s.Price, Stock = s.Stock, Thumb = s.Thumb!
+                SkuId = s.Id, GoodsName = g.Name, Specifications = s.Specifications!, Price = s.Price, Stock = s.Stock, Thumb = s.Thumb!,
+                IsMarketing = clashes?.Any(c => c.SkuId == s.Id), MarketingId = clashes?.FirstOrDefault(c => c.SkuId == s.Id)?.MarketingId
             }).ToList()
         }).ToList();
         return ResponseData<PagedResultDto<GoodsPageResponseDto>>.Success(new PagedResultDto<GoodsPageResponseDto>(goods.TotalCount, items));

@@ -1,4 +1,3 @@
-using System.Text.Json;
 using Microsoft.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Order;
@@ -49,21 +48,9 @@ public class ShopMarketingPublicAppService(ShopDbContext dbContext, IShopGoodsPu
         var result = (await goodsPublic.GetShopGoodsBySKUAsync(new ShopGoodsBySKURequestDto { SkuIds = entries.Select(e => e.SkuId).Distinct().ToList() })).Data!;
         foreach (var sku in result.SKUGoods)
         {
-            var (price, error) = await dbContext.GetMarketingSkuPriceAsync(id, sku.SKUId);
+            var (info, error) = await dbContext.MarketingInfoAsync(m, entries.Where(e => e.SkuId == sku.SKUId), _ => sku.GoodsSKUInfo.IsDefaults);
             if (error != null) return ResponseData<ShopGoodsBySKUResponseDto>.Fail(error, 400);
-            sku.MarketingInfo = new MarketingInfoDto
-            {
-                Id = m.Id, Title = m.Title, Tage = m.Tag, Type = m.Type, UseCoupon = m.UseCoupon, UseReduction = m.UseReduction, UseRedeemPoints = m.UseRedeemPoints,
-                LevelIds = m.LevelIds.Select(l => l.ToString()).ToList(), StartTime = m.StartTime, EndTime = m.EndTime, GoodsJoinType = m.GoodsJoinType,
-                Config = m.Config, MarketingConfig = JsonSerializer.Deserialize<JsonElement>(m.Config),
-                MarketingDiscountConfig = ShopGoodsMapping.Copy<List<FullDiscountConfigDto>>(m.DiscountConfigs),
-                FullDiscountUnitType = m.FullDiscountUnitType, FullDiscountType = m.FullDiscountType,
-                GoodsList = entries.Where(e => e.SkuId == sku.SKUId).Select(e => new MarketingGoodsDetailDto
-                {
-                    Id = e.Id, MarketingId = m.Id, Type = m.Type, DiscountType = e.DiscountType, GoodsId = e.GoodsId, SkuId = e.SkuId, Discount = e.Discount,
-                    PresentPrice = price, Stock = e.Stock, IsDefault = sku.GoodsSKUInfo.IsDefaults, DiscountLevel = e.DiscountLevel
-                }).ToList()
-            };
+            sku.MarketingInfo = info!;
         }
 
         return ResponseData<ShopGoodsBySKUResponseDto>.Success(result);

@@ -1,11 +1,14 @@
+using System.Text.Json;
 using Microsoft.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Domain;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
+using QuaviNia.XTime.Shop.Goods;
+using QuaviNia.XTime.Shop.Goods.Public.Dto;
 
 namespace QuaviNia.XTime.Shop.Marketing;
 
 /// <summary>
-/// 营销各服务（及商品后台的SKU冲突检查）共用的查询
+/// 营销各服务（及商品后台的SKU冲突检查、商城端商品的营销信息）共用的查询
 /// </summary>
 public static class ShopMarketingQueries
 {
@@ -27,15 +30,49 @@ public static class ShopMarketingQueries
     };
 
     /// <summary>
-    /// 时间段与 [start, end] 重叠的其他营销活动中已有的（商品, SKU）（加价购的换购商品不计）
+    /// 时间段与 [start, end] 重叠的其他营销活动中这些SKU的活动商品（加价购的换购商品不计）
+    /// </summary>
+    public static IQueryable<ShopMarketingGoods> SkuClashes(this ShopDbContext dbContext, DateTime start, DateTime end, List<Guid> skuIds, Guid except = default) =>
+        from g in dbContext.ShopMarketingGoods
+        join m in dbContext.ShopMarketings on g.MarketingId equals m.Id
+        where !g.IsReachStander && skuIds.Contains(g.SkuId) && m.Id != except && m.StartTime <= end && m.EndTime >= start
+        select g;
+
+    /// <summary>
+    /// 时间段与 [start, end] 重叠的其他营销活动中已有的（商品, SKU）
     /// </summary>
     public static async Task<List<(Guid goodId, Guid skudId)>> SkuClashesAsync(this ShopDbContext dbContext, DateTime start, DateTime end,
         List<Guid> skuIds, Guid except = default) =>
-        (await (from g in dbContext.ShopMarketingGoods
-                join m in dbContext.ShopMarketings on g.MarketingId equals m.Id
-                where !g.IsReachStander && skuIds.Contains(g.SkuId) && m.Id != except && m.StartTime <= end && m.EndTime >= start
-                select new { g.GoodsId, g.SkuId }).Distinct().ToListAsync())
+        (await dbContext.SkuClashes(start, end, skuIds, except).Select(g => new { g.GoodsId, g.SkuId }).Distinct().ToListAsync())
         .Select(x => (x.GoodsId, x.SkuId)).ToList();
+
+    /// <summary>
+    /// 商城端的营销信息：活动设置及所给的活动商品，现价按 GetMarketingSkuPriceAsync；活动不可用时答 (null, 中文提示)
+    /// </summary>
+    public static async Task<(MarketingInfoDto? Info, string? Error)> MarketingInfoAsync(this ShopDbContext dbContext, ShopMarketing m,
+        IEnumerable<ShopMarketingGoods> entries, Func<Guid, bool> isDefaultSku)
+    {
+        var goodsList = new List<MarketingGoodsDetailDto>();
+        foreach (var e in entries)
+        {
+            var (price, error) = await dbContext.GetMarketingSkuPriceAsync(m.Id, e.SkuId);
+            if (error != null) return (null, error);
+            goodsList.Add(new MarketingGoodsDetailDto
+            {
+                Id = e.Id, MarketingId = m.Id, Type = m.Type, DiscountType = e.DiscountType, GoodsId = e.GoodsId, SkuId = e.SkuId, Discount = e.Discount,
+                PresentPrice = price, Stock = e.Stock, IsDefault = isDefaultSku(e.SkuId), DiscountLevel = e.DiscountLevel
+            });
+        }
+
+        return (new MarketingInfoDto
+        {
+            Id = m.Id, Title = m.Title, Tage = m.Tag, Type = m.Type, UseCoupon = m.UseCoupon, UseReduction = m.UseReduction, UseRedeemPoints = m.UseRedeemPoints,
+            LevelIds = m.LevelIds.Select(l => l.ToString()).ToList(), StartTime = m.StartTime, EndTime = m.EndTime, GoodsJoinType = m.GoodsJoinType,
+            Config = m.Config, MarketingConfig = JsonSerializer.Deserialize<JsonElement>(m.Config),
+            MarketingDiscountConfig = ShopGoodsMapping.Copy<List<FullDiscountConfigDto>>(m.DiscountConfigs),
+            FullDiscountUnitType = m.FullDiscountUnitType, FullDiscountType = m.FullDiscountType, GoodsList = goodsList
+        }, null);
+    }
 
     /// <summary>
     /// 会员等级（权益卡）名称

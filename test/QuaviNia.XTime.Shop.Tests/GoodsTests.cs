@@ -110,6 +110,35 @@ public class GoodsTests(ShopHostFactory factory) : IClassFixture<ShopHostFactory
     }
 
     [Fact]
+    public async Task Shoppers_page_lists_the_skus_a_coupon_applies_to_or_an_activity_holds()
+    {
+        var client = factory.CreateClient();
+        var skus = await CreateAsync(client, "茶壶", [new { name = "大", price = 99, stock = 5 }, new { name = "小", price = 59, stock = 5, sort = 1 }], site: "site4");
+        var (big, small) = (Sku(skus, 0), Sku(skus, 1));
+        await client.PostAsJsonAsync("/api/shop/shop-coupons-admin/create-shop-coupons", new
+        {
+            siteCode = "site4", name = "小壶券", couponsType = 1, couponsParam = 5, releaseStartTime = DateTime.Now.AddDays(-1), releaseEndTime = DateTime.Now.AddDays(1),
+            validityType = 1, validityCount = 7, shopGoodsCouponsType = 1, shopGoodsSkuId = new[] { small }, releaseCount = 10, status = 1
+        }).DataAsync();
+        var coupon = (await client.GetAsync("/api/shop/shop-coupons-admin/get-shop-coupons-page?siteCode=site4").DataAsync()).GetProperty("items")[0].GetProperty("id");
+        var marketing = (await client.PostAsJsonAsync("/api/shop/shop-marketing-admin/add-marketing-function", new
+        {
+            siteCode = "site4", channelCode = "ch1", title = "大壶特惠", type = 1, goodsJoinType = 1, startTime = DateTime.Now.AddDays(-1).ToString("s"),
+            endTime = DateTime.Now.AddDays(1).ToString("s"), config = new { }, goodsList = new[] { new { goodType = 2, discountType = 3, goodsId = skus.GetProperty("goodsId"), skuId = big, presentPrice = 79 } }
+        }).DataAsync()).GetProperty("id").GetGuid();
+        async Task<JsonElement[]> Items(string query) => (await client.GetAsync($"{Public}/get-good-sku-page?siteCode=site4&channelCode=ch1&{query}").DataAsync())
+            .GetProperty("items").EnumerateArray().ToArray();
+        JsonElement Single(JsonElement[] items, Guid sku) => Assert.Single(items, i => i.GetProperty("shopGoodsSkuInfo").GetProperty("skuId").GetGuid() == sku);
+
+        Assert.Equal(2, (await Items("")).Length);
+        Single(await Items($"couponsId={coupon}"), small);
+        var info = Single(await Items($"marketingId={marketing}"), big).GetProperty("marketingInfo");
+        Assert.Equal(("大壶特惠", 79m), (info.GetProperty("title").GetString(), info.GetProperty("presentPrice").GetDecimal()));
+        Assert.Equal(JsonValueKind.Null, Single(await Items("marketingType=1"), big).GetProperty("marketingInfo").ValueKind); // 营销信息须传入营销Id
+        Assert.Empty(await Items("marketingType=5"));
+    }
+
+    [Fact]
     public async Task Stock_adjustment_changes_each_sku_and_refuses_to_go_below_zero()
     {
         var client = factory.CreateClient();

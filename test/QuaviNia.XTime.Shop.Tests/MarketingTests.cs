@@ -138,6 +138,25 @@ public class MarketingTests(ShopHostFactory factory) : IClassFixture<ShopHostFac
     }
 
     [Fact]
+    public async Task Each_sku_of_one_activity_is_priced_at_its_own_price_on_the_page_and_at_checkout()
+    {
+        var client = factory.SignedIn(Guid.NewGuid());
+        var (goods, skus) = await GoodsAsync(client, "site-h", 299, 289);
+        var id = await AddAsync(client, Activity("site-h", TimeLimit, [Item(goods, skus[0], 219), Item(goods, skus[1], 229)]));
+        var prices = new Dictionary<Guid, decimal> { [skus[0]] = 219, [skus[1]] = 229 };
+
+        var page = await client.GetAsync($"{Public}/get-shop-marketing-goods/{id}").DataAsync();
+        Assert.All(page.GetProperty("skuGoods").EnumerateArray(), s => Assert.Equal(prices[s.GetProperty("skuId").GetGuid()],
+            s.GetProperty("marketingInfo").GetProperty("goodsList")[0].GetProperty("presentPrice").GetDecimal()));
+        foreach (var order in new[] { skus, skus.Reverse().ToArray() })
+        {
+            var check = await client.PostAsJsonAsync("/api/shop/shop-orders/check-shop-goods-function?orderSource=0",
+                order.Select(s => new { skuId = s, skuGoodsCount = 1, marketingId = id })).DataAsync();
+            Assert.Equal(order.Select(s => prices[s]), check.EnumerateArray().Select(l => l.GetProperty("price").GetDecimal()));
+        }
+    }
+
+    [Fact]
     public async Task Open_group_buys_of_a_sku_are_listed_and_shown_with_members()
     {
         var client = factory.CreateClient();
