@@ -3,7 +3,7 @@ using Volo.Abp.Domain.Entities;
 namespace QuaviNia.XTime.Shop.Domain;
 
 /// <summary>
-/// 积分商城活动商品（一行一个规格）：下单时按 Points 扣积分、按 Money 收款；已兑换份数由活动时间段内已支付的订单算出
+/// 积分商城活动商品（一行一个规格）：下单时按 Points 扣积分、按 Money 收款；已兑换份数由活动时间段内已支付的积分商城订单算出
 /// </summary>
 public class ShopPointsMallActivityGoods : Entity<Guid>
 {

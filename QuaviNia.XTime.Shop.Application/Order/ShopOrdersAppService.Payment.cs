@@ -51,7 +51,7 @@ public partial class ShopOrdersAppService
             }
 
             // 所用优惠券随子订单而来时（原总订单已无子订单）归新总订单
-            total.CouponsId = totals[0].Orders.Count == 0 ? totals[0].CouponsId : null;
+            total.CouponsId = totals.Where(t => t.Orders.Count == 0).Select(t => t.CouponsId).FirstOrDefault(c => c != null);
             orders.ForEach(o => o.TotalOrder = total);
             total.Recount();
             dbContext.ShopTotalOrders.Add(total);

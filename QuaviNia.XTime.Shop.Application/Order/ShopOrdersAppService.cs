@@ -26,9 +26,9 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
     public const int PointsPerYuan = 100;
 
     /// <summary>
-    /// 通过校验的下单行：单价为本行应付的单价
+    /// 通过校验的下单行：单价为本行应付的单价，Points 为每件兑换所需的积分（积分商城）
     /// </summary>
-    private record OrderLine(ShopOrderGoodsSkuDto Item, ShopGoods Goods, ShopGoodsSku Sku, decimal Price);
+    private record OrderLine(ShopOrderGoodsSkuDto Item, ShopGoods Goods, ShopGoodsSku Sku, decimal Price, int Points = 0);
 
     public async Task<ResponseData<PagedResultDto<TotalOrdersPageResponseDto>>> GetTotalOrdersPageFunctionAsync(TotalOrdersPageRequestDto input)
     {
@@ -119,7 +119,7 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
         if (CurrentUser.Id is not { } userId) return ResponseData<CreateShopOrderResponseDto>.Fail(SignIn, 401);
         var address = await dbContext.UserAddresses.FirstOrDefaultAsync(a => a.Id == input.UserAddressesId && a.UserId == userId);
         if (address == null) return ResponseData<CreateShopOrderResponseDto>.Fail("收货地址不存在", 404);
-        var (lines, fail) = await CheckAsync<CreateShopOrderResponseDto>(userId, input.SkuList);
+        var (lines, fail) = await CheckAsync<CreateShopOrderResponseDto>(userId, input.SkuList, input.OrderSource);
         if (fail != null) return fail;
         var (discount, weights, couponError) = await UseCouponAsync(userId, input.CouponsId, lines);
         if (couponError != null) return ResponseData<CreateShopOrderResponseDto>.Fail(couponError);
@@ -134,8 +134,8 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
         };
         total.SetAddress(address);
         if (Price(total, lines, input, discount, weights) is { } refused) return ResponseData<CreateShopOrderResponseDto>.Fail(refused);
-        if (input.UsedPoints > 0 && await dbContext.AddUserPointsAsync(userId, input.SiteCode, -input.UsedPoints, PointSource.Shopping,
-                $"订单{total.TotalOrderNo}使用积分") == null)
+        if (total.UsedPoints > 0 && await dbContext.AddUserPointsAsync(userId, input.SiteCode, -total.UsedPoints,
+                input.OrderSource == OrderSource.PointsMall ? PointSource.Exchange : PointSource.Shopping, $"订单{total.TotalOrderNo}使用积分") == null)
         {
             return ResponseData<CreateShopOrderResponseDto>.Fail("积分不足");
         }
@@ -161,7 +161,7 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
     public async Task<ResponseData<List<GoodSkuInfoDto>>> CheckShopGoodsFunctionAsync(List<ShopOrderGoodsSkuDto> SkuList, OrderSource orderSource)
     {
         if (CurrentUser.Id is not { } userId) return ResponseData<List<GoodSkuInfoDto>>.Fail(SignIn, 401);
-        var (lines, fail) = await CheckAsync<List<GoodSkuInfoDto>>(userId, SkuList);
+        var (lines, fail) = await CheckAsync<List<GoodSkuInfoDto>>(userId, SkuList, orderSource);
         return fail ?? ResponseData<List<GoodSkuInfoDto>>.Success(lines.Select(l => new GoodSkuInfoDto
         {
             GoodsId = l.Goods.Id, GoodsCode = l.Goods.Code, GoodsName = l.Goods.Name, MinBuy = l.Goods.MinBuy, Type = l.Goods.Type, IsGift = l.Goods.IsGift,
@@ -175,10 +175,10 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
     }
 
     /// <summary>
-    /// 校验下单行：SKU 存在、商品上架、库存足够、最少购买量与限购；通过时带上本行单价（SKU 售价，或 Item.MarketingId 所指进行中活动的价格，
-    /// 本行的活动类型以该活动为准）
+    /// 校验下单行：SKU 存在、商品上架、库存足够、最少购买量与限购；通过时带上本行单价（SKU 售价，积分商城订单为所在积分商城活动的金额，
+    /// 或 Item.MarketingId 所指进行中活动的价格，本行的活动类型以该活动为准）；接龙订单的行须指向可下单的接龙
     /// </summary>
-    private async Task<(List<OrderLine> Lines, ResponseData<T>? Fail)> CheckAsync<T>(Guid userId, List<ShopOrderGoodsSkuDto> items)
+    private async Task<(List<OrderLine> Lines, ResponseData<T>? Fail)> CheckAsync<T>(Guid userId, List<ShopOrderGoodsSkuDto> items, OrderSource source)
     {
         if (items.Count == 0) return ([], ResponseData<T>.Fail("请选择商品"));
         var ids = items.Select(i => i.SKUId).ToList();
@@ -189,6 +189,19 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
         var lines = items.Select(i => new OrderLine(i, goods[skus[i.SKUId].GoodsId], skus[i.SKUId], skus[i.SKUId].Price)).ToList();
         for (var n = 0; n < lines.Count; n++)
         {
+            if (source == OrderSource.GroupSolitaire && await SolitaireErrorAsync(userId, lines[n]) is { } solitaireError)
+            {
+                return ([], ResponseData<T>.Fail(solitaireError));
+            }
+
+            if (source == OrderSource.PointsMall)
+            {
+                var (offer, exchangeError) = await ExchangeAsync(userId, lines, lines[n]);
+                if (exchangeError != null) return ([], ResponseData<T>.Fail(exchangeError));
+                lines[n] = lines[n] with { Price = offer!.Money, Points = offer.Points };
+                continue;
+            }
+
             if (lines[n].Item.MarketingId is not { } marketingId || marketingId == Guid.Empty) continue;
             var (price, error) = await dbContext.GetMarketingSkuPriceAsync(marketingId, lines[n].Sku.Id);
             if (error != null) return ([], ResponseData<T>.Fail(error));
@@ -211,6 +224,46 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
     }
 
     /// <summary>
+    /// 积分商城兑换：SKU 须在启用且在时间段内的积分商城活动中，答其活动规格（按 Money 计价、按 Points 扣积分）；该规格已兑换的件数
+    /// （活动时间段内未关闭的积分商城订单）加本单不超过释放数量，活动限兑（LimitCount 大于 0）时本人已兑换该活动的件数加本单不超过 LimitCount
+    /// </summary>
+    private async Task<(ShopPointsMallActivityGoods? Offer, string? Error)> ExchangeAsync(Guid userId, List<OrderLine> lines, OrderLine line)
+    {
+        var (now, skuId) = (DateTime.Now, line.Sku.Id);
+        var a = await dbContext.ShopPointsMallActivities.Include(a => a.Skus)
+            .FirstOrDefaultAsync(a => a.Status == Status.Enable && a.StartTime <= now && a.EndTime >= now && a.Skus.Any(s => s.SkuId == skuId));
+        if (a == null) return (null, "该商品不在进行中的积分商城活动中");
+        var skuIds = a.Skus.Select(s => s.SkuId).ToList();
+        var taken = await dbContext.ShopOrderGoods.Where(l => skuIds.Contains(l.SkuId) && l.Order.TotalOrder.Source == OrderSource.PointsMall
+                && l.Order.Status != OrderStatus.Closed && l.Order.CreationTime >= a.StartTime && l.Order.CreationTime <= a.EndTime)
+            .Select(l => new { l.SkuId, l.Order.TotalOrder.UserId, l.Count }).ToListAsync();
+        var count = (Guid sku) => lines.Where(l => l.Sku.Id == sku).Sum(l => l.Item.SKUGoodsCount);
+        var offer = a.Skus.First(s => s.SkuId == skuId);
+        if (taken.Where(t => t.SkuId == skuId).Sum(t => t.Count) + count(skuId) > offer.ReleaseCount) return (null, $"商品{line.Goods.Name}可兑换数量不足");
+        if (a.LimitCount > 0 && taken.Where(t => t.UserId == userId).Sum(t => t.Count) + skuIds.Sum(count) > a.LimitCount)
+        {
+            return (null, $"积分商城活动{a.Name}每人限兑{a.LimitCount}件");
+        }
+
+        return (offer, null);
+    }
+
+    /// <summary>
+    /// 接龙订单的行：GroupSolitaireId 须指向存在、启用、在时间段内且含该 SKU 的接龙，接龙须公开或团长为下单人本人或其直属邀请人；否则答提示
+    /// </summary>
+    private async Task<string?> SolitaireErrorAsync(Guid userId, OrderLine line)
+    {
+        var now = DateTime.Now;
+        var s = await dbContext.ShopGroupSolitaires.FindAsync(line.Item.GroupSolitaireId);
+        return s == null ? "接龙不存在"
+            : s.Status != Status.Enable ? "接龙已禁用"
+            : s.StartTime > now || s.EndTime < now ? "接龙未在进行中"
+            : !s.IsPublic && s.UserId != userId
+              && !await dbContext.DistributionUserRelationships.AnyAsync(r => r.UserId == userId && r.Layer == 1 && r.InviterId == s.UserId) ? "接龙不存在"
+            : !s.SkuIds.Contains(line.Sku.Id) ? "该商品不在接龙中" : null;
+    }
+
+    /// <summary>
     /// 限购：单次最多 LimitCount 件；单人 LimitTime 天内最多 LimitCount 件；单人 LimitTime 天内只能买 1 次（未关闭的订单计入）
     /// </summary>
     private async Task<string?> LimitErrorAsync(Guid userId, ShopGoods g, int count)
@@ -226,7 +279,7 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
     }
 
     /// <summary>
-    /// 计价（订单金额只在此处计算）：行金额为单价×数量；优惠券优惠 discount 按 couponWeights（券适用的行的金额）、积分抵扣按行金额分摊到各行；
+    /// 计价（订单金额只在此处计算）：行金额为单价×数量；优惠券优惠 discount 按 couponWeights（券适用的行的金额）、积分抵扣按行金额分摊到各行（另加积分商城兑换的积分）；
     /// 商品行按供应商分成子订单，快递时子订单邮费为其商品固定邮费的最大值（包邮与运费模板为 0），自提无邮费；再汇总子订单与总订单。
     /// 拒绝时返回提示
     /// </summary>
@@ -241,7 +294,7 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
             Id = Guid.NewGuid(), GoodsId = l.Goods.Id, SkuId = l.Sku.Id, SkuCode = l.Sku.Code, GoodsName = l.Goods.Name, SkuName = l.Sku.Name,
             SkuThumb = l.Sku.Thumb, Specifications = l.Sku.Specifications, Title = l.Sku.Title, Type = l.Goods.Type, IsGift = l.Goods.IsGift,
             ReduceStockType = l.Goods.ReduceStockType, Price = l.Price, Count = l.Item.SKUGoodsCount, PromotionMoney = discounts[i],
-            UsedPoints = (int)points[i], PointsDeductionMoney = pointsMoneys[i], RealPayMoney = amounts[i] - discounts[i] - pointsMoneys[i],
+            UsedPoints = (int)points[i] + l.Points * l.Item.SKUGoodsCount, PointsDeductionMoney = pointsMoneys[i], RealPayMoney = amounts[i] - discounts[i] - pointsMoneys[i],
             MarketingId = l.Item.MarketingId, MarketingType = l.Item.MarketingType,
             GroupSolitaireId = l.Item.GroupSolitaireId == Guid.Empty ? null : l.Item.GroupSolitaireId
         }).ToList();

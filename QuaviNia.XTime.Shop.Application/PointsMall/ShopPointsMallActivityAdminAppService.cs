@@ -81,15 +81,15 @@ public class ShopPointsMallActivityAdminAppService(ShopDbContext dbContext) : Ap
     }
 
     /// <summary>
-    /// 活动数据统计：活动时间段内下单、已支付的订单中活动规格的商品行，汇总兑换用户、订单、金额与份数；剩余份数为投放数减已兑换
-    /// （下单请求没有指明积分商城活动的字段，故按活动的规格与时间段认定活动的订单）
+    /// 活动数据统计：活动时间段内下单、已支付的积分商城订单中活动规格的商品行，汇总兑换用户、订单、金额与份数；剩余份数为投放数减已兑换
+    /// （下单请求没有指明积分商城活动的字段，故按订单来源、活动的规格与时间段认定活动的订单）
     /// </summary>
     public async Task<ResponseData<GetShopPointsMallActivityDataResponseDto>> GetShopPointsMallActivityDataAsync(Guid id)
     {
         if (await FindAsync(id) is not { } a) return ResponseData<GetShopPointsMallActivityDataResponseDto>.Fail(NotFound, 404);
         var skuIds = a.Skus.Select(s => s.SkuId).ToList();
         var (users, orders, money, pieces) = await dbContext.SumOrderGoodsAsync(l => skuIds.Contains(l.SkuId) && l.Order.PaymentStatus == PaymentStatus.Paid
-            && l.Order.CreationTime >= a.StartTime && l.Order.CreationTime <= a.EndTime);
+            && l.Order.TotalOrder.Source == OrderSource.PointsMall && l.Order.CreationTime >= a.StartTime && l.Order.CreationTime <= a.EndTime);
         return ResponseData<GetShopPointsMallActivityDataResponseDto>.Success(new GetShopPointsMallActivityDataResponseDto
         {
             Id = a.Id, Name = a.Name, StartTime = a.StartTime, EndTime = a.EndTime, TotalUser = users, TotalOrder = orders, TotalOrderMoney = money,

@@ -48,7 +48,7 @@ public class ShopPointsMallAppService(ShopDbContext dbContext) : ApplicationServ
     }
 
     /// <summary>
-    /// 启用且当前在时间段内的活动的商品规格（限于给出的商品），及已兑换份数：与活动数据统计同一规则，为活动时间段内下单、已支付的订单中该规格的件数
+    /// 启用且当前在时间段内的活动的商品规格（限于给出的商品），及已兑换份数：与活动数据统计同一规则，为活动时间段内下单、已支付的积分商城订单中该规格的件数
     /// </summary>
     private IQueryable<OpenGoods> Open(IQueryable<ShopGoods> spus)
     {
@@ -62,7 +62,7 @@ public class ShopPointsMallAppService(ShopDbContext dbContext) : ApplicationServ
                {
                    Activity = a, Goods = g, Spu = spu, Sku = s,
                    Exchanged = dbContext.ShopOrderGoods.Where(l => l.SkuId == g.SkuId && l.Order.PaymentStatus == PaymentStatus.Paid
-                       && l.Order.CreationTime >= a.StartTime && l.Order.CreationTime <= a.EndTime).Sum(l => l.Count)
+                       && l.Order.TotalOrder.Source == OrderSource.PointsMall && l.Order.CreationTime >= a.StartTime && l.Order.CreationTime <= a.EndTime).Sum(l => l.Count)
                };
     }
 

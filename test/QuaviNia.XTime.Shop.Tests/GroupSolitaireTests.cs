@@ -128,4 +128,26 @@ public class GroupSolitaireTests(ShopHostFactory factory) : IClassFixture<ShopHo
         Assert.Equal((skus[0], 99m, 2), (line.GetProperty("skuId").GetGuid(), line.GetProperty("actualPrice").GetDecimal(), line.GetProperty("count").GetInt32()));
         Assert.Equal(404, await CodeAsync(admin.GetAsync($"{Admin}/get-shop-group-solitaire-orders?id={Guid.NewGuid()}")));
     }
+
+    [Fact]
+    public async Task A_solitaire_order_line_must_name_an_enabled_running_solitaire_that_holds_its_sku()
+    {
+        var skus = await SkusAsync();
+        var (buyerId, address) = (Guid.NewGuid(), Guid.NewGuid());
+        var (buyer, admin) = (factory.SignedIn(buyerId), factory.CreateClient());
+        var id = await CreateAsync(factory.SignedIn(Guid.NewGuid()), "早餐团", skus[0]);
+        await factory.WithDbAsync(db => Task.FromResult(db.UserAddresses.Add(new UserAddress { Id = address, UserId = buyerId, UserName = "王五", Mobile = "13900000000", Address = "长江路2号" })));
+        var order = (Guid solitaire, Guid sku) => buyer.PostAsJsonAsync("/api/shop/shop-orders/create-order-function", new
+        {
+            siteCode = "site1", channelCode = "ch1", deliveryType = 0, userAddressesId = address, orderSource = 2, skuList = new[] { new { skuId = sku, skuGoodsCount = 1, groupSolitaireId = solitaire } }
+        });
+        await ApiClient.AssertRefusedAsync(order(id, skus[0]), 400, "接龙未在进行中"); // 2030 年开始
+        await factory.WithDbAsync(async db => (await db.ShopGroupSolitaires.FindAsync(id))!.StartTime = DateTime.Now.AddDays(-1));
+        await ApiClient.AssertRefusedAsync(order(Guid.NewGuid(), skus[0]), 400, "接龙不存在");
+        await ApiClient.AssertRefusedAsync(order(id, skus[1]), 400, "该商品不在接龙中");
+        await order(id, skus[0]).DataAsync();
+        await admin.PutAsync($"{Admin}/update-shop-group-solitaire-status/{id}", null).DataAsync();
+        await ApiClient.AssertRefusedAsync(order(id, skus[0]), 400, "接龙已禁用");
+        Assert.Equal(1, (await admin.GetAsync($"{Admin}/get-shop-group-solitaire-orders?id={id}").DataAsync()).GetProperty("totalCount").GetInt32());
+    }
 }

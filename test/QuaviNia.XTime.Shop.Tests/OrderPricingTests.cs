@@ -1,6 +1,7 @@
 using System.Net.Http.Json;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
+using QuaviNia.XTime.Shop.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Enum;
 using QuaviNia.XTime.User;
 using static QuaviNia.XTime.Shop.Tests.ApiClient;
@@ -23,16 +24,40 @@ public class OrderPricingTests(ShopHostFactory factory) : IClassFixture<ShopHost
         return (data.GetProperty("goodsId").GetGuid(), data.GetProperty("skuInfoDtos").EnumerateArray().Select(s => s.GetProperty("skuId").GetGuid()).ToArray());
     }
 
-    // 登录的用户及其地址簿中的一个地址
-    private async Task<(HttpClient Client, Guid Address)> ShopperAsync()
+    // 登录的用户（积分账 points 积分）及其地址簿中的一个地址
+    private async Task<(HttpClient Client, Guid Address)> ShopperAsync(int points = 0)
     {
         var (userId, address) = (Guid.NewGuid(), Guid.NewGuid());
-        await factory.WithDbAsync(db => Task.FromResult(db.UserAddresses.Add(new UserAddress { Id = address, UserId = userId, UserName = "王五", Mobile = "13700000000", Address = "珠江路3号" })));
+        await factory.WithDbAsync(async db =>
+        {
+            db.UserAddresses.Add(new UserAddress { Id = address, UserId = userId, UserName = "王五", Mobile = "13700000000", Address = "珠江路3号" });
+            if (points > 0) await db.AddUserPointsAsync(userId, "site1", points, PointSource.SignIn, "签到");
+        });
         return (factory.SignedIn(userId), address);
     }
 
     private static Task<HttpResponseMessage> Order(HttpClient client, string channel, Guid address, Guid? coupon, params object[] skuList) =>
         client.PostAsJsonAsync($"{Api}/create-order-function", new { siteCode = "site1", channelCode = channel, userAddressesId = address, couponsId = coupon ?? Guid.Empty, skuList });
+
+    private static Task<HttpResponseMessage> Exchange(HttpClient client, string channel, Guid address, object line) => client.PostAsJsonAsync($"{Api}/create-order-function",
+        new { siteCode = "site1", channelCode = channel, userAddressesId = address, orderSource = 1, skuList = new[] { line } });
+
+    // 发行只用于 sku 的满90减10券并由 client 领取：答用户的券Id（结算可用券列表的 id）
+    private static async Task<Guid> CouponAsync(HttpClient admin, HttpClient client, string name, Guid sku)
+    {
+        await admin.PostAsJsonAsync("/api/shop/shop-coupons-admin/create-shop-coupons", new
+        {
+            siteCode = "site1", name, couponsType = 1, couponsParam = 10, couponsCondition = 90, releaseStartTime = Now.AddDays(-1),
+            releaseEndTime = Now.AddDays(30), validityType = 1, validityCount = 7, shopGoodsCouponsType = 1, shopGoodsSkuId = new[] { sku }, releaseCount = 10,
+            couponsImage = "c.png", status = 1
+        }).DataAsync();
+        var couponId = (await admin.GetAsync($"/api/shop/shop-coupons-admin/get-shop-coupons-page?siteCode=site1&keyword={name}").DataAsync()).GetProperty("items")[0].GetProperty("id");
+        await client.PostAsJsonAsync("/api/shop/shop-coupons/shop-coupons-receive", new { id = couponId }).DataAsync();
+        return (await client.SendAsync(new HttpRequestMessage(HttpMethod.Get, "/api/shop/shop-coupons/get-user-can-use-shop-coupons")
+        {
+            Content = JsonContent.Create(new { siteCode = "site1", skuIds = new[] { sku } })
+        }).DataAsync())[0].GetProperty("id").GetGuid(); // 结算时可用的券：id 为用户的券
+    }
 
     private static async Task<Guid> OrderIdAsync(Task<HttpResponseMessage> order) => (await order.DataAsync()).GetProperty("orderIds")[0].GetGuid();
 
@@ -44,19 +69,8 @@ public class OrderPricingTests(ShopHostFactory factory) : IClassFixture<ShopHost
     {
         var admin = factory.CreateClient();
         var (_, skus) = await GoodsAsync(admin, "ch-c");
-        await admin.PostAsJsonAsync("/api/shop/shop-coupons-admin/create-shop-coupons", new
-        {
-            siteCode = "site1", name = "满90减10", couponsType = 1, couponsParam = 10, couponsCondition = 90, releaseStartTime = Now.AddDays(-1),
-            releaseEndTime = Now.AddDays(30), validityType = 1, validityCount = 7, shopGoodsCouponsType = 1, shopGoodsSkuId = new[] { skus[0] }, releaseCount = 10,
-            couponsImage = "c.png", status = 1
-        }).DataAsync();
-        var couponId = (await admin.GetAsync("/api/shop/shop-coupons-admin/get-shop-coupons-page?siteCode=site1").DataAsync()).GetProperty("items")[0].GetProperty("id");
         var (client, address) = await ShopperAsync();
-        await client.PostAsJsonAsync("/api/shop/shop-coupons/shop-coupons-receive", new { id = couponId }).DataAsync();
-        var mine = (await client.SendAsync(new HttpRequestMessage(HttpMethod.Get, "/api/shop/shop-coupons/get-user-can-use-shop-coupons")
-        {
-            Content = JsonContent.Create(new { siteCode = "site1", skuIds = skus })
-        }).DataAsync())[0].GetProperty("id").GetGuid(); // 结算时可用的券：id 为用户的券
+        var mine = await CouponAsync(admin, client, "满90减10", skus[0]);
 
         var created = await Order(client, "ch-c", address, mine, new { skuId = skus[0], skuGoodsCount = 1 }, new { skuId = skus[1], skuGoodsCount = 1 }).DataAsync();
         Assert.Equal(178m, created.GetProperty("totalPayMoney").GetDecimal()); // 99 + 89 − 10（券只用于大杯）
@@ -67,6 +81,22 @@ public class OrderPricingTests(ShopHostFactory factory) : IClassFixture<ShopHost
 
         await client.PutAsJsonAsync($"{Api}/update-order-status-function?orderId={orderId}", new { orderStatus = -1 }).DataAsync();
         Assert.Equal(89m, (await Order(client, "ch-c", address, mine, new { skuId = skus[0], skuGoodsCount = 1 }).DataAsync()).GetProperty("totalPayMoney").GetDecimal());
+    }
+
+    [Fact]
+    public async Task Merging_orders_for_payment_keeps_the_coupon_of_the_emptied_total_order_and_closing_gives_it_back()
+    {
+        var admin = factory.CreateClient();
+        var (_, skus) = await GoodsAsync(admin, "ch-t");
+        var (client, address) = await ShopperAsync();
+        var mine = await CouponAsync(admin, client, "合并满90减10", skus[0]);
+        var plain = await OrderIdAsync(Order(client, "ch-t", address, null, new { skuId = skus[1], skuGoodsCount = 1 }));
+        var couponed = await OrderIdAsync(Order(client, "ch-t", address, mine, new { skuId = skus[0], skuGoodsCount = 1 }));
+        var total = await TotalAsync(client, "ch-t", plain, couponed);
+        Assert.Equal((178m, (Guid?)mine), await factory.ReadDbAsync(async db => (await db.ShopTotalOrders.FindAsync(total)) is { } t ? (t.TotalPayMoney, t.CouponsId) : default));
+
+        await client.PutAsJsonAsync($"{Api}/update-total-order-status-function?totalOrderId={total}", new { orderStatus = -1 }).DataAsync();
+        Assert.Equal(89m, (await Order(client, "ch-t", address, mine, new { skuId = skus[0], skuGoodsCount = 1 }).DataAsync()).GetProperty("totalPayMoney").GetDecimal());
     }
 
     [Fact]
@@ -94,25 +124,33 @@ public class OrderPricingTests(ShopHostFactory factory) : IClassFixture<ShopHost
     }
 
     [Fact]
-    public async Task Points_mall_data_totals_the_paid_orders_of_its_skus_in_its_time_span()
+    public async Task A_points_mall_exchange_is_priced_by_its_activity_takes_the_points_and_only_such_paid_orders_count_as_exchanged()
     {
         const string Admin = "/api/shop/shop-points-mall-activity-admin";
         var admin = factory.CreateClient();
         var (_, skus) = await GoodsAsync(admin, "ch-p");
         await admin.PostAsJsonAsync($"{Admin}/create-shop-points-mall-activity", new
         {
-            siteCode = "site1", name = "茶杯兑换", startTime = Now.AddDays(-1), endTime = Now.AddDays(7), status = 1,
+            siteCode = "site1", name = "茶杯兑换", startTime = Now.AddDays(-1), endTime = Now.AddDays(7), status = 1, limitCount = 3,
             shopGoodSku = new[] { new { skuId = skus[0], releaseCount = 10, points = 100, money = 9.9 } }
         }).DataAsync();
         var id = (await admin.GetAsync($"{Admin}/get-shop-points-mall-activity-page?siteCode=site1").DataAsync()).GetProperty("items")[0].GetProperty("id").GetGuid();
-        var (client, address) = await ShopperAsync();
-        var paid = await OrderIdAsync(Order(client, "ch-p", address, null, new { skuId = skus[0], skuGoodsCount = 2 }, new { skuId = skus[1], skuGoodsCount = 1 }));
-        await Order(client, "ch-p", address, null, new { skuId = skus[0], skuGoodsCount = 1 }).DataAsync(); // 未支付，不计入
-        await PayAsync(client, await TotalAsync(client, "ch-p", paid)); // 经宝付支付
+        var (client, address) = await ShopperAsync(250);
+        var line = new { skuId = skus[0], skuGoodsCount = 2 };
+        Assert.Equal(9.9m, (await client.PostAsJsonAsync($"{Api}/check-shop-goods-function?orderSource=1", new[] { line }).DataAsync())[0].GetProperty("price").GetDecimal());
+        var exchange = await Exchange(client, "ch-p", address, line).DataAsync();
+        Assert.Equal(19.8m, exchange.GetProperty("totalPayMoney").GetDecimal());
+        await AssertRefusedAsync(Exchange(client, "ch-p", address, new { skuId = skus[0], skuGoodsCount = 1 }), "积分不足"); // 250 − 2×100，余 50
+        await AssertRefusedAsync(Exchange(client, "ch-p", address, line), "积分商城活动茶杯兑换每人限兑3件");
+        await AssertRefusedAsync(Exchange(client, "ch-p", address, new { skuId = skus[1], skuGoodsCount = 1 }), "该商品不在进行中的积分商城活动中");
+        await PayAsync(client, await TotalAsync(client, "ch-p", exchange.GetProperty("orderIds")[0].GetGuid())); // 经宝付支付 19.8
+        await PayAsync(client, await TotalAsync(client, "ch-p", await OrderIdAsync(Order(client, "ch-p", address, null, line)))); // 普通订单，不计入
 
         var data = await admin.GetAsync($"{Admin}/get-shop-points-mall-activity-data/{id}").DataAsync();
-        Assert.Equal(("茶杯兑换", 1, 1, 198m, 2, 8), (data.GetProperty("name").GetString(), data.GetProperty("totalUser").GetInt32(), data.GetProperty("totalOrder").GetInt32(),
+        Assert.Equal(("茶杯兑换", 1, 1, 19.8m, 2, 8), (data.GetProperty("name").GetString(), data.GetProperty("totalUser").GetInt32(), data.GetProperty("totalOrder").GetInt32(),
             data.GetProperty("totalOrderMoney").GetDecimal(), data.GetProperty("exchangeCount").GetInt32(), data.GetProperty("remainderCount").GetInt32()));
+        var goods = await admin.GetAsync("/api/shop/shop-points-mall/get-points-mall-goods-page?siteCode=site1&channelCode=ch-p").DataAsync();
+        Assert.Equal(2, goods.GetProperty("items")[0].GetProperty("exchangeCount").GetInt32());
     }
 
     [Fact]
