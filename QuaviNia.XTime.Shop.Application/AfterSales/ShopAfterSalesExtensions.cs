@@ -64,9 +64,20 @@ public static class ShopAfterSalesExtensions
     };
 
     /// <summary>
-    /// 退款金额：商品行实付（已扣优惠券、营销、积分抵扣）按数量分摊
+    /// 退款金额：商品行实付（已扣优惠券、营销、积分抵扣）按数量分摊；退到最后几件时为实付减去已退款的金额，退款之和等于实付
     /// </summary>
-    public static decimal RefundOf(ShopOrderGoods line, int count) => Math.Round(line.RealPayMoney * count / line.Count, 2);
+    public static async Task<decimal> RefundOfAsync(this ShopDbContext dbContext, ShopOrderGoods line, int count)
+    {
+        var (refunded, money) = (await dbContext.RefundsAsync(a => a.OrderGoodsId == line.Id)).GetValueOrDefault(line.Id);
+        return refunded + count >= line.Count ? line.RealPayMoney - money : Math.Round(line.RealPayMoney * count / line.Count, 2);
+    }
+
+    /// <summary>
+    /// 已退款的售后单（按 filter）按商品行汇总的数量与退款金额（退款状态在内存中判断，含本次刚记为已退款的）
+    /// </summary>
+    public static async Task<Dictionary<Guid, (int Count, decimal Money)>> RefundsAsync(this ShopDbContext dbContext, Expression<Func<ShopAfterSalesOrder, bool>> filter) =>
+        (await dbContext.ShopAfterSalesOrders.Where(filter).ToListAsync()).Where(x => x.RefundStatus == RefundStatus.Refunded)
+            .GroupBy(x => x.OrderGoodsId).ToDictionary(x => x.Key, x => (x.Sum(y => y.AfterSalesCount), x.Sum(y => y.RefundMoney)));
 
     /// <summary>
     /// 售后单连同处理记录及其订单商品行（连同子订单的全部商品行与总订单）
@@ -114,8 +125,9 @@ public static class ShopAfterSalesExtensions
     }
 
     /// <summary>
-    /// 退款成功（退款回调）：售后完成；货物未发出或已退回商家且库存已扣时退回库存，按数量退回本行所用积分；子订单的商品行全部退款后
-    /// 子订单记为已退款，全部子订单已退款时总订单记为已退款并退回优惠券。保存后把订单与本退款单号（售后编号）交给推广佣金回退
+    /// 退款成功（退款回调）：售后完成；货物未发出或已退回商家且库存已扣时退回库存，按数量退回本行所用积分（退到最后几件时退回余下的）；
+    /// 子订单的商品行全部退款后子订单记为已退款并如订单关闭一样关闭（总订单全部关闭时退回优惠券），全部子订单已退款时总订单记为已退款。
+    /// 保存后把订单与本退款单号（售后编号）交给推广佣金回退
     /// </summary>
     public static async Task RefundedAsync(this ShopDbContext dbContext, ShopAfterSalesOrder a, ShopOrderGoods line, IShopCommonAppService common)
     {
@@ -127,16 +139,18 @@ public static class ShopAfterSalesExtensions
             await dbContext.ChangeSkuStockAsync<bool>([(line.SkuId, a.AfterSalesCount)]);
         }
 
-        var points = line.UsedPoints * a.AfterSalesCount / line.Count;
+        var refunded = await dbContext.RefundsAsync(x => x.TotalOrderId == total.Id);
+        var n = refunded[line.Id].Count;
+        var points = line.UsedPoints * n / line.Count - line.UsedPoints * (n - a.AfterSalesCount) / line.Count;
         if (points > 0) await dbContext.AddUserPointsAsync(total.UserId, total.SiteCode, points, PointSource.Shopping, $"售后单{a.No}退款，退还积分");
-        var refunded = (await dbContext.ShopAfterSalesOrders.Where(x => x.TotalOrderId == total.Id).ToListAsync()).Where(x => x.RefundStatus == RefundStatus.Refunded)
-            .GroupBy(x => x.OrderGoodsId).ToDictionary(x => x.Key, x => x.Sum(y => y.AfterSalesCount));
-        foreach (var o in total.Orders.Where(o => o.Goods.All(g => refunded.GetValueOrDefault(g.Id) >= g.Count))) o.PaymentStatus = PaymentStatus.Refunded;
-        if (total.Orders.All(o => o.PaymentStatus == PaymentStatus.Refunded))
+        foreach (var o in total.Orders.Where(o => o.PaymentStatus != PaymentStatus.Refunded && o.Goods.All(g => refunded.GetValueOrDefault(g.Id).Count >= g.Count)))
         {
-            total.PaymentStatus = PaymentStatus.Refunded;
-            if (total.CouponsId is { } couponId) await dbContext.ReturnUserCouponAsync(couponId);
+            o.PaymentStatus = PaymentStatus.Refunded;
+            o.Goods.ForEach(g => g.IsStockReduced = false); // 库存已随各次退款退回（或货物留在买家处），关闭后不再退回
+            await dbContext.MoveOrderAsync(o, OrderStatus.Closed, false, true);
         }
+
+        if (total.Orders.All(o => o.PaymentStatus == PaymentStatus.Refunded)) total.PaymentStatus = PaymentStatus.Refunded;
 
         await dbContext.SaveChangesAsync();
         await common.ShopDistributionOrderAfterSalesAsync(total.Id, a.No);

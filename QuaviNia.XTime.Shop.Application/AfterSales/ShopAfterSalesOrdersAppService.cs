@@ -36,7 +36,7 @@ public class ShopAfterSalesOrdersAppService(ShopDbContext dbContext, BaoFuPaymen
     {
         var (line, fail) = await LineAsync<OrderGoodRefundMoneyResponseDto>(input.OrderGoodsId, true, input.SkuCount);
         if (fail == null && (line!.OrderId != input.OrderId || line.SkuId != input.SkuId)) fail = ResponseData<OrderGoodRefundMoneyResponseDto>.Fail(LineNotFound, 404);
-        return fail ?? ResponseData<OrderGoodRefundMoneyResponseDto>.Success(new OrderGoodRefundMoneyResponseDto { RefundMoney = RefundOf(line!, input.SkuCount) });
+        return fail ?? ResponseData<OrderGoodRefundMoneyResponseDto>.Success(new OrderGoodRefundMoneyResponseDto { RefundMoney = await dbContext.RefundOfAsync(line!, input.SkuCount) });
     }
 
     public async Task<ResponseData<PagedResultDto<AfterSalesOrderPageResponseDto>>> GetAfterSalesOrderPageAsync(AfterSalesOrderPageRequestDto input) =>
@@ -151,7 +151,7 @@ public class ShopAfterSalesOrdersAppService(ShopDbContext dbContext, BaoFuPaymen
             : ReasonRefused(input.AfterSaleGoodsStatus, input.ReasonTextId, input.Images, input.Message);
         if (refused != null) return ResponseData<CreateShopAfterSalesOrderResponseDto>.Fail(refused);
 
-        var money = input.AfterSaleType == AfterSaleType.Exchange ? 0 : RefundOf(line, input.SkuCount);
+        var money = input.AfterSaleType == AfterSaleType.Exchange ? 0 : await dbContext.RefundOfAsync(line, input.SkuCount);
         var a = new ShopAfterSalesOrder
         {
             Id = Guid.NewGuid(), SiteCode = total.SiteCode, ChannelCode = total.ChannelCode, UserId = total.UserId, No = ShopOrderExtensions.NewOrderNo(),

@@ -3,6 +3,7 @@ using QuaviNia.XTime.Common.Enum;
 using QuaviNia.XTime.Shop.Distribution;
 using QuaviNia.XTime.Shop.Domain;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
+using QuaviNia.XTime.Shop.Order;
 using QuaviNia.XTime.Shop.Shop.Dto;
 using QuaviNia.XTime.Shop.Shop.Dto.ShopDistribution;
 using Volo.Abp.Application.Dtos;
@@ -61,15 +62,18 @@ public class ShopDistributionAppService(ShopDbContext dbContext) : ApplicationSe
 
     /// <summary>
     /// 站点在时间范围内支付的订单：每个商品行按买家各层上级分销员（审核通过且启用）的等级配置中该层比例计佣金，记为待结算（已完成订单记为已结算），
-    /// 已计过的商品行不再计；并把已完成订单的待结算佣金结算
+    /// 佣金按留下的实付（商品行实付减去其退款）计，全部数量已退款的行不计；已计过的商品行不再计；并把已完成订单的待结算佣金结算
     /// </summary>
     public async Task<ResponseData<ShopDistributionCommissionCalcResultDto>> CommissionCalcFunctionAsync(DateTime beginSearchTime, DateTime endSearchTime, string siteCode)
     {
         var lines = await dbContext.ShopOrderGoods.Include(g => g.Order).ThenInclude(o => o.TotalOrder)
-            .Where(g => g.Order.TotalOrder.SiteCode == siteCode && g.Order.PaymentStatus == PaymentStatus.Paid && g.AfterSaleStatus != AfterSaleStatus.Finished
+            .Where(g => g.Order.TotalOrder.SiteCode == siteCode && g.Order.PaymentStatus == PaymentStatus.Paid
                         && g.Order.TotalOrder.PayDate >= beginSearchTime && g.Order.TotalOrder.PayDate <= endSearchTime
                         && !dbContext.ShopDistributionCommissions.Any(c => c.OrderGoodsId == g.Id))
             .ToListAsync();
+        var ids = lines.Select(g => g.Id).ToList();
+        var refunds = await dbContext.RefundsAsync(a => ids.Contains(a.OrderGoodsId));
+        lines.RemoveAll(g => refunds.GetValueOrDefault(g.Id).Count >= g.Count);
         var buyers = lines.Select(g => g.Order.TotalOrder.UserId).Distinct().ToList();
         var inviters = await (from r in dbContext.DistributionUserRelationships
             where r.SiteCode == siteCode && buyers.Contains(r.UserId)
@@ -81,6 +85,7 @@ public class ShopDistributionAppService(ShopDbContext dbContext) : ApplicationSe
         foreach (var i in inviters.Where(i => i.UserId == g.Order.TotalOrder.UserId))
         {
             var percent = DistributionLevelsAdminAppService.ReadConfig(i.Config).CommissionConfigList?.FirstOrDefault(c => c.Layer == i.Layer)?.Percent ?? 0;
+            var refund = refunds.GetValueOrDefault(g.Id).Money;
             if (percent <= 0) continue;
             if (i.Layer == 1) g.FirstDistributionUserId = i.InviterId;
             if (i.Layer == 2) g.SecondDistributionUserId = i.InviterId;
@@ -88,7 +93,8 @@ public class ShopDistributionAppService(ShopDbContext dbContext) : ApplicationSe
             {
                 Id = Guid.NewGuid(), SiteCode = siteCode, UserId = i.InviterId, Layer = i.Layer, BuyerId = i.UserId, TotalOrderId = g.Order.TotalOrderId,
                 OrderId = g.OrderId, OrderNo = g.Order.OrderNo, OrderGoodsId = g.Id, GoodsName = g.GoodsName, SkuName = g.SkuName, SkuTitle = g.Title,
-                SkuThumb = g.SkuThumb, GoodsCount = g.Count, PayAmount = g.RealPayMoney, Percent = percent, Commission = Math.Round(g.RealPayMoney * percent / 100, 2),
+                SkuThumb = g.SkuThumb, GoodsCount = g.Count, PayAmount = g.RealPayMoney, RefundAmount = refund, Percent = percent,
+                Commission = Math.Round((g.RealPayMoney - refund) * percent / 100, 2),
                 Status = g.Order.Status == OrderStatus.Finished ? ShopCommissionStatus.Settled : ShopCommissionStatus.Pending,
                 OrderTime = g.Order.CreationTime, CreationTime = DateTime.Now
             });

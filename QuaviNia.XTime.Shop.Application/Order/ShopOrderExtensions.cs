@@ -80,16 +80,17 @@ public static class ShopOrderExtensions
     }
 
     /// <summary>
-    /// 按允许的流转改子订单状态并记下时间；关闭时退还该子订单使用的积分，总订单全部关闭时退还其优惠券。不允许时返回提示，不做改动。调用方负责 SaveChangesAsync
+    /// 按允许的流转改子订单状态并记下时间；关闭时退还该子订单使用的积分，总订单全部关闭时退还其优惠券。不允许时返回提示，不做改动。
+    /// refunded 为真时是商品行全部退款后的关闭：不限当前状态，积分已随退款退还。调用方负责 SaveChangesAsync
     /// </summary>
-    public static async Task<string?> MoveOrderAsync(this ShopDbContext dbContext, ShopOrder order, OrderStatus to, bool shopper)
+    public static async Task<string?> MoveOrderAsync(this ShopDbContext dbContext, ShopOrder order, OrderStatus to, bool shopper, bool refunded = false)
     {
-        if (!Moves.Any(m => m.From == order.Status && m.To == to && (m.Shopper || !shopper))) return "订单当前状态不允许此操作";
+        if (!refunded && !Moves.Any(m => m.From == order.Status && m.To == to && (m.Shopper || !shopper))) return "订单当前状态不允许此操作";
         if (to == OrderStatus.WaitDelivery && order.PaymentStatus != PaymentStatus.Paid) return "订单未支付";
         var now = DateTime.Now;
         if (to == OrderStatus.Closed) order.CloseTime = now;
         if (to == OrderStatus.WaitReceive) order.DeliveryTime = now;
-        if (order.Status == OrderStatus.WaitReceive) order.SignTime = now;
+        if (order.Status == OrderStatus.WaitReceive && to == OrderStatus.Finished) order.SignTime = now;
         if (to == OrderStatus.Finished) order.FinishTime = now;
         order.Status = to;
         var total = order.TotalOrder;
@@ -101,7 +102,7 @@ public static class ShopOrderExtensions
             if (total.CouponsId is { } couponId) await dbContext.ReturnUserCouponAsync(couponId);
         }
 
-        if (to == OrderStatus.Closed && order.UsedPoints > 0)
+        if (to == OrderStatus.Closed && order.UsedPoints > 0 && !refunded)
         {
             await dbContext.AddUserPointsAsync(total.UserId, total.SiteCode, order.UsedPoints, PointSource.Shopping, $"订单{order.OrderNo}关闭，退还积分");
         }

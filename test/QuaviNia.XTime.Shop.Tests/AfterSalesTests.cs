@@ -38,6 +38,37 @@ public class AfterSalesTests(ShopHostFactory factory) : IClassFixture<ShopHostFa
     private RealTimeIndependentAccountRefundApplyRequestDto LastRefund() =>
         factory.Services.GetRequiredService<BaoFuPaymentClient>().Requests.OfType<RealTimeIndependentAccountRefundApplyRequestDto>().Last();
 
+    // 客服代建仅退款（未发货，附退款申请）并以宝付退款通知记为已退款：答售后单的退款金额
+    private async Task<decimal> RefundAsync(string channel, Guid order, Guid line, Guid sku, int count)
+    {
+        var admin = factory.CreateClient();
+        await admin.PostAsJsonAsync($"{Api}/shop-create-after-sales-order", new { afterSalesOrderRequestDto = Apply(channel, order, line, sku, 1, 4, 1, count), refundApplyRequest = new { } }).DataAsync();
+        var a = await FirstAsync(admin, Admin, channel, 1);
+        await admin.PostAsync($"{Admin}/refund-callback-function?appId={a.GetProperty("id")}", null);
+        return a.GetProperty("refundMoney").GetDecimal();
+    }
+
+    [Fact]
+    public async Task Refunding_every_line_closes_the_order_so_it_can_no_longer_be_shipped()
+    {
+        var (client, _, sku, order, total) = await factory.PaidOrderAsync("ch4");
+        await RefundAsync("ch4", order, await LineAsync(client, total), sku, 1);
+        var closed = await OrderAsync(client, total);
+        Assert.Equal((-1, -1, 2), (closed.GetProperty("status").GetInt32(), closed.GetProperty("shopOrder")[0].GetProperty("status").GetInt32(),
+            closed.GetProperty("paymentStatus").GetInt32())); // 子订单与总订单已关闭、已退款
+        await AssertRefusedAsync(factory.CreateClient().PutAsJsonAsync($"/api/shop/shop-orders-admin/update-order-status?orderId={order}",
+            new { orderStatus = 2, orderLogistics = new[] { new { logisticsNo = "SF300" } } }), 400, "不允许");
+    }
+
+    [Fact]
+    public async Task Two_partial_refunds_of_a_line_add_up_to_what_it_paid_in_money_and_points()
+    {
+        var (client, userId, sku, order, total) = await factory.PaidOrderAsync("ch5", points: 1000, pieces: 2, usedPoints: 233); // 实付 198 − 2.33 = 195.67
+        var line = await LineAsync(client, total);
+        Assert.Equal(195.67m, await RefundAsync("ch5", order, line, sku, 1) + await RefundAsync("ch5", order, line, sku, 1));
+        Assert.Equal(1000, await factory.ReadDbAsync(db => db.GetUserPointsAsync(userId, "site1")));
+    }
+
     [Fact]
     public async Task Refund_only_of_an_unshipped_line_is_approved_refunded_through_the_gateway_callback_and_gives_stock_and_points_back()
     {

@@ -126,6 +126,31 @@ public class CommissionsTests(ShopHostFactory factory) : IClassFixture<ShopHostF
     }
 
     [Fact]
+    public async Task Exchanged_line_still_earns_its_commission()
+    {
+        var (_, _, buyer, _) = await ChainAsync("5");
+        var (client, _, sku, order, _) = await PaidOrderAsync(buyer);
+        var admin = factory.CreateClient();
+        await admin.PutAsJsonAsync($"/api/shop/shop-orders-admin/update-order-status?orderId={order}", new { orderStatus = 2, orderLogistics = new[] { new { logisticsNo = "SF1" } } }).DataAsync();
+        var line = await factory.ReadDbAsync(db => db.ShopOrderGoods.Where(g => g.OrderId == order).Select(g => g.Id).SingleAsync());
+        const string afterSales = "/api/shop/shop-after-sales-orders";
+        await client.PostAsJsonAsync($"{afterSales}/create-shop-after-sales-order", new
+        {
+            siteCode = "site1", channelCode = "cm1", afterSaleType = 3, afterSaleGoodsStatus = 2, reasonTextId = 1, afterSaleReason = "换个颜色", orderId = order, orderGoodsId = line, skuId = sku, skuCount = 1
+        }).DataAsync();
+        var id = await factory.ReadDbAsync(db => db.ShopAfterSalesOrders.Where(a => a.OrderGoodsId == line).Select(a => a.Id).SingleAsync());
+        // 同意、买家寄回、确认收到退货、换货完成
+        foreach (var (c, body) in new (HttpClient, object)[]
+                     { (admin, new { afterSaleStatus = 2 }), (client, new { afterSaleStatus = 2, logisticsNo = "SF2" }), (admin, new { afterSaleStatus = 2 }), (admin, new { afterSaleStatus = 3 }) })
+        {
+            await c.PostAsJsonAsync($"{afterSales}{(c == admin ? "-admin" : "")}/after-sale-status-change/{id}", body).DataAsync();
+        }
+
+        await factory.CreateClient().PostAsync(Calc, null).DataAsync();
+        Assert.Equal([("乙5", 9.90m, 0)], (await CommissionsAsync("乙5")).Select(Row));
+    }
+
+    [Fact]
     public async Task Distributor_statistics_are_paged_read_and_exported()
     {
         var (_, _, buyer, distributorA) = await ChainAsync("4");
