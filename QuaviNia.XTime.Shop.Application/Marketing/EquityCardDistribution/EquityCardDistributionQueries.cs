@@ -59,20 +59,19 @@ internal static class EquityCardDistributionQueries
     }
 
     /// <summary>
-    /// 重新评定会员在站点下的等级并记入会员等级；返回原等级Id与现等级（没有等级为 null），调用方保存
+    /// 重新评定会员在站点下的等级并记入会员等级；返回现等级（没有等级为 null），调用方保存
     /// </summary>
-    public static async Task<(Guid? Before, EquityCardDistributionLevel? Level)> EvaluateLevelAsync(this ShopDbContext db, Guid userId, string siteCode)
+    public static async Task<EquityCardDistributionLevel?> EvaluateLevelAsync(this ShopDbContext db, Guid userId, string siteCode)
     {
         var level = await db.LevelAsync(userId, siteCode);
         var row = await db.EquityCardDistributionUserLevels.FirstOrDefaultAsync(u => u.UserId == userId && u.SiteCode == siteCode);
-        var before = row?.DistributionLevelId;
-        if (level != null && before != level.Id)
+        if (level != null && row?.DistributionLevelId != level.Id)
         {
             if (row == null) db.EquityCardDistributionUserLevels.Add(row = new EquityCardDistributionUserLevel { Id = Guid.NewGuid(), SiteCode = siteCode, UserId = userId });
             row.DistributionLevelId = level.Id;
             row.CreateDate = DateTime.Now;
         }
-        return (before, level);
+        return level;
     }
 
     /// <summary>

@@ -14,7 +14,7 @@ public class EquityCardDistributionUserLevelsAppService(ShopDbContext dbContext)
     {
         var siteCode = await dbContext.EquityCardDistributionUserLevels.Where(u => u.UserId == userId).Select(u => u.SiteCode).FirstOrDefaultAsync()
                        ?? await dbContext.EquityCardDistributionUserRelationships.Where(r => r.UserId == userId || r.InviterId == userId).Select(r => r.SiteCode).FirstOrDefaultAsync();
-        if (siteCode == null || (await dbContext.EvaluateLevelAsync(userId, siteCode)).Level == null)
+        if (siteCode == null || await dbContext.EvaluateLevelAsync(userId, siteCode) == null)
         {
             return ResponseData<EquityCardDistributionUserLevelsDto>.Fail(EquityCardDistributionQueries.LevelNotFound, 404);
         }

@@ -112,7 +112,7 @@ public class EquityCardDistributionUserRelationshipAppService(ShopDbContext dbCo
             return ResponseData<EquityCardUserLevelDetailInfoDto>.Fail("权益卡不存在", 404);
         }
 
-        var (_, current) = await dbContext.EvaluateLevelAsync(userId, card.SiteCode);
+        var current = await dbContext.EvaluateLevelAsync(userId, card.SiteCode);
         await dbContext.SaveChangesAsync();
         var all = await dbContext.ProgressAsync(userId, card.SiteCode, DateTime.MinValue);
         var month = await dbContext.ProgressAsync(userId, card.SiteCode, new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1));

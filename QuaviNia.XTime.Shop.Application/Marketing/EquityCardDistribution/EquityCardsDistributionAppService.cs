@@ -35,7 +35,7 @@ public class EquityCardsDistributionAppService(ShopDbContext dbContext) : Applic
             await dbContext.SaveChangesAsync();
             foreach (var r in inviters.Where(r => r.Layer <= 2))
             {
-                var (_, level) = await dbContext.EvaluateLevelAsync(r.InviterId, siteCode);
+                var level = await dbContext.EvaluateLevelAsync(r.InviterId, siteCode);
                 var config = level?.ReadConfig();
                 var percent = config?.CommissionConfigList?.FirstOrDefault(c => c.Layer == r.Layer)?.Percent ?? 0;
                 dbContext.EquityCardDistributionEarnings.Add(new EquityCardDistributionEarning
