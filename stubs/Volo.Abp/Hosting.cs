@@ -219,7 +219,7 @@ namespace Volo.Abp
                         ? await JsonSerializer.DeserializeAsync(http.Request.Body, parameter.ParameterType, Json)
                         : null;
                     bodyUsed = true;
-                    args[i] ??= BindFromQuery(http, parameter.ParameterType);
+                    args[i] ??= BindFromQuery(http, parameter.ParameterType, errors);
                     foreach (var item in Walk(args[i], new HashSet<object>(ReferenceEqualityComparer.Instance)))
                     {
                         Validator.TryValidateObject(item, new ValidationContext(item, http.RequestServices, null), errors, true);
@@ -339,12 +339,21 @@ namespace Volo.Abp
             return null;
         }
 
-        private static object BindFromQuery(HttpContext http, Type type)
+        private static object BindFromQuery(HttpContext http, Type type, List<ValidationResult> errors)
         {
             var instance = Activator.CreateInstance(type)!;
             foreach (var property in type.GetProperties().Where(p => p.CanWrite && IsSimple(p.PropertyType)))
             {
-                var value = Convert(RawValue(http, property.Name), property.PropertyType);
+                object? value;
+                try
+                {
+                    value = Convert(RawValue(http, property.Name), property.PropertyType);
+                }
+                catch (Exception)
+                {
+                    errors.Add(new ValidationResult($"The value of {property.Name} is not valid.", [property.Name]));
+                    continue;
+                }
                 if (value != null) property.SetValue(instance, value);
             }
             return instance;
