@@ -37,6 +37,14 @@ public partial class ShopOrdersAppService
         if (orders.Count < ids.Count) return ResponseData<ShopOrderResponseDto>.Fail(OrderNotFound, 404);
         if (orders.Any(o => o.Status != OrderStatus.WaitPay)) return ResponseData<ShopOrderResponseDto>.Fail("订单不是待付款状态");
 
+        // 用了优惠券的总订单须整单合并，且一次只能合并一张优惠券；不同来源（普通、积分商城、接龙）的订单不合并
+        if (totals.Any(t => t.CouponsId != null && t.Orders.Any(o => o.Status != OrderStatus.Closed && !ids.Contains(o.Id))))
+        {
+            return ResponseData<ShopOrderResponseDto>.Fail("使用了优惠券的订单须一起支付");
+        }
+        if (totals.Count(t => t.CouponsId != null) > 1) return ResponseData<ShopOrderResponseDto>.Fail("使用了不同优惠券的订单不能一起支付");
+        if (totals.Select(t => t.Source).Distinct().Count() > 1) return ResponseData<ShopOrderResponseDto>.Fail("不同来源的订单不能一起支付");
+
         var total = totals[0];
         if (totals.Count > 1 || total.Orders.Any(o => o.Status != OrderStatus.Closed && !ids.Contains(o.Id)))
         {
@@ -50,8 +58,8 @@ public partial class ShopOrdersAppService
                 else if (old.Orders.All(o => o.Status == OrderStatus.Closed)) (old.Status, old.CloseTime) = (OrderStatus.Closed, DateTime.Now);
             }
 
-            // 所用优惠券随子订单而来时（原总订单已无子订单）归新总订单
-            total.CouponsId = totals.Where(t => t.Orders.Count == 0).Select(t => t.CouponsId).FirstOrDefault(c => c != null);
+            // 所用优惠券随子订单（原总订单未关闭的全部子订单）归新总订单
+            total.CouponsId = totals.Select(t => t.CouponsId).FirstOrDefault(c => c != null);
             orders.ForEach(o => o.TotalOrder = total);
             total.Recount();
             dbContext.ShopTotalOrders.Add(total);

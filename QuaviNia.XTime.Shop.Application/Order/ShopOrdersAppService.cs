@@ -176,7 +176,8 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
 
     /// <summary>
     /// 校验下单行：SKU 存在、商品上架、库存足够、最少购买量与限购；通过时带上本行单价（SKU 售价，积分商城订单为所在积分商城活动的金额，
-    /// 或 Item.MarketingId 所指进行中活动的价格，本行的活动类型以该活动为准）；接龙订单的行须指向可下单的接龙
+    /// 或 Item.MarketingId 所指进行中活动的价格，本行的活动类型以该活动为准）；
+    /// 接龙订单的行与指向接龙的行（拼团行的 GroupSolitaireId 为拼团Id）须指向可下单的接龙
     /// </summary>
     private async Task<(List<OrderLine> Lines, ResponseData<T>? Fail)> CheckAsync<T>(Guid userId, List<ShopOrderGoodsSkuDto> items, OrderSource source)
     {
@@ -189,7 +190,10 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
         var lines = items.Select(i => new OrderLine(i, goods[skus[i.SKUId].GoodsId], skus[i.SKUId], skus[i.SKUId].Price)).ToList();
         for (var n = 0; n < lines.Count; n++)
         {
-            if (source == OrderSource.GroupSolitaire && await SolitaireErrorAsync(userId, lines[n]) is { } solitaireError)
+            var item = lines[n].Item;
+            if ((source == OrderSource.GroupSolitaire || item.GroupSolitaireId != Guid.Empty
+                    && !await dbContext.ShopMarketings.AnyAsync(m => m.Id == item.MarketingId && m.Type == ShopMarketingType.GroupBuy))
+                && await SolitaireErrorAsync(userId, lines[n]) is { } solitaireError)
             {
                 return ([], ResponseData<T>.Fail(solitaireError));
             }

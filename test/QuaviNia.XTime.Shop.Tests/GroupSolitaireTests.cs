@@ -107,6 +107,7 @@ public class GroupSolitaireTests(ShopHostFactory factory) : IClassFixture<ShopHo
         await factory.WithDbAsync(db =>
         {
             db.UserAddresses.Add(new UserAddress { Id = address, UserId = buyerId, UserName = "王五", Mobile = "13900000000", Address = "长江路2号" });
+            db.ShopGroupSolitaires.Find(id)!.StartTime = DateTime.Now.AddDays(-1); // 进行中
             return Task.CompletedTask;
         });
         await buyer.PostAsJsonAsync("/api/shop/shop-orders/create-order-function", new
@@ -137,9 +138,9 @@ public class GroupSolitaireTests(ShopHostFactory factory) : IClassFixture<ShopHo
         var (buyer, admin) = (factory.SignedIn(buyerId), factory.CreateClient());
         var id = await CreateAsync(factory.SignedIn(Guid.NewGuid()), "早餐团", skus[0]);
         await factory.WithDbAsync(db => Task.FromResult(db.UserAddresses.Add(new UserAddress { Id = address, UserId = buyerId, UserName = "王五", Mobile = "13900000000", Address = "长江路2号" })));
-        var order = (Guid solitaire, Guid sku) => buyer.PostAsJsonAsync("/api/shop/shop-orders/create-order-function", new
+        var order = (Guid solitaire, Guid sku, int orderSource = 2) => buyer.PostAsJsonAsync("/api/shop/shop-orders/create-order-function", new
         {
-            siteCode = "site1", channelCode = "ch1", deliveryType = 0, userAddressesId = address, orderSource = 2, skuList = new[] { new { skuId = sku, skuGoodsCount = 1, groupSolitaireId = solitaire } }
+            siteCode = "site1", channelCode = "ch1", deliveryType = 0, userAddressesId = address, orderSource, skuList = new[] { new { skuId = sku, skuGoodsCount = 1, groupSolitaireId = solitaire } }
         });
         await ApiClient.AssertRefusedAsync(order(id, skus[0]), 400, "接龙未在进行中"); // 2030 年开始
         await factory.WithDbAsync(async db => (await db.ShopGroupSolitaires.FindAsync(id))!.StartTime = DateTime.Now.AddDays(-1));
@@ -148,6 +149,7 @@ public class GroupSolitaireTests(ShopHostFactory factory) : IClassFixture<ShopHo
         await order(id, skus[0]).DataAsync();
         await admin.PutAsync($"{Admin}/update-shop-group-solitaire-status/{id}", null).DataAsync();
         await ApiClient.AssertRefusedAsync(order(id, skus[0]), 400, "接龙已禁用");
+        await ApiClient.AssertRefusedAsync(order(id, skus[0], 0), 400, "接龙已禁用"); // 普通订单指向接龙的行同样校验
         Assert.Equal(1, (await admin.GetAsync($"{Admin}/get-shop-group-solitaire-orders?id={id}").DataAsync()).GetProperty("totalCount").GetInt32());
     }
 }

@@ -59,6 +59,9 @@ public class OrderPricingTests(ShopHostFactory factory) : IClassFixture<ShopHost
         }).DataAsync())[0].GetProperty("id").GetGuid(); // 结算时可用的券：id 为用户的券
     }
 
+    private static Task<HttpResponseMessage> Merge(HttpClient client, string channel, params Guid[] orderIds) =>
+        client.PostAsJsonAsync($"{Api}/create-total-order-pay-function", new { siteCode = "site1", channelCode = channel, orderIds });
+
     private static async Task<Guid> OrderIdAsync(Task<HttpResponseMessage> order) => (await order.DataAsync()).GetProperty("orderIds")[0].GetGuid();
 
     private static async Task AssertRefusedAsync(Task<HttpResponseMessage> request, string message) =>
@@ -97,6 +100,30 @@ public class OrderPricingTests(ShopHostFactory factory) : IClassFixture<ShopHost
 
         await client.PutAsJsonAsync($"{Api}/update-total-order-status-function?totalOrderId={total}", new { orderStatus = -1 }).DataAsync();
         Assert.Equal(89m, (await Order(client, "ch-t", address, mine, new { skuId = skus[0], skuGoodsCount = 1 }).DataAsync()).GetProperty("totalPayMoney").GetDecimal());
+    }
+
+    [Fact]
+    public async Task Merging_part_of_a_total_order_that_used_a_coupon_or_two_coupons_is_refused_and_nothing_moves()
+    {
+        var admin = factory.CreateClient();
+        var (_, skus) = await GoodsAsync(admin, "ch-s");
+        var pot = (await admin.PostAsJsonAsync("/api/shop/shop-goods-admin/create-goods", new
+        {
+            siteCode = "site1", channelCode = "ch-s", goodsBasicInfo = new { type = 1, name = "茶壶", price = 50, status = 1, supplierId = Guid.NewGuid() },
+            goodsSkus = new[] { new { name = "白", price = 50, stock = 5 } }
+        }).DataAsync()).GetProperty("skuInfoDtos")[0].GetProperty("skuId").GetGuid(); // 另一供应商：下单分两个子订单
+        var (client, address) = await ShopperAsync();
+        var mine = await CouponAsync(admin, client, "拆单满90减10", skus[0]);
+        var orders = (await Order(client, "ch-s", address, mine, new { skuId = skus[0], skuGoodsCount = 1 }, new { skuId = pot, skuGoodsCount = 1 }).DataAsync())
+            .GetProperty("orderIds").EnumerateArray().Select(o => o.GetGuid()).ToArray();
+        var total = await factory.ReadDbAsync(async db => (await db.ShopOrders.FindAsync(orders[0]))!.TotalOrderId);
+        await AssertRefusedAsync(Merge(client, "ch-s", orders[1]), "使用了优惠券的订单须一起支付");
+        Assert.Equal(((Guid?)mine, 2), await factory.ReadDbAsync(async db =>
+            ((await db.ShopTotalOrders.FindAsync(total))!.CouponsId, await db.ShopOrders.CountAsync(o => o.TotalOrderId == total))));
+
+        var second = await CouponAsync(admin, client, "拆单满90减10乙", skus[0]);
+        var another = await OrderIdAsync(Order(client, "ch-s", address, second, new { skuId = skus[0], skuGoodsCount = 1 }));
+        await AssertRefusedAsync(Merge(client, "ch-s", [.. orders, another]), "使用了不同优惠券的订单不能一起支付");
     }
 
     [Fact]
@@ -143,8 +170,10 @@ public class OrderPricingTests(ShopHostFactory factory) : IClassFixture<ShopHost
         await AssertRefusedAsync(Exchange(client, "ch-p", address, new { skuId = skus[0], skuGoodsCount = 1 }), "积分不足"); // 250 − 2×100，余 50
         await AssertRefusedAsync(Exchange(client, "ch-p", address, line), "积分商城活动茶杯兑换每人限兑3件");
         await AssertRefusedAsync(Exchange(client, "ch-p", address, new { skuId = skus[1], skuGoodsCount = 1 }), "该商品不在进行中的积分商城活动中");
-        await PayAsync(client, await TotalAsync(client, "ch-p", exchange.GetProperty("orderIds")[0].GetGuid())); // 经宝付支付 19.8
-        await PayAsync(client, await TotalAsync(client, "ch-p", await OrderIdAsync(Order(client, "ch-p", address, null, line)))); // 普通订单，不计入
+        var (exchanged, plain) = (exchange.GetProperty("orderIds")[0].GetGuid(), await OrderIdAsync(Order(client, "ch-p", address, null, line)));
+        await AssertRefusedAsync(Merge(client, "ch-p", exchanged, plain), "不同来源的订单不能一起支付");
+        await PayAsync(client, await TotalAsync(client, "ch-p", exchanged)); // 经宝付支付 19.8
+        await PayAsync(client, await TotalAsync(client, "ch-p", plain)); // 普通订单，不计入
 
         var data = await admin.GetAsync($"{Admin}/get-shop-points-mall-activity-data/{id}").DataAsync();
         Assert.Equal(("茶杯兑换", 1, 1, 19.8m, 2, 8), (data.GetProperty("name").GetString(), data.GetProperty("totalUser").GetInt32(), data.GetProperty("totalOrder").GetInt32(),
