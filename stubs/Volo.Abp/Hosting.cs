@@ -318,18 +318,25 @@ namespace Volo.Abp
             return target.IsEnum ? Enum.Parse(target, raw, true) : TypeDescriptor.GetConverter(target).ConvertFromInvariantString(raw);
         }
 
-        private static object? BindSimple(HttpContext http, ParameterInfo parameter, List<ValidationResult> errors)
+        // 取值并转换；转换不了时记下校验错误（与 ABP 一样答 400）
+        private static bool TryConvert(HttpContext http, string name, Type type, List<ValidationResult> errors, out object? value)
         {
-            object? value;
             try
             {
-                value = Convert(RawValue(http, parameter.Name!), parameter.ParameterType);
+                value = Convert(RawValue(http, name), type);
+                return true;
             }
             catch (Exception)
             {
-                errors.Add(new ValidationResult($"The value of {parameter.Name} is not valid.", [parameter.Name!]));
-                return null;
+                errors.Add(new ValidationResult($"The value of {name} is not valid.", [name]));
+                value = null;
+                return false;
             }
+        }
+
+        private static object? BindSimple(HttpContext http, ParameterInfo parameter, List<ValidationResult> errors)
+        {
+            if (!TryConvert(http, parameter.Name!, parameter.ParameterType, errors, out var value)) return null;
             if (value != null) return value;
             if (parameter.HasDefaultValue) return parameter.DefaultValue;
             if (parameter.ParameterType.IsValueType && Nullable.GetUnderlyingType(parameter.ParameterType) == null)
@@ -344,17 +351,7 @@ namespace Volo.Abp
             var instance = Activator.CreateInstance(type)!;
             foreach (var property in type.GetProperties().Where(p => p.CanWrite && IsSimple(p.PropertyType)))
             {
-                object? value;
-                try
-                {
-                    value = Convert(RawValue(http, property.Name), property.PropertyType);
-                }
-                catch (Exception)
-                {
-                    errors.Add(new ValidationResult($"The value of {property.Name} is not valid.", [property.Name]));
-                    continue;
-                }
-                if (value != null) property.SetValue(instance, value);
+                if (TryConvert(http, property.Name, property.PropertyType, errors, out var value) && value != null) property.SetValue(instance, value);
             }
             return instance;
         }
