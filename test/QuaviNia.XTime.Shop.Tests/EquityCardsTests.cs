@@ -17,7 +17,7 @@ public class EquityCardsTests(ShopHostFactory factory) : IClassFixture<ShopHostF
     {
         var data = await factory.CreateClient().PostAsJsonAsync($"{Admin}/create-function-admin", new
         {
-            siteCode = site, name, code = "card-" + name, status, ico = "a.png", price = 99.9, getType = 1, equityIds = new[] { EquityId },
+            siteCode = site, name, code = "card-" + name, status, ico = "a.png", price = 99.9, getType = 1, equityIds = new[] { EquityId }, stock = -1,
             validityType = fixedEnd == null ? 1 : 0, timeUnit = 2, validityCount = 1, validityStartTime = "2020-01-01", validityEndTime = fixedEnd ?? "2020-01-01"
         }).DataAsync();
         return data.GetProperty("id").GetGuid();
@@ -44,7 +44,7 @@ public class EquityCardsTests(ShopHostFactory factory) : IClassFixture<ShopHostF
         await CreateCardAsync("a-site", "白银卡", status: 0);
 
         var page = await client.GetAsync($"{Admin}/get-page-function-admin?siteCode=a-site&keyword=黄金").DataAsync();
-        Assert.Equal(1, page.GetProperty("totalCount").GetInt32());
+        Assert.Equal((1, -1), (page.GetProperty("totalCount").GetInt32(), page.GetProperty("items")[0].GetProperty("stock").GetInt32())); // 库存 -1 为无限制
         Assert.Equal(1, (await client.GetAsync($"{Admin}/get-page-function-admin?siteCode=a-site&status=0").DataAsync()).GetProperty("totalCount").GetInt32());
 
         await client.PutAsJsonAsync($"{Admin}/update-function-admin/{id}",

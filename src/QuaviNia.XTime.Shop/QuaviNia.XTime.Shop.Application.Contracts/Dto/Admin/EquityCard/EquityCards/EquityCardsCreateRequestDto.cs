@@ -109,7 +109,7 @@ public class EquityCardsCreateRequestDto
     /// <summary>
     /// 库存
     /// </summary>
-    [Range(0, int.MaxValue, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
+    [Range(-1, int.MaxValue, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
     public int Stock { get; set; } = 0;
 
     /// <summary>

@@ -110,7 +110,7 @@ public class EquityCardsCreateRequestDto
     /// <summary>
     /// 库存(无限制-1)
     /// </summary>
-    [Range(0, int.MaxValue, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
+    [Range(-1, int.MaxValue, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
     public int Stock { get; set; }
     
     /// <summary>
