@@ -5,7 +5,9 @@ using QuaviNia.BaoFu.Payment.Dtos;
 using QuaviNia.XTime.Shop.Domain;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Marketing.Dto;
+using QuaviNia.XTime.Shop.Order;
 using QuaviNia.XTime.Shop.Shop.Dto;
+using QuaviNia.XTime.Shop.Shop.Dto.ShopOrder;
 using QuaviNia.XTime.Shop.User.Dto;
 using Volo.Abp.Application.Services;
 
@@ -102,11 +104,13 @@ public class EquityCardRecordsAppService(ShopDbContext dbContext, BaoFuPaymentCl
     }
 
     /// <summary>
-    /// 宝付支付成功通知（appId 为下单时的记录Id）：记录自此生效、赠送积分、给邀请人记下分销收益；重复或未知的通知不做改动
+    /// 宝付支付成功通知（appId 为下单时的记录Id，正文为宝付的通知，交易号与订单号须为下单时的）：交易成功且实付金额（分）等于开通金额时
+    /// 记录自此生效、赠送积分、给邀请人记下分销收益；重复或未知的通知不做改动
     /// </summary>
-    public async Task<OrderPayCallbackResponseDto> OrderPayCallbackFunctionAsync(Guid appId)
+    public async Task<OrderPayCallbackResponseDto> OrderPayCallbackFunctionAsync(Guid appId, ShopOrderPayBfCallBackRequestDto input)
     {
-        var record = await dbContext.EquityCardRecords.FindAsync(appId);
+        var record = await dbContext.EquityCardRecords
+            .FirstOrDefaultAsync(r => r.Id == appId && r.TradeNo != null && r.TradeNo == input.TradeNo && r.OrderNo == input.OutTradeNo);
         if (record == null)
         {
             return new OrderPayCallbackResponseDto { code = "FAIL", message = NotFound };
@@ -114,6 +118,10 @@ public class EquityCardRecordsAppService(ShopDbContext dbContext, BaoFuPaymentCl
         if (record.PayStatus != PaymentStatus.Unpaid)
         {
             return new OrderPayCallbackResponseDto { code = "SUCCESS", message = "已处理" };
+        }
+        if (input.PayNoticeError(record.Money ?? 0) is { } error)
+        {
+            return new OrderPayCallbackResponseDto { code = "FAIL", message = error };
         }
 
         record.PayStatus = PaymentStatus.Paid;
@@ -135,10 +143,18 @@ public class EquityCardRecordsAppService(ShopDbContext dbContext, BaoFuPaymentCl
 
     public Task<ResponseData<EquityCardRecordsDto>> GetEquityCardRecordFunctionAsync(Guid id) => GetByIdAsync(id);
 
-    public async Task<ResponseData<EquityCardRecordsCreateUpdateResponseDto>> UpdateEquityCardRecordsFunctionAsync(EquityCardRecordsUpdateDto input) =>
-        await dbContext.UpdateRecordAsync(input.RecordId, input.Config, input.UpdateType)
+    /// <summary>
+    /// 会员更新自己的记录：与下单时一样只取会员所填的附加信息，权益、赠礼等仍为记录原有的配置；他人的记录答不存在
+    /// </summary>
+    public async Task<ResponseData<EquityCardRecordsCreateUpdateResponseDto>> UpdateEquityCardRecordsFunctionAsync(EquityCardRecordsUpdateDto input)
+    {
+        var record = await dbContext.EquityCardRecords.FirstOrDefaultAsync(r => r.Id == input.RecordId && r.UserId == CurrentUser.Id);
+        var config = JsonNode.Parse(record?.Config ?? "{}")!.AsObject();
+        config["AdditionalInformation"] = input.Config.AdditionalInformation;
+        return record != null && await dbContext.UpdateRecordAsync(input.RecordId, config, input.UpdateType)
             ? ResponseData<EquityCardRecordsCreateUpdateResponseDto>.Success(new EquityCardRecordsCreateUpdateResponseDto { Result = true, RecordId = input.RecordId })
             : ResponseData<EquityCardRecordsCreateUpdateResponseDto>.Fail(NotFound, 404);
+    }
 
     public async Task<ResponseData<EquityCardPriceCalculateResponseDto>> EquityCardPriceCalculateFunctionAsync(EquityCardPriceCalculateDto input)
     {
@@ -148,10 +164,22 @@ public class EquityCardRecordsAppService(ShopDbContext dbContext, BaoFuPaymentCl
             : ResponseData<EquityCardPriceCalculateResponseDto>.Success(new EquityCardPriceCalculateResponseDto { Price = price });
     }
 
-    public async Task<ResponseData<EquityCardRecordsDto>> GetByIdAsync(Guid id) => Found(await dbContext.EquityCardRecords.FindAsync(id));
+    /// <summary>
+    /// 登录会员自己的记录；他人的记录答不存在
+    /// </summary>
+    public async Task<ResponseData<EquityCardRecordsDto>> GetByIdAsync(Guid id) =>
+        Found(await dbContext.EquityCardRecords.FirstOrDefaultAsync(r => r.Id == id && r.UserId == CurrentUser.Id));
 
+    /// <summary>
+    /// 会员持有的卡：只能查登录会员自己的
+    /// </summary>
     public async Task<ResponseData<List<UserEquityCardsDto>>> GetRecordFunctionAsync(Guid userId)
     {
+        if (CurrentUser.Id != userId)
+        {
+            return ResponseData<List<UserEquityCardsDto>>.Fail("只能查看自己的权益卡", 403);
+        }
+
         var records = await dbContext.EquityCardRecords.Where(r => r.UserId == userId && r.PayStatus == PaymentStatus.Paid && !r.IsDeleted)
             .OrderByDescending(r => r.CreateDate).ToListAsync();
         return ResponseData<List<UserEquityCardsDto>>.Success(records.Select(r => r.MapTo<UserEquityCardsDto>()).ToList());

@@ -1,10 +1,12 @@
 using System.Linq.Expressions;
 using Microsoft.EntityFrameworkCore;
+using QuaviNia.BaoFu.Payment;
 using QuaviNia.XTime.Shop.Domain;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
 using QuaviNia.XTime.Shop.Order.Dto.Admin;
 using OrderCreateUpdateResponseDto = QuaviNia.XTime.Shop.Shop.Dto.OrderCreateUpdateResponseDto;
 using ShopOrderGoodsDto = QuaviNia.XTime.Shop.Shop.Dto.ShopOrderGoodsDto;
+using ShopOrderPayBfCallBackRequestDto = QuaviNia.XTime.Shop.Shop.Dto.ShopOrder.ShopOrderPayBfCallBackRequestDto;
 using static QuaviNia.XTime.Shop.Goods.ShopGoodsMapping;
 
 namespace QuaviNia.XTime.Shop.Order;
@@ -57,6 +59,12 @@ public static class ShopOrderExtensions
         var list = ids.Distinct().ToList();
         return await dbContext.Users.Where(u => list.Contains(u.Id)).ToDictionaryAsync(u => u.Id, u => u.Name ?? u.UserName);
     }
+
+    /// <summary>
+    /// 核对宝付的支付通知：交易成功且实付金额（分）等于应付金额时答 null，否则答提示
+    /// </summary>
+    public static string? PayNoticeError(this ShopOrderPayBfCallBackRequestDto notice, decimal due) =>
+        notice.TxnState != BaoFuState.Success ? "支付未成功" : notice.SuccAmt != (int)Math.Round(due * 100) ? "实付金额与订单应付金额不符" : null;
 
     /// <summary>
     /// 订单号：年月日 6 位 + 当日秒数 5 位 + 3 位随机数

@@ -94,14 +94,16 @@ public partial class ShopOrdersAppService
     }
 
     /// <summary>
-    /// 小程序预下单的支付通知（appId 为预下单时通知地址所带的总订单Id）：以预下单时的交易成交；重复或未知的通知不做改动
+    /// 小程序预下单的支付通知（appId 为预下单时通知地址所带的总订单Id，正文为宝付的通知）：交易须为预下单时的交易（宝付交易号与总订单号），
+    /// 成功且实付金额（分）等于应付金额时成交；重复或未知的通知不做改动
     /// </summary>
-    public async Task<OrderPayCallbackResponseDto> OrderPayCallbackFunctionAsync(string appId)
+    public async Task<OrderPayCallbackResponseDto> OrderPayCallbackFunctionAsync(string appId, ShopOrderPayBfCallBackRequestDto input)
     {
-        var total = Guid.TryParse(appId, out var id) ? await dbContext.TotalOrders().FirstOrDefaultAsync(t => t.Id == id && t.TradeNo != null) : null;
+        var total = Guid.TryParse(appId, out var id) ? await dbContext.TotalOrders()
+            .FirstOrDefaultAsync(t => t.Id == id && t.TradeNo != null && t.TradeNo == input.TradeNo && t.TotalOrderNo == input.OutTradeNo) : null;
         if (total == null) return new OrderPayCallbackResponseDto { code = "FAIL", message = TradeNotFound };
         if (total.PaymentStatus != PaymentStatus.Unpaid) return new OrderPayCallbackResponseDto { code = "SUCCESS", message = "已处理" };
-        if (await PaidAsync(total, total.TradeNo, total.PayMethod) is { } error) return new OrderPayCallbackResponseDto { code = "FAIL", message = error };
+        if ((input.PayNoticeError(Due(total)) ?? await PaidAsync(total, total.TradeNo, total.PayMethod)) is { } error) return new OrderPayCallbackResponseDto { code = "FAIL", message = error };
         await dbContext.SaveChangesAsync();
         return new OrderPayCallbackResponseDto { code = "SUCCESS", message = "OK" };
     }
@@ -131,9 +133,7 @@ public partial class ShopOrdersAppService
         if (total == null) return ResponseData<ShopOrderPayBfCallBackResponseDto>.Fail(TradeNotFound, 404);
         var answer = new ShopOrderPayBfCallBackResponseDto { UserId = total.UserId, TotalOrderId = total.Id };
         if (total.PaymentStatus != PaymentStatus.Unpaid) return ResponseData<ShopOrderPayBfCallBackResponseDto>.Success(answer);
-        var error = input.TxnState != BaoFuState.Success ? "支付未成功"
-            : input.SuccAmt != (int)Math.Round(Due(total) * 100) ? "实付金额与订单应付金额不符"
-            : await PaidAsync(total, input.TradeNo, total.PayMethod);
+        var error = input.PayNoticeError(Due(total)) ?? await PaidAsync(total, input.TradeNo, total.PayMethod);
         if (error != null) return ResponseData<ShopOrderPayBfCallBackResponseDto>.Fail(error);
         await dbContext.SaveChangesAsync();
         answer.Result = true;

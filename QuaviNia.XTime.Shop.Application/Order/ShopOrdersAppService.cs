@@ -191,6 +191,7 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
         for (var n = 0; n < lines.Count; n++)
         {
             var item = lines[n].Item;
+            item.MarketingType = null; // 活动类型以 MarketingId 所指活动为准，不取客户端所给
             if ((source == OrderSource.GroupSolitaire || item.GroupSolitaireId != Guid.Empty
                     && !await dbContext.ShopMarketings.AnyAsync(m => m.Id == item.MarketingId && m.Type == ShopMarketingType.GroupBuy))
                 && await SolitaireErrorAsync(userId, lines[n]) is { } solitaireError)

@@ -113,6 +113,25 @@ public static class ApiClient
         await Callback(client, pay, (int)(decimal.Parse(pay.GetProperty("totalAmount").GetString()!) * 100)).DataAsync();
     }
 
+    private const string Records = "/api/shop/equity-card-records";
+
+    // 宝付对购卡的支付通知（appId 为记录Id；未给 succAmt 时实付全额）
+    public static Task<HttpResponseMessage> CardCallback(HttpClient client, JsonElement pay, int? succAmt = null) =>
+        client.PostAsJsonAsync($"{Records}/order-pay-callback-function?appId={pay.GetProperty("appId").GetString()}", new
+        {
+            tradeNo = pay.GetProperty("tradeNo").GetString(), outTradeNo = pay.GetProperty("orderNo").GetString(), txnState = "SUCCESS",
+            succAmt = succAmt ?? (int)(decimal.Parse(pay.GetProperty("totalAmount").GetString()!) * 100)
+        });
+
+    // 登录的会员下单购卡，再以宝付的支付通知（实付全额）记为已支付：答下单的支付数据
+    public static async Task<JsonElement> BuyCardAsync(HttpClient buyer, string site, Guid cardId)
+    {
+        var pay = (await buyer.PostAsJsonAsync($"{Records}/create-order-function",
+            new { channelCode = "wxapp", siteCode = site, clientId = "o", equityCardId = cardId, goodsCount = 1 }).DataAsync()).GetProperty("data");
+        Assert.Equal("OK", (await CardCallback(buyer, pay).BodyAsync()).GetProperty("message").GetString());
+        return pay;
+    }
+
     // 下单（一个子订单）并支付：答客户端、用户Id、SKU、子订单Id、总订单Id
     public static async Task<(HttpClient Client, Guid UserId, Guid Sku, Guid Order, Guid Total)> PaidOrderAsync(this ShopHostFactory factory, string channel,
         int points = 0, int pieces = 1, int usedPoints = 0, Guid? buyer = null)

@@ -38,6 +38,7 @@ public class EquityCardDistributionLevelsTests(ShopHostFactory factory) : IClass
     [Fact]
     public async Task Levels_are_created_paged_read_by_id_and_name_updated_and_deleted()
     {
+        await CreateLevelsAsync("lv-other"); // 另一站点的同名等级在先：按名称查询只答本站点的
         await CreateLevelsAsync("lv-site");
         var admin = factory.CreateClient();
         var page = await admin.GetAsync($"{Levels}/get-page?siteCode=lv-site&keyword=高").DataAsync();
@@ -47,11 +48,11 @@ public class EquityCardDistributionLevelsTests(ShopHostFactory factory) : IClass
         Assert.Equal(20, (await admin.GetAsync($"{Levels}/get/{id}").DataAsync()).GetProperty("config").GetProperty("bonus").GetDecimal());
 
         await admin.PutAsJsonAsync($"{Levels}/update/{id}", new { synopsis = "邀请即升", sort = 2, config = new { bonus = 30 } }).DataAsync();
-        var byName = await admin.GetAsync($"{Levels}/get-by-name?name=高级").DataAsync();
+        var byName = await admin.GetAsync($"{Levels}/get-by-name?name=高级&siteCode=lv-site").DataAsync();
         Assert.Equal(("邀请即升", 2, 30m), (byName.GetProperty("synopsis").GetString(), byName.GetProperty("sort").GetInt32(), byName.GetProperty("config").GetProperty("bonus").GetDecimal()));
         var member = await admin.GetAsync($"{Api}/equity-card-distribution-levels/get-by-id/{id}").DataAsync();
         Assert.Equal(("lv-site", "高级"), (member.GetProperty("siteCode").GetString(), member.GetProperty("name").GetString()));
-        Assert.Equal(id, (await admin.GetAsync($"{Api}/equity-card-distribution-levels/get-by-name?name=高级").DataAsync()).GetProperty("id").GetGuid());
+        Assert.Equal(id, (await admin.GetAsync($"{Api}/equity-card-distribution-levels/get-by-name?name=高级&siteCode=lv-site").DataAsync()).GetProperty("id").GetGuid());
 
         var taken = await admin.PostAsJsonAsync($"{Levels}/create", new { siteCode = "lv-site", name = "普通" }).BodyAsync();
         Assert.Equal((400, "等级名称已存在"), (taken.GetProperty("code").GetInt32(), taken.GetProperty("message").GetString()));
@@ -93,10 +94,8 @@ public class EquityCardDistributionLevelsTests(ShopHostFactory factory) : IClass
         await CodeAsync(b, "bb");
         var buyer = factory.SignedIn(c, "cc");
         await buyer.PostAsync($"{Api}/equity-cards/select/{cardId}?inviter={b}&code=wx", null).DataAsync();
-        var pay = (await buyer.PostAsJsonAsync($"{Api}/equity-card-records/create-order-function",
-            new { channelCode = "wxapp", siteCode = "eq-site", clientId = "o", equityCardId = cardId, goodsCount = 1 }).DataAsync()).GetProperty("data");
+        var pay = await ApiClient.BuyCardAsync(buyer, "eq-site", cardId);
         var recordId = pay.GetProperty("appId").GetString();
-        await factory.CreateClient().PostAsync($"{Api}/equity-card-records/order-pay-callback-function?appId={recordId}", null).BodyAsync();
         var record = await buyer.GetAsync($"{Api}/equity-card-record-admin/get-equity-card-record-function/{recordId}").DataAsync();
         Assert.Equal("bb", record.GetProperty("inviter").GetString());
         var again = await factory.CreateClient().PostAsync($"{Api}/equity-cards-distribution/distribution-capital-cal?userId={c}&orderNo={pay.GetProperty("orderNo").GetString()}&recordId={recordId}&siteCode=eq-site", null).DataAsync();
@@ -111,7 +110,7 @@ public class EquityCardDistributionLevelsTests(ShopHostFactory factory) : IClass
         var members = await factory.CreateClient().GetAsync($"{Relations}/get-page?siteCode=eq-site&equityCardId={cardId}").DataAsync();
         Assert.Equal([b, a], members.GetProperty("items").EnumerateArray().Select(m => m.GetProperty("userId").GetGuid()));
 
-        var levelId = (await factory.CreateClient().GetAsync($"{Levels}/get-by-name?name=高级").DataAsync()).GetProperty("id").GetGuid();
+        var levelId = (await factory.CreateClient().GetAsync($"{Levels}/get-by-name?name=高级&siteCode=eq-site").DataAsync()).GetProperty("id").GetGuid();
         Assert.Equal(levelId, (await factory.CreateClient().GetAsync($"{Api}/equity-card-distribution-user-levels/get-by-user-id?userId={b}").DataAsync()).GetProperty("distributionLevelId").GetGuid());
         var detail = await factory.SignedIn(a).PostAsync($"{Relations}/select-level-detail?equityCardId={cardId}", null).DataAsync();
         var high = detail.GetProperty("equityCardUserLevelDetailList")[1];

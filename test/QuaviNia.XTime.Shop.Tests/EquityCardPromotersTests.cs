@@ -121,9 +121,7 @@ public class EquityCardPromotersTests(ShopHostFactory factory) : IClassFixture<S
         }).DataAsync()).GetProperty("id").GetGuid();
         var buyer = factory.SignedIn(Guid.NewGuid(), "zhoujiu", "13700000006");
         await buyer.PostAsync($"/api/shop/equity-cards/select/{cardId}?inviter={promoter}&code=wx", null).DataAsync();
-        var appId = (await buyer.PostAsJsonAsync("/api/shop/equity-card-records/create-order-function",
-            new { channelCode = "wxapp", siteCode = "ecp", clientId = "o", equityCardId = cardId, goodsCount = 1 }).DataAsync()).GetProperty("data").GetProperty("appId").GetString();
-        await admin.PostAsync($"/api/shop/equity-card-records/order-pay-callback-function?appId={appId}", null).BodyAsync();
+        await ApiClient.BuyCardAsync(buyer, "ecp", cardId);
 
         var stats = await admin.GetAsync($"{Admin}/get-equity-card-distribution-statistic-page?siteId={site}&groupId={group}&keyword=sunba&endTime={DateTime.Now:yyyy-MM-dd}").DataAsync();
         var row = Assert.Single(stats.GetProperty("items").EnumerateArray());
@@ -134,7 +132,7 @@ public class EquityCardPromotersTests(ShopHostFactory factory) : IClassFixture<S
         var line = (await export.Content.ReadAsStreamAsync()).Query(useHeaderRow: true).Cast<IDictionary<string, object>>().Single();
         Assert.Equal(("13700000005", "13700000006", 10d), (line["DistributionUserPhoneNum"], line["BuyCardUserPhoneNum"], line["Commission"]));
 
-        var levelId = (await admin.GetAsync("/api/shop/equity-card-distribution-levels-admin/get-by-name?name=普通").DataAsync()).GetProperty("id").GetGuid();
+        var levelId = (await admin.GetAsync("/api/shop/equity-card-distribution-levels-admin/get-by-name?name=普通&siteCode=ecp").DataAsync()).GetProperty("id").GetGuid();
         var user = (await admin.GetAsync($"{Admin}/get-equity-card-distribution-user-page?siteId={site}&levelId={levelId}").DataAsync()).GetProperty("items")[0];
         Assert.Equal(("普通", 1, 10m, 5m), (user.GetProperty("levelName").GetString(), user.GetProperty("totalInvitedCount").GetInt32(),
             user.GetProperty("totalInvitedCommission").GetDecimal(), user.GetProperty("totalInvitedBonus").GetDecimal()));

@@ -4,6 +4,7 @@ using MiniExcelLibs;
 using QuaviNia.XTime.Shop.Domain;
 using QuaviNia.XTime.Shop.EntityFrameworkCore;
 using Volo.Abp.Identity;
+using static QuaviNia.XTime.Shop.Tests.ApiClient;
 
 namespace QuaviNia.XTime.Shop.Tests;
 
@@ -25,9 +26,6 @@ public class EquityCardPurchaseTests(ShopHostFactory factory) : IClassFixture<Sh
         client.PostAsJsonAsync($"{Records}/create-order-function",
             new { channelCode = "wxapp", siteCode = site, clientId = "openid-1", equityCardId = cardId, goodsCount = 1, config = new { additionalInformation = Form } });
 
-    private Task<JsonElement> CallbackAsync(Guid appId) =>
-        factory.CreateClient().PostAsync($"{Records}/order-pay-callback-function?appId={appId}", null).BodyAsync();
-
     [Fact]
     public async Task Member_prices_buys_and_only_the_pay_callback_makes_the_card_active_with_its_points_once()
     {
@@ -43,13 +41,15 @@ public class EquityCardPurchaseTests(ShopHostFactory factory) : IClassFixture<Sh
         Assert.Equal(("UNPAID", "89.90"), (pay.GetProperty("txnState").GetString(), pay.GetProperty("totalAmount").GetString()));
         Assert.StartsWith("prepay_id=T", pay.GetProperty("package").GetString());
         var appId = Guid.Parse(pay.GetProperty("appId").GetString()!);
+        // 只带记录Id、或实付金额不符的通知不做改动
+        var forged = await factory.CreateClient().PostAsync($"{Records}/order-pay-callback-function?appId={appId}", null).BodyAsync();
+        Assert.Equal(("FAIL", "实付金额与订单应付金额不符"), (forged.GetProperty("code").GetString(), (await CardCallback(client, pay, 1).BodyAsync()).GetProperty("message").GetString()));
         Assert.Empty((await client.GetAsync($"{Records}/get-record-function?userId={user}").DataAsync()).EnumerateArray());
         Assert.Equal(404, (await client.GetAsync($"{Records}/get-latest-record-function?siteCode=buy-site").BodyAsync()).GetProperty("code").GetInt32());
 
-        Assert.Equal("SUCCESS", (await CallbackAsync(appId)).GetProperty("code").GetString());
+        Assert.Equal("OK", (await CardCallback(client, pay).BodyAsync()).GetProperty("message").GetString());
         var paidAt = await factory.ReadDbAsync(async db => (await db.EquityCardRecords.FindAsync(appId))!.PayTime);
-        Assert.Equal("SUCCESS", (await CallbackAsync(appId)).GetProperty("code").GetString());
-        Assert.Equal("FAIL", (await CallbackAsync(Guid.NewGuid())).GetProperty("code").GetString());
+        Assert.Equal("已处理", (await CardCallback(client, pay).BodyAsync()).GetProperty("message").GetString());
 
         var cards = await client.GetAsync($"{Records}/get-record-function?userId={user}").DataAsync();
         var card = Assert.Single(cards.EnumerateArray());
@@ -84,7 +84,7 @@ public class EquityCardPurchaseTests(ShopHostFactory factory) : IClassFixture<Sh
             siteCode = "rec-site", userId = user, userName = "王五", equityCardId = cardId, validityStartTime = "2024-01-01", validityEndTime = "2024-02-01", remark = "补发"
         }).DataAsync();
         var id = created.GetProperty("recordId").GetGuid();
-        var client = factory.SignedIn(user);
+        var (client, other) = (factory.SignedIn(user), factory.SignedIn(Guid.NewGuid()));
         // 新建的记录未支付：还不是会员持有的卡
         Assert.Equal(404, (await client.GetAsync($"{Records}/get-latest-record-function?siteCode=rec-site&equityCardId={cardId}").BodyAsync()).GetProperty("code").GetInt32());
         foreach (var url in new[] { $"{Records}/get-by-id/{id}", $"{Records}/get-equity-card-record-function/{id}" })
@@ -93,7 +93,15 @@ public class EquityCardPurchaseTests(ShopHostFactory factory) : IClassFixture<Sh
             Assert.Equal(("年卡", "补发"), (got.GetProperty("equityCardName").GetString(), got.GetProperty("remark").GetString()));
         }
 
-        await client.PutAsJsonAsync($"{Records}/update-equity-card-records-function", new { recordId = id, config = new { rights = new { shoppingDiscount = 0.9 } }, updateType = 1 }).DataAsync();
+        // 他人读不到、改不了这条记录，也查不了这位会员的卡
+        Assert.Equal(404, (await other.GetAsync($"{Records}/get-by-id/{id}").BodyAsync()).GetProperty("code").GetInt32());
+        Assert.Equal(403, (await other.GetAsync($"{Records}/get-record-function?userId={user}").BodyAsync()).GetProperty("code").GetInt32());
+        var update = new { recordId = id, config = new { additionalInformation = "y", gifts = new { presentPoints = 9999 } }, updateType = 1 };
+        Assert.Equal(404, (await other.PutAsJsonAsync($"{Records}/update-equity-card-records-function", update).BodyAsync()).GetProperty("code").GetInt32());
+        // 会员只改得了自己所填的附加信息，赠礼不随之改变
+        await client.PutAsJsonAsync($"{Records}/update-equity-card-records-function", update).DataAsync();
+        var mine = (await client.GetAsync($"{Records}/get-by-id/{id}").DataAsync()).GetProperty("config");
+        Assert.Equal(("y", JsonValueKind.Null), (mine.GetProperty("additionalInformation").GetString(), mine.GetProperty("gifts").ValueKind));
         await client.PutAsJsonAsync($"{Admin}/update-admin-equity-card-records-function", new { recordId = id, config = new { additionalInformation = "x" }, updateType = 2 }).DataAsync();
         var record = await client.GetAsync($"{Records}/get-by-id/{id}").DataAsync();
         Assert.Equal((new DateTime(2025, 1, 1), "x"), (record.GetProperty("validityEndTime").GetDateTime(), record.GetProperty("config").GetProperty("additionalInformation").GetString()));

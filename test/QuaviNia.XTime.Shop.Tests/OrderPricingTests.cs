@@ -205,5 +205,8 @@ public class OrderPricingTests(ShopHostFactory factory) : IClassFixture<ShopHost
         Assert.Equal((1, 2), (detail.GetProperty("status").GetInt32(), detail.GetProperty("groupBuyOrders").GetArrayLength())); // 人满成团
         await AssertRefusedAsync(Order(late.Client, "ch-g", late.Address, null, join), "该拼团已结束");
         await AssertRefusedAsync(Order(late.Client, "ch-g", late.Address, null, new { skuId = skus[0], skuGoodsCount = 1, marketingId = id, groupSolitaireId = Guid.NewGuid() }), "拼团不存在");
+        // 只说是拼团、不指向活动的行按普通商品下单
+        var plain = new { skuId = skus[0], skuGoodsCount = 1, marketingType = 5 };
+        Assert.Equal(99m, (await Order(late.Client, "ch-g", late.Address, null, plain).DataAsync()).GetProperty("totalPayMoney").GetDecimal());
     }
 }

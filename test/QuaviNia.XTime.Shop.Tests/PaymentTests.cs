@@ -60,10 +60,17 @@ public class PaymentTests(ShopHostFactory factory) : IClassFixture<ShopHostFacto
         var total = await TotalAsync(client, "ch3", orders);
         var pay = (await client.PostAsJsonAsync($"{Api}/total-order-function", new { siteCode = "site1", clientId = "openid-1", totalOrderId = total }).DataAsync()).GetProperty("data");
         Assert.Equal("UNPAID", pay.GetProperty("txnState").GetString());
-        var callback = async (Guid id) => (await client.PostAsync($"{Api}/order-pay-callback-function?appId={id}", null).BodyAsync()).GetProperty("message").GetString();
-        Assert.Equal("交易不存在", await callback(Guid.NewGuid()));
-        Assert.Equal("OK", await callback(total));
-        Assert.Equal("已处理", await callback(total));
+        var callback = async (Guid id, int succAmt) => (await client.PostAsJsonAsync($"{Api}/order-pay-callback-function?appId={id}", new
+        {
+            tradeNo = pay.GetProperty("tradeNo").GetString(), outTradeNo = pay.GetProperty("totalOrderNo").GetString(), txnState = "SUCCESS", succAmt
+        }).BodyAsync()).GetProperty("message").GetString();
+        Assert.Equal("交易不存在", await callback(Guid.NewGuid(), 10700));
+        // 只带总订单Id、或实付金额不符的通知不做改动
+        Assert.Equal("交易不存在", (await client.PostAsync($"{Api}/order-pay-callback-function?appId={total}", null).BodyAsync()).GetProperty("message").GetString());
+        Assert.Equal("实付金额与订单应付金额不符", await callback(total, 100));
+        Assert.Equal((0, 0), await StateAsync(client, total));
+        Assert.Equal("OK", await callback(total, 10700));
+        Assert.Equal("已处理", await callback(total, 10700));
         Assert.Equal((1, 1), await StateAsync(client, total));
     }
 

@@ -133,11 +133,10 @@ public class ProbabilityGamesTests(ShopHostFactory factory) : IClassFixture<Shop
         var refused = await PlayAsync(user, id);
         Assert.Equal((400, "仅限持有权益卡的用户参与"), (refused.GetProperty("code").GetInt32(), refused.GetProperty("message").GetString()));
 
-        // 新建的记录未支付仍不能参与，支付回调后可以
-        var record = (await admin.PostAsJsonAsync("/api/shop/equity-card-records/create-equity-card-records-function",
-            new { siteCode = "site1", userId = user, equityCardId = cardId }).DataAsync()).GetProperty("recordId").GetGuid();
+        // 新建的记录未支付仍不能参与，购卡经支付回调后可以
+        await admin.PostAsJsonAsync("/api/shop/equity-card-records/create-equity-card-records-function", new { siteCode = "site1", userId = user, equityCardId = cardId }).DataAsync();
         Assert.Equal(400, (await PlayAsync(user, id)).GetProperty("code").GetInt32());
-        await admin.PostAsync($"/api/shop/equity-card-records/order-pay-callback-function?appId={record}", null).BodyAsync();
+        await ApiClient.BuyCardAsync(factory.SignedIn(user), "site1", cardId);
         Assert.Equal(200, (await PlayAsync(user, id)).GetProperty("code").GetInt32());
     }
 }

@@ -8,7 +8,7 @@ using Volo.Abp.Application.Services;
 namespace QuaviNia.XTime.Shop.Marketing;
 
 /// <summary>
-/// 权益卡分销等级设置：站点下的等级（名称唯一，只有一个默认等级），分页、新建、编辑、删除、按 Id 或名称查询
+/// 权益卡分销等级设置：站点下的等级（名称唯一，只有一个默认等级），分页、新建、编辑、删除、按 Id 或站点下的名称查询
 /// </summary>
 public class EquityCardDistributionLevelsAdminAppService(ShopDbContext dbContext) : ApplicationService, IEquityCardDistributionLevelsAdminAppService
 {
@@ -65,8 +65,8 @@ public class EquityCardDistributionLevelsAdminAppService(ShopDbContext dbContext
         return ResponseData<EquityCardsDistributionLevelDeleteResponseDto>.Success(new EquityCardsDistributionLevelDeleteResponseDto { Result = true });
     }
 
-    public async Task<ResponseData<EquityCardDistributionLevelResponseDto>> GetByNameAsync(string name) =>
-        Found(await dbContext.EquityCardDistributionLevels.OrderBy(l => l.CreationTime).FirstOrDefaultAsync(l => l.Name == name));
+    public async Task<ResponseData<EquityCardDistributionLevelResponseDto>> GetByNameAsync(string name, string siteCode) =>
+        Found(await dbContext.EquityCardDistributionLevels.OrderBy(l => l.CreationTime).FirstOrDefaultAsync(l => l.Name == name && l.SiteCode == siteCode));
 
     private static ResponseData<EquityCardDistributionLevelResponseDto> Found(EquityCardDistributionLevel? level) => level == null
         ? ResponseData<EquityCardDistributionLevelResponseDto>.Fail(EquityCardDistributionQueries.LevelNotFound, 404)

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Volo.Abp.Application.Services;
 using QuaviNia.XTime.Shop.Marketing.Dto;
 using QuaviNia.XTime.Shop.Shop.Dto;
+using QuaviNia.XTime.Shop.Shop.Dto.ShopOrder;
 using QuaviNia.XTime.Shop.User.Dto;
 
 namespace QuaviNia.XTime.Shop.Marketing
@@ -35,8 +36,10 @@ namespace QuaviNia.XTime.Shop.Marketing
         /// <summary>
         /// 支付之后回调方法
         /// </summary>
+        /// <param name="appId"></param>
+        /// <param name="input">宝付的支付通知</param>
         /// <returns></returns>
-        Task<OrderPayCallbackResponseDto> OrderPayCallbackFunctionAsync(Guid appId);
+        Task<OrderPayCallbackResponseDto> OrderPayCallbackFunctionAsync(Guid appId, ShopOrderPayBfCallBackRequestDto input);
         /// <summary>
         /// 会员记录详情
         /// </summary>

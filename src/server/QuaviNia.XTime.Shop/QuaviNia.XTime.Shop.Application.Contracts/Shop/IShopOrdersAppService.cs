@@ -107,8 +107,9 @@ namespace QuaviNia.XTime.Shop.Shop
         /// 订单支付回调
         /// </summary>
         /// <param name="appId"></param>
+        /// <param name="input">宝付的支付通知</param>
         /// <returns></returns>
-        Task<OrderPayCallbackResponseDto> OrderPayCallbackFunctionAsync(string appId);
+        Task<OrderPayCallbackResponseDto> OrderPayCallbackFunctionAsync(string appId, ShopOrderPayBfCallBackRequestDto input);
 
         /// <summary>
         /// 订单下单签名

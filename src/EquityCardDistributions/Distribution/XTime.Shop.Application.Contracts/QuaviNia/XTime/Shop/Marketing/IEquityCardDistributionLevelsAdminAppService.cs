@@ -58,6 +58,6 @@ namespace QuaviNia.XTime.Shop.Marketing
         /// <para>GET/manage/marketing/equityCards/distributionLevels/name</para>
         /// </summary>
         /// <returns></returns>
-        Task<ResponseData<EquityCardDistributionLevelResponseDto>> GetByNameAsync(string name);
+        Task<ResponseData<EquityCardDistributionLevelResponseDto>> GetByNameAsync(string name, string siteCode);
     }
 }

@@ -22,7 +22,8 @@ namespace QuaviNia.XTime.Shop.Marketing
         /// 根据名称查询等级表
         /// </summary>
         /// <param name="name"></param>
+        /// <param name="siteCode">站点编号（等级名称在站点下唯一）</param>
         /// <returns></returns>
-        Task<ResponseData<EquityCardDistributionLevelDto>> GetByNameAsync(string name);
+        Task<ResponseData<EquityCardDistributionLevelDto>> GetByNameAsync(string name, string siteCode);
     }
 }
