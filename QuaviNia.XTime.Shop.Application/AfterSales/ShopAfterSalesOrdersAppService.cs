@@ -139,7 +139,7 @@ public class ShopAfterSalesOrdersAppService(ShopDbContext dbContext, BaoFuPaymen
     private async Task<ResponseData<CreateShopAfterSalesOrderResponseDto>> CreateAsync(CreateShopAfterSalesOrderRequestDto input, bool shopper,
         RealTimeIndependentAccountRefundApplyRequestDto? refund)
     {
-        var (line, fail) = await LineAsync<CreateShopAfterSalesOrderResponseDto>(input.OrderGoodsId, shopper, input.SkuCount);
+        var (line, fail) = await LineAsync<CreateShopAfterSalesOrderResponseDto>(input.OrderGoodsId!.Value, shopper, input.SkuCount);
         if (fail != null) return fail;
         var total = line!.Order.TotalOrder;
         if (line.OrderId != input.OrderId || line.SkuId != input.SkuId || total.SiteCode != input.SiteCode || total.ChannelCode != input.ChannelCode)
@@ -148,7 +148,7 @@ public class ShopAfterSalesOrdersAppService(ShopDbContext dbContext, BaoFuPaymen
         }
 
         var refused = !GoodsStatuses(line.Order.Status, input.AfterSaleType).Contains(input.AfterSaleGoodsStatus) ? NotAllowed
-            : ReasonRefused(input.AfterSaleGoodsStatus, input.ReasonTextId, input.Images, input.Message);
+            : ReasonRefused(input.AfterSaleGoodsStatus, input.ReasonTextId!.Value, input.Images, input.Message);
         if (refused != null) return ResponseData<CreateShopAfterSalesOrderResponseDto>.Fail(refused);
 
         var money = input.AfterSaleType == AfterSaleType.Exchange ? 0 : await dbContext.RefundOfAsync(line, input.SkuCount);
@@ -156,7 +156,7 @@ public class ShopAfterSalesOrdersAppService(ShopDbContext dbContext, BaoFuPaymen
         {
             Id = Guid.NewGuid(), SiteCode = total.SiteCode, ChannelCode = total.ChannelCode, UserId = total.UserId, No = ShopOrderExtensions.NewOrderNo(),
             TotalOrderId = total.Id, OrderId = line.OrderId, OrderGoodsId = line.Id, AfterSaleType = input.AfterSaleType, AfterSaleGoodsStatus = input.AfterSaleGoodsStatus,
-            ReasonTextId = input.ReasonTextId, AfterSaleReason = input.AfterSaleReason, Message = input.Message, Images = input.Images ?? [],
+            ReasonTextId = input.ReasonTextId!.Value, AfterSaleReason = input.AfterSaleReason, Message = input.Message, Images = input.Images ?? [],
             AfterSalesCount = input.SkuCount, RefundMoney = input.RefundMoney > 0 ? Math.Min(input.RefundMoney, money) : money,
             UserAddressesId = input.UserAddressesId == Guid.Empty ? null : input.UserAddressesId, CreationTime = DateTime.Now
         };

@@ -91,7 +91,7 @@ public class EquityCardDistributionUserRelationshipAppService(ShopDbContext dbCo
         var buyers = await dbContext.EquityCardRecords.Where(c => c.EquityCardId == input.EquityCardId && c.PayStatus == PaymentStatus.Paid && !c.IsDeleted
                 && dbContext.EquityCardDistributionUserRelationships.Any(r => r.UserId == c.UserId && r.InviterId == input.UserId && r.Layer == 1))
             .Select(c => c.UserId).ToListAsync();
-        return ResponseData<PagedResultDto<EquityCardDistributionUserRelationshipFriendPageResponseDto>>.Success(await InviteesAsync(input.UserId, 0, input,
+        return ResponseData<PagedResultDto<EquityCardDistributionUserRelationshipFriendPageResponseDto>>.Success(await InviteesAsync(input.UserId!.Value, 0, input,
             (r, name) => new EquityCardDistributionUserRelationshipFriendPageResponseDto
             {
                 UserId = r.UserId, UserName = name!, IsBuyCard = buyers.Contains(r.UserId), Status = r.Status, CreateDate = r.CreateDate

@@ -9,12 +9,12 @@ namespace QuaviNia.XTime.Shop.Marketing.Dto
         /// 权益卡ID
         /// </summary>
         [Required(ErrorMessage = "{0}不能为空。")]
-        public Guid EquityCardId { get; set; }
+        public Guid? EquityCardId { get; set; }
 
         /// <summary>
         /// 用户Id
         /// </summary>
         [Required(ErrorMessage = "{0}不能为空。")]
-        public Guid UserId { get; set; }
+        public Guid? UserId { get; set; }
     }
 }

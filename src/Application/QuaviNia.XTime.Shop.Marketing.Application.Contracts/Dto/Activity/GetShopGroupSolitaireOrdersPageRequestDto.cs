@@ -8,6 +8,6 @@ namespace QuaviNia.XTime.Shop.Marketing.Dto.Admin
         /// 正常接龙id
         /// </summary>
         [Required(ErrorMessage = "{0}不能为空。")]
-        public Guid Id { get; set; }
+        public Guid? Id { get; set; }
     }
 }

@@ -23,13 +23,13 @@ public class EquityCardExchangeUpdateDto
     /// 权益卡号
     /// </summary>
     [Required(ErrorMessage = ValidationMessage.FieldRequired)]
-    public Guid EquityCardId { get; set; }
+    public Guid? EquityCardId { get; set; }
 
     /// <summary>
     /// 推荐人
     /// </summary>
     [Required(ErrorMessage = ValidationMessage.FieldRequired)]
-    public Guid InviterId { get; set; }
+    public Guid? InviterId { get; set; }
     
     /// <summary>
     /// 购卡日期

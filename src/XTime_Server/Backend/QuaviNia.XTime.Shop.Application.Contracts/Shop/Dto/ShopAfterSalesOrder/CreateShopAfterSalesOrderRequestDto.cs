@@ -40,7 +40,7 @@ namespace QuaviNia.XTime.Shop.Shop.Dto.ShopAfterSalesOrder
         /// 售后原因Id
         /// </summary>
         [Required(ErrorMessage = "{0}不能为空。")]
-        public long ReasonTextId { get; set; }
+        public long? ReasonTextId { get; set; }
 
         /// <summary>
         /// 售后说明
@@ -71,19 +71,19 @@ namespace QuaviNia.XTime.Shop.Shop.Dto.ShopAfterSalesOrder
         /// 订单Id
         /// </summary>
         [Required(ErrorMessage = "{0}不能为空。")]
-        public Guid OrderId { get; set; }
+        public Guid? OrderId { get; set; }
 
         /// <summary>
         /// 订单商品Id
         /// </summary>
         [Required(ErrorMessage = "{0}不能为空。")]
-        public Guid OrderGoodsId { get; set; }
+        public Guid? OrderGoodsId { get; set; }
 
         /// <summary>
         /// SKUId
         /// </summary>
         [Required(ErrorMessage = "{0}不能为空。")]
-        public Guid SkuId { get; set; }
+        public Guid? SkuId { get; set; }
 
         /// <summary>
         /// SKU数量
