@@ -100,8 +100,9 @@ public static class ApiClient
     public static Task<HttpResponseMessage> Pay(HttpClient client, Guid total, int payMethod) =>
         client.PostAsJsonAsync($"{Api}/shop-order-pay-function", new { totalOrderRequestDto = new { siteCode = "site1", clientId = "openid-1", totalOrderId = total }, payMethod });
 
-    public static Task<HttpResponseMessage> Callback(HttpClient client, JsonElement pay, int succAmt, string tradeNo = "") =>
-        client.PostAsJsonAsync($"{Api}/order-pay-callback-bao-fu-function", new
+    // 宝付的支付通知（默认发到宝付回调；小程序预下单的通知发到 order-pay-callback-function?appId=总订单Id）
+    public static Task<HttpResponseMessage> Callback(HttpClient client, JsonElement pay, int succAmt, string tradeNo = "", string to = "order-pay-callback-bao-fu-function") =>
+        client.PostAsJsonAsync($"{Api}/{to}", new
         {
             tradeNo = tradeNo == "" ? pay.GetProperty("tradeNo").GetString() : tradeNo, outTradeNo = pay.GetProperty("totalOrderNo").GetString(), txnState = "SUCCESS", succAmt
         });

@@ -60,10 +60,8 @@ public class PaymentTests(ShopHostFactory factory) : IClassFixture<ShopHostFacto
         var total = await TotalAsync(client, "ch3", orders);
         var pay = (await client.PostAsJsonAsync($"{Api}/total-order-function", new { siteCode = "site1", clientId = "openid-1", totalOrderId = total }).DataAsync()).GetProperty("data");
         Assert.Equal("UNPAID", pay.GetProperty("txnState").GetString());
-        var callback = async (Guid id, int succAmt) => (await client.PostAsJsonAsync($"{Api}/order-pay-callback-function?appId={id}", new
-        {
-            tradeNo = pay.GetProperty("tradeNo").GetString(), outTradeNo = pay.GetProperty("totalOrderNo").GetString(), txnState = "SUCCESS", succAmt
-        }).BodyAsync()).GetProperty("message").GetString();
+        var callback = async (Guid id, int succAmt) =>
+            (await Callback(client, pay, succAmt, to: $"order-pay-callback-function?appId={id}").BodyAsync()).GetProperty("message").GetString();
         Assert.Equal("交易不存在", await callback(Guid.NewGuid(), 10700));
         // 只带总订单Id、或实付金额不符的通知不做改动
         Assert.Equal("交易不存在", (await client.PostAsync($"{Api}/order-pay-callback-function?appId={total}", null).BodyAsync()).GetProperty("message").GetString());
