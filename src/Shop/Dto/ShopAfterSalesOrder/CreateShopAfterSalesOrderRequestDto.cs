@@ -64,7 +64,7 @@ namespace QuaviNia.XTime.Shop.Shop.Dto.ShopAfterSalesOrder
         /// <summary>
         /// 退款金额
         /// </summary>
-        [Range(0, 79228162514264337593543950335d)]
+        [Range(0, (double)decimal.MaxValue)]
         public decimal RefundMoney { get; set; } = 0.0M;
 
         /// <summary>

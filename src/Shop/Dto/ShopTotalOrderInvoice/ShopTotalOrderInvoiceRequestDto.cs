@@ -26,7 +26,7 @@ public class ShopTotalOrderInvoiceRequestDto
     /// 开票金额
     /// </summary>
     [Required(ErrorMessage = "{0}不能为空。")]
-    [Range(0d, 7.922816251426434E+28)]
+    [Range(0d, (double)decimal.MaxValue)]
     public decimal InvoiceAmount { get; set; }
 
     /// <summary>
