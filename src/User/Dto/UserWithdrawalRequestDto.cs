@@ -21,7 +21,7 @@ namespace QuaviNia.XTime.Shop.User.Dto
         /// 提现金额
         /// </summary>
         [Required(ErrorMessage = "{0}不能为空。")]
-        [Range(0d, 7.922816251426434e+28, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
+        [Range(0d, (double)decimal.MaxValue, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
         public decimal Amount { get; set; }
         
         /// <summary>

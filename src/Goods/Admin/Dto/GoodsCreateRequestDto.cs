@@ -98,7 +98,7 @@ namespace QuaviNia.XTime.Shop.Goods.Admin.Dto
         /// 商品价格
         /// </summary>
         [Required(ErrorMessage = "{0}不能为空。")]
-        [Range(0, 7.922816251426434E+28, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
+        [Range(0, (double)decimal.MaxValue, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
         public decimal Price { get; set; }
 
         /// <summary>
@@ -185,14 +185,14 @@ namespace QuaviNia.XTime.Shop.Goods.Admin.Dto
        /// 市场价
        ///</summary>
        [Required(ErrorMessage = "{0}不能为空。")]
-       [Range(0, 7.922816251426434E+28, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
+       [Range(0, (double)decimal.MaxValue, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
        public  decimal MarketPrice { get; set; }
 
        ///<summary>
        /// 成本价
        ///</summary>
        [Required(ErrorMessage = "{0}不能为空。")]
-       [Range(0, 7.922816251426434E+28, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
+       [Range(0, (double)decimal.MaxValue, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
        public  decimal CostPrice { get; set; }
 
        ///<summary>
@@ -237,19 +237,19 @@ namespace QuaviNia.XTime.Shop.Goods.Admin.Dto
         /// <summary>
         /// 商品价格
         /// </summary>
-        [Range(0, 7.922816251426434E+28, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
+        [Range(0, (double)decimal.MaxValue, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
         public decimal Price { get; set; } = 0;
 
         /// <summary>
         /// 商品市场价
         /// </summary>
-        [Range(0, 7.922816251426434E+28, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
+        [Range(0, (double)decimal.MaxValue, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
         public decimal MarketPrice { get; set; } = 0;
 
         /// <summary>
         /// 商品成本价
         /// </summary>
-        [Range(0, 7.922816251426434E+28, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
+        [Range(0, (double)decimal.MaxValue, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
         public decimal CostPrice { get; set; } = 0;
 
         /// <summary>

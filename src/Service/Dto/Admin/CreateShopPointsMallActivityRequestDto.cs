@@ -84,7 +84,7 @@ namespace QuaviNia.XTime.Shop.Service.Dto.Admin
         /// <summary>
         /// 购买金额
         /// </summary>
-        [Range(0d, 7.922816251426434E+28, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
+        [Range(0d, (double)decimal.MaxValue, ErrorMessage = "{0}范围需要在{1}和{2}之间。")]
         public decimal Money
         {
             get; set;
