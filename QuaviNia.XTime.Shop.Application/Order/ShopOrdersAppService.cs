@@ -211,7 +211,7 @@ public partial class ShopOrdersAppService(ShopDbContext dbContext) : Application
             var (price, error) = await dbContext.GetMarketingSkuPriceAsync(marketingId, lines[n].Sku.Id);
             if (error != null) return ([], ResponseData<T>.Fail(error));
             lines[n] = lines[n] with { Price = price };
-            lines[n].Item.MarketingType = await dbContext.ShopMarketings.Where(m => m.Id == marketingId).Select(m => (ShopMarketingType?)m.Type).FirstAsync();
+            lines[n].Item.MarketingType = await dbContext.ShopMarketings.Where(m => m.Id == marketingId).Select(m => m.Type).FirstAsync();
         }
 
         foreach (var line in lines)
