@@ -22,8 +22,8 @@ public static class ShopMarketingExtensions
         var entry = marketing.Goods.FirstOrDefault(g => g.SkuId == skuId); // 已跟踪的活动可能带着全部SKU：取所问SKU的一条
         var price = await dbContext.ShopGoodsSkus.Where(s => s.Id == skuId).Select(s => (decimal?)s.Price).FirstOrDefaultAsync();
         if (entry == null || price == null) return (0, "该商品不在营销活动中");
-        var activityPrice = marketing.Type is ShopMarketingType.TimeLimit or ShopMarketingType.GroupBuy || entry.IsReachStander;
-        return (activityPrice ? entry.PresentPrice : price.Value, null);
+        var useActivityPrice = marketing.Type is ShopMarketingType.TimeLimit or ShopMarketingType.GroupBuy || entry.IsReachStander;
+        return (useActivityPrice ? entry.PresentPrice : price.Value, null);
     }
 
     /// <summary>
