@@ -82,9 +82,7 @@ public class PaymentTests(ShopHostFactory factory) : IClassFixture<ShopHostFacto
         Assert.Equal(("10700", "1"), (pay.GetProperty("points").GetString(), pay.GetProperty("paymentStatus").GetString()));
         Assert.Equal((1, 1), await StateAsync(client, first));
         await AssertRefusedAsync(Pay(client, second, 4), 400, "积分不足");
-        var points = 0;
-        await factory.WithDbAsync(async db => points = await db.GetUserPointsAsync(userId, "site1"));
-        Assert.Equal(9300, points);
+        Assert.Equal(9300, await factory.ReadDbAsync(db => db.GetUserPointsAsync(userId, "site1")));
     }
 
     [Fact]
