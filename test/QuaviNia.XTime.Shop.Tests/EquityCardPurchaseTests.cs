@@ -1,3 +1,4 @@
+using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
 using MiniExcelLibs;
@@ -71,7 +72,7 @@ public class EquityCardPurchaseTests(ShopHostFactory factory) : IClassFixture<Sh
         var missing = await OrderAsync(factory.SignedIn(Guid.NewGuid()), "off-site", off).BodyAsync();
         Assert.Equal((404, "权益卡不存在"), (missing.GetProperty("code").GetInt32(), missing.GetProperty("message").GetString()));
         var noChannel = await factory.SignedIn(Guid.NewGuid()).PostAsJsonAsync($"{Records}/create-order-function", new { siteCode = "no-site", clientId = "o", equityCardId = cardId });
-        Assert.Equal(400, (int)noChannel.StatusCode);
+        Assert.Equal(HttpStatusCode.BadRequest, noChannel.StatusCode);
     }
 
     [Fact]
