@@ -9,7 +9,7 @@ namespace QuaviNia.XTime.Shop.Tests;
 
 public class LogisticsAndReviewsTests(ShopHostFactory factory) : IClassFixture<ShopHostFactory>
 {
-    private const string H = "/api/shop";
+    private const string Api = "/api/shop";
     private const string Reviews = "/api/shop/shop-order-goods-reviews";
 
     private Task WithDbAsync(Action<ShopDbContext> action) => factory.WithDbAsync(db =>
@@ -25,13 +25,13 @@ public class LogisticsAndReviewsTests(ShopHostFactory factory) : IClassFixture<S
     {
         var (client, _, sku, orders) = await factory.OrdersAsync(channel);
         var (order, total) = (orders[0], await TotalAsync(client, channel, orders));
-        var line = (await client.GetAsync($"{H}/shop-orders/get-total-order-function?totalOrderId={total}").DataAsync()).GetProperty("shopOrder")[0].GetProperty("shopOrderGoods")[0];
+        var line = (await client.GetAsync($"{Api}/shop-orders/get-total-order-function?totalOrderId={total}").DataAsync()).GetProperty("shopOrder")[0].GetProperty("shopOrderGoods")[0];
         if (finish)
         {
             await PayAsync(client, total);
             var ship = new { orderStatus = 2, orderLogistics = new[] { new { logisticsId = companyId, logisticsNo = "SF100" } } };
-            await factory.CreateClient().PutAsJsonAsync($"{H}/shop-orders-admin/update-order-status?orderId={order}", ship).DataAsync();
-            await client.PutAsJsonAsync($"{H}/shop-orders/update-order-status-function?orderId={order}", new { orderStatus = 4 }).DataAsync();
+            await factory.CreateClient().PutAsJsonAsync($"{Api}/shop-orders-admin/update-order-status?orderId={order}", ship).DataAsync();
+            await client.PutAsJsonAsync($"{Api}/shop-orders/update-order-status-function?orderId={order}", new { orderStatus = 4 }).DataAsync();
         }
 
         return new Bought(client, sku, line.GetProperty("goodsId").GetGuid(), total, order, line.GetProperty("id").GetGuid());
@@ -43,8 +43,8 @@ public class LogisticsAndReviewsTests(ShopHostFactory factory) : IClassFixture<S
         var sf = Guid.NewGuid();
         await WithDbAsync(db => db.ShopLogisticsCompanies.Add(new ShopLogisticsCompany { Id = sf, SiteCode = "site1", Name = "顺丰速运", Code = "sf" }));
         var b = await BuyAsync("ch1", companyId: sf);
-        var mine = await b.Client.GetAsync($"{H}/shop-order-logistic/get-total-order-logistic/{b.Total}").DataAsync();
-        var admin = await factory.CreateClient().GetAsync($"{H}/shop-order-logistic-admin/get-order-logistic/{b.Order}").DataAsync();
+        var mine = await b.Client.GetAsync($"{Api}/shop-order-logistic/get-total-order-logistic/{b.Total}").DataAsync();
+        var admin = await factory.CreateClient().GetAsync($"{Api}/shop-order-logistic-admin/get-order-logistic/{b.Order}").DataAsync();
         foreach (var list in new[] { mine, admin })
         {
             var l = list.EnumerateArray().Single().GetProperty("logistic");
@@ -53,7 +53,7 @@ public class LogisticsAndReviewsTests(ShopHostFactory factory) : IClassFixture<S
         }
 
         Assert.Contains(("SF100", "sf", "13800000000"), factory.Services.GetRequiredService<LogisticsClient>().Requests);
-        await AssertRefusedAsync(factory.SignedIn(Guid.NewGuid()).GetAsync($"{H}/shop-order-logistic/get-total-order-logistic/{b.Total}"), 404, "订单不存在");
+        await AssertRefusedAsync(factory.SignedIn(Guid.NewGuid()).GetAsync($"{Api}/shop-order-logistic/get-total-order-logistic/{b.Total}"), 404, "订单不存在");
     }
 
     [Fact]
@@ -61,12 +61,12 @@ public class LogisticsAndReviewsTests(ShopHostFactory factory) : IClassFixture<S
     {
         await WithDbAsync(db => db.ShopLogisticsCompanies.AddRange(new ShopLogisticsCompany { Id = Guid.NewGuid(), SiteCode = "site2", Name = "中通快递", Code = "zto", Sort = 1 },
             new ShopLogisticsCompany { Id = Guid.NewGuid(), SiteCode = "site2", Name = "圆通速递", Code = "yto", Sort = 2 }));
-        var page = await factory.CreateClient().GetAsync($"{H}/shop-order-logistic/get-logistics-page?siteCode=site2&keyword=通").DataAsync();
+        var page = await factory.CreateClient().GetAsync($"{Api}/shop-order-logistic/get-logistics-page?siteCode=site2&keyword=通").DataAsync();
         Assert.Equal(["zto", "yto"], page.GetProperty("items").EnumerateArray().Select(c => c.GetProperty("code").GetString()));
 
-        var answer = await factory.CreateClient().GetAsync($"{H}/shop-order-logistic-admin/get-shop-order-logistic?number=YT1&type=yto").DataAsync();
+        var answer = await factory.CreateClient().GetAsync($"{Api}/shop-order-logistic-admin/get-shop-order-logistic?number=YT1&type=yto").DataAsync();
         Assert.Equal(("YT1", "yto"), (answer.GetProperty("data").GetProperty("orderNo").GetString(), answer.GetProperty("data").GetProperty("info")[0].GetProperty("cpCode").GetString()));
-        await AssertRefusedAsync(factory.CreateClient().GetAsync($"{H}/shop-order-logistic/get-shop-order-logistic?number=ZT1&type=zto"), 400, "需填写手机号");
+        await AssertRefusedAsync(factory.CreateClient().GetAsync($"{Api}/shop-order-logistic/get-shop-order-logistic?number=ZT1&type=zto"), 400, "需填写手机号");
     }
 
     [Fact]
@@ -83,8 +83,8 @@ public class LogisticsAndReviewsTests(ShopHostFactory factory) : IClassFixture<S
         Assert.Equal(0, (await b.Client.PostAsJsonAsync($"{Reviews}/shop-order-goods-not-reviews-page", body).DataAsync()).GetProperty("totalCount").GetInt32());
         var id = (await b.Client.PostAsJsonAsync($"{Reviews}/shop-order-goods-reviews-page", body).DataAsync()).GetProperty("items")[0].GetProperty("id").GetGuid();
 
-        await factory.CreateClient().PutAsJsonAsync($"{H}/shop-order-goods-reviews-admin/update-shop-order-goods-reviews/{id}", new { businessReplyMessage = "谢谢" }).DataAsync();
-        var forAdmin = await factory.CreateClient().PostAsync($"{H}/shop-order-goods-reviews-admin/shop-order-goods-reviews/{b.Order}", null).DataAsync();
+        await factory.CreateClient().PutAsJsonAsync($"{Api}/shop-order-goods-reviews-admin/update-shop-order-goods-reviews/{id}", new { businessReplyMessage = "谢谢" }).DataAsync();
+        var forAdmin = await factory.CreateClient().PostAsync($"{Api}/shop-order-goods-reviews-admin/shop-order-goods-reviews/{b.Order}", null).DataAsync();
         Assert.Equal(("zhangsan", "谢谢"), (forAdmin[0].GetProperty("shopOrderGoodsReviews").GetProperty("userName").GetString(),
             forAdmin[0].GetProperty("shopOrderGoodsReviews").GetProperty("businessReplyMessage").GetString()));
 
@@ -93,11 +93,11 @@ public class LogisticsAndReviewsTests(ShopHostFactory factory) : IClassFixture<S
         Assert.Equal((b.Line, true), (detail.GetProperty("id").GetGuid(), detail.GetProperty("shopOrderGoodsReviews").GetProperty("isAnonymous").GetBoolean()));
 
         var sku = new { siteCode = "site1", channelCode = "ch3", skuId = b.Sku, reviewType = 1 };
-        var shown = await factory.CreateClient().PostAsJsonAsync($"{H}/shop-goods-public/shop-goods-sku-reviews-page", sku).DataAsync();
+        var shown = await factory.CreateClient().PostAsJsonAsync($"{Api}/shop-goods-public/shop-goods-sku-reviews-page", sku).DataAsync();
         var item = shown.GetProperty("shopGoodsSkuReviews").GetProperty("items")[0];
         Assert.Equal((1, 1, "匿名用户", "谢谢"), (shown.GetProperty("allCount").GetInt32(), shown.GetProperty("goodCount").GetInt32(),
             item.GetProperty("userName").GetString(), item.GetProperty("businessReplyMessage").GetString()));
-        var goods = await factory.CreateClient().GetAsync($"{H}/shop-goods-public/get/{b.Goods}").DataAsync();
+        var goods = await factory.CreateClient().GetAsync($"{Api}/shop-goods-public/get/{b.Goods}").DataAsync();
         Assert.Equal((1, 1), (goods.GetProperty("evaluateCount").GetInt32(), goods.GetProperty("evaluatePictureCount").GetInt32()));
     }
 
