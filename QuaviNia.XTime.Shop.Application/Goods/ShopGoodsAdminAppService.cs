@@ -108,7 +108,7 @@ public class ShopGoodsAdminAppService(ShopDbContext dbContext) : ApplicationServ
             .PagedAsync(input);
     }
 
-    public Task<List<(Guid goodId, Guid skudId)>> CheckMarketingGoodSku(DateTime marketingStartTime, DateTime marketingEndTime, List<Guid> skuIds) =>
+    public Task<List<(Guid goodId, Guid skuId)>> CheckMarketingGoodSku(DateTime marketingStartTime, DateTime marketingEndTime, List<Guid> skuIds) =>
         Marketing.ShopMarketingQueries.SkuClashesAsync(dbContext, marketingStartTime, marketingEndTime, skuIds);
 
     private static string NewCode() => Guid.NewGuid().ToString("N")[..12].ToUpperInvariant();

@@ -211,7 +211,7 @@ public class ShopMarketingAdminAppService(ShopDbContext dbContext) : Application
         var clashes = await dbContext.SkuClashesAsync(m.StartTime, m.EndTime, m.Goods.Where(g => !g.IsReachStander).Select(g => g.SkuId).ToList(), m.Id);
         if (clashes.Count > 0)
         {
-            return ResponseData<ShopMarketingCreateUpdateResponseDto>.Fail($"SKU已在同一时段的其他营销活动中：{string.Join("、", clashes.Select(c => c.skudId))}", 400);
+            return ResponseData<ShopMarketingCreateUpdateResponseDto>.Fail($"SKU已在同一时段的其他营销活动中：{string.Join("、", clashes.Select(c => c.skuId))}", 400);
         }
 
         await dbContext.SaveChangesAsync();

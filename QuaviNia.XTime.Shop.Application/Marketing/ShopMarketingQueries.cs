@@ -41,7 +41,7 @@ public static class ShopMarketingQueries
     /// <summary>
     /// 时间段与 [start, end] 重叠的其他营销活动中已有的（商品, SKU）
     /// </summary>
-    public static async Task<List<(Guid goodId, Guid skudId)>> SkuClashesAsync(this ShopDbContext dbContext, DateTime start, DateTime end,
+    public static async Task<List<(Guid goodId, Guid skuId)>> SkuClashesAsync(this ShopDbContext dbContext, DateTime start, DateTime end,
         List<Guid> skuIds, Guid except = default) =>
         (await dbContext.SkuClashes(start, end, skuIds, except).Select(g => new { g.GoodsId, g.SkuId }).Distinct().ToListAsync())
         .Select(x => (x.GoodsId, x.SkuId)).ToList();

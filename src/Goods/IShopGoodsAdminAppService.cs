@@ -109,7 +109,7 @@ namespace QuaviNia.XTime.Shop.Goods
         /// <param name="marketingEndTime"></param>
         /// <param name="skuIds"></param>
         /// <returns>返回在指定时间段内存在的商品SKUID信息</returns>
-        Task<List<(Guid goodId, Guid skudId)>> CheckMarketingGoodSku(DateTime marketingStartTime, DateTime marketingEndTime, List<Guid> skuIds);
+        Task<List<(Guid goodId, Guid skuId)>> CheckMarketingGoodSku(DateTime marketingStartTime, DateTime marketingEndTime, List<Guid> skuIds);
         #endregion
     }
 }

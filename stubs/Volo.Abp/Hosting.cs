@@ -59,7 +59,7 @@ namespace Volo.Abp
     {
         public const string PermissionDefinitionsPath = "/api/abp/permission-definitions";
 
-        private static readonly JsonSerializerOptions Json = new(JsonSerializerDefaults.Web) { Encoder = JavaScriptEncoder.Create(UnicodeRanges.All), IncludeFields = true }; // 字段：元组 (goodId, skudId) 答为 item1/item2
+        private static readonly JsonSerializerOptions Json = new(JsonSerializerDefaults.Web) { Encoder = JavaScriptEncoder.Create(UnicodeRanges.All), IncludeFields = true }; // 字段：元组 (goodId, skuId) 答为 item1/item2
 
         public static void AddApplication<TStartupModule>(this WebApplicationBuilder builder) where TStartupModule : AbpModule
         {
